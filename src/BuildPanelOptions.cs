@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component; it holds no fields or behaviour of its own.
+/// </summary>
+public class BuildPanelOptions : MonoBehaviour {
+}
