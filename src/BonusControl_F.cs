@@ -75,8 +75,8 @@ public class BonusControl_F : MonoBehaviour {
 		Cell,
 		Res,
 		AllRes,
-		Line
-		
+		Line,
+		None
 	};
 
 

@@ -626,7 +626,7 @@ public class Build_kazino : MonoBehaviour
             buildUpgradeProduction.ShowBuildComplete();
             buildUpgradeProduction.UpdateInfoWindowsBuildComplete();
         }
-        buildUpgradeProduction.buildCore.systemBuild.SpeedUpgrade(Builds_name.Kazino);
+        buildUpgradeProduction.buildCore.systemBuild.SpeedUpgrade(12);
     }
     private void CompleteTimeDown()
     {
@@ -676,7 +676,7 @@ public class Build_kazino : MonoBehaviour
         CompleteResourceUpgrade.showIcon = true;
         buildUpgradeProduction.control.optionsUpPlane.messageSys.AddMessage(12);
 
-        buildUpgradeProduction.questionsMenu.AddProgressQuest((byte)QuestSystem.PrimaryQuest.BuildID, DATA.build_kazino);
+        buildUpgradeProduction.questionsMenu.AddProgressQuest(32, DATA.build_kazino);
 
         AnalyticsManager.SendEvent("Build:Casino:", DATA.build_kazino.ToString());
 

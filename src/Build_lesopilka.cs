@@ -849,7 +849,7 @@ public class Build_lesopilka : MonoBehaviour
 
 		// Quest progress counts the resource yield of this level, not a fixed count of one
 		// finished job.
-		buildUpgradeProduction.questionsMenu.AddProgressQuest(QuestsMenu.QuestTyp.CompliteWork, resurseGet[DATA.build_lesopilka - 1]);
+		buildUpgradeProduction.questionsMenu.AddProgressQuest(9, resurseGet[DATA.build_lesopilka - 1]);
 	}
 
 	public void CompleteUpdate()
@@ -889,7 +889,7 @@ public class Build_lesopilka : MonoBehaviour
 
 
 
-		buildUpgradeProduction.questionsMenu.AddProgressQuest(QuestsMenu.QuestTyp.BuildLevel, (int) DATA.build_lesopilka);
+		buildUpgradeProduction.questionsMenu.AddProgressQuest(21, (int) DATA.build_lesopilka);
 
 
 

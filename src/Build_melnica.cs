@@ -843,7 +843,7 @@ public class Build_melnica : MonoBehaviour
                     if (timeNow >= DATA.time_burn_melnica)
                     {
                         // Ресурс получен, открываем производство
-                        buildUpgradeProduction.completeResourceUpgrade.IconPicture((BuildUpgradeProduction.BuildChoose.melnica), false, false, false);
+                        buildUpgradeProduction.completeResourceUpgrade.IconPicture((byte)BuildUpgradeProduction.BuildChoose.melnica, false, false, false);
 
                         timeNow = 0.0f;
                         startProduction = false;
@@ -858,7 +858,7 @@ public class Build_melnica : MonoBehaviour
                     if (timeNow >= DATA.time_burn_melnica)
                     {
                         // Здание восстановленно до состояния производства
-                        buildUpgradeProduction.completeResourceUpgrade.IconPicture((BuildUpgradeProduction.BuildChoose.melnica), false, true, false);
+                        buildUpgradeProduction.completeResourceUpgrade.IconPicture((byte)BuildUpgradeProduction.BuildChoose.melnica, false, true, false);
                         CompleteRepear(true, false, false);
                     }
                     if (timeNow >= timeWork[(int)DATA.build_melnica - 1])
@@ -899,7 +899,7 @@ public class Build_melnica : MonoBehaviour
                     if (timeNow >= DATA.time_burn_melnica)
                     {
                         // Ресурс получен, открываем улучшение
-                        buildUpgradeProduction.completeResourceUpgrade.IconPicture((BuildUpgradeProduction.BuildChoose.melnica), false, false, false);
+                        buildUpgradeProduction.completeResourceUpgrade.IconPicture((byte)BuildUpgradeProduction.BuildChoose.melnica, false, false, false);
 
                         timeNow = 0.0f;
                         startUpgrading = false;
@@ -911,7 +911,7 @@ public class Build_melnica : MonoBehaviour
                     if (timeNow >= DATA.time_burn_melnica)
                     {
                         // Здание восстановленно до состояния улучшения
-                        buildUpgradeProduction.completeResourceUpgrade.IconPicture((BuildUpgradeProduction.BuildChoose.melnica), false, true, false);
+                        buildUpgradeProduction.completeResourceUpgrade.IconPicture((byte)BuildUpgradeProduction.BuildChoose.melnica, false, true, false);
                         CompleteRepear(false, false, true);
                     }
                     // Upgrade tables are indexed by the current level, not level minus one. The
@@ -954,7 +954,7 @@ public class Build_melnica : MonoBehaviour
                     timeNow = DATA.time_melnica;
                     constructionDust.emit = false;
                     // Показать иконку пожара
-					buildUpgradeProduction.completeResourceUpgrade.IconPicture((BuildUpgradeProduction.BuildChoose.melnica), true, false, true);
+					buildUpgradeProduction.completeResourceUpgrade.IconPicture((byte)BuildUpgradeProduction.BuildChoose.melnica, true, false, true);
                 }
                 break;
             case 1: // Старт производства
@@ -964,7 +964,7 @@ public class Build_melnica : MonoBehaviour
                 if (DragonSystem.build_burn_melnica == 2)
                 {
                     // Здание горит
-                    buildUpgradeProduction.completeResourceUpgrade.IconPicture((BuildUpgradeProduction.BuildChoose.melnica), true, true, true);
+                    buildUpgradeProduction.completeResourceUpgrade.IconPicture((byte)BuildUpgradeProduction.BuildChoose.melnica, true, true, true);
                     // The building is still burning, so the timer is placed repearTime before the
                     // fire moment, matching what BuildFireAttack left behind.
                     timeNow = DATA.time_burn_melnica - repearTime;
@@ -989,7 +989,7 @@ public class Build_melnica : MonoBehaviour
                     if (DATA.time_burn_melnica == 0.0f)
                     {
                         // Получаем ресурс
-                        buildUpgradeProduction.completeResourceUpgrade.IconPicture((BuildUpgradeProduction.BuildChoose.melnica), true, false, true);
+                        buildUpgradeProduction.completeResourceUpgrade.IconPicture((byte)BuildUpgradeProduction.BuildChoose.melnica, true, false, true);
                         timeNow = DATA.secondWork + DATA.time_melnica;
                         if (timeNow >= DATA.time_burn_melnica)
                         {
@@ -1001,7 +1001,7 @@ public class Build_melnica : MonoBehaviour
                     }
                     else
                     {
-                        buildUpgradeProduction.completeResourceUpgrade.IconPicture((BuildUpgradeProduction.BuildChoose.melnica), true, true, true);
+                        buildUpgradeProduction.completeResourceUpgrade.IconPicture((byte)BuildUpgradeProduction.BuildChoose.melnica, true, true, true);
                         if (DATA.eat_melnica == 0)
                         {
                             // Offline time without food counts at a tenth, the same rate Update
@@ -1059,7 +1059,7 @@ public class Build_melnica : MonoBehaviour
                 if (DragonSystem.build_burn_melnica == 2)
                 {
                     // Здание горит
-					buildUpgradeProduction.completeResourceUpgrade.IconPicture((BuildUpgradeProduction.BuildChoose.melnica), true, true, true);
+					buildUpgradeProduction.completeResourceUpgrade.IconPicture((byte)BuildUpgradeProduction.BuildChoose.melnica, true, true, true);
                     // A burning building shows no construction dust, even though the upgrade is
                     // running.
                     constructionDust.emit = false;
@@ -1071,7 +1071,7 @@ public class Build_melnica : MonoBehaviour
                     if (DATA.time_burn_melnica == 0.0f)
                     {
                         // Получаем ресурс
-                        buildUpgradeProduction.completeResourceUpgrade.IconPicture((BuildUpgradeProduction.BuildChoose.melnica), true, false, true);
+                        buildUpgradeProduction.completeResourceUpgrade.IconPicture((byte)BuildUpgradeProduction.BuildChoose.melnica, true, false, true);
                         timeNow = DATA.secondWork + DATA.time_melnica;
                         if (timeNow >= DATA.time_burn_melnica)
                         {
@@ -1082,7 +1082,7 @@ public class Build_melnica : MonoBehaviour
                     }
                     else
                     {
-                        buildUpgradeProduction.completeResourceUpgrade.IconPicture((BuildUpgradeProduction.BuildChoose.melnica), true, true, true);
+                        buildUpgradeProduction.completeResourceUpgrade.IconPicture((byte)BuildUpgradeProduction.BuildChoose.melnica, true, true, true);
                         // Upgrade time always counts in full. Food only affects production.
                         timeNow = DATA.secondWork + DATA.time_melnica;
                         // Фаза ремонта
@@ -1162,7 +1162,7 @@ public class Build_melnica : MonoBehaviour
         //прекращаем дым
         constructionDust.emit = activeDust;
         // Убираем иконку пожара
-		buildUpgradeProduction.completeResourceUpgrade.IconPicture((BuildUpgradeProduction.BuildChoose.melnica), false, false, false);
+		buildUpgradeProduction.completeResourceUpgrade.IconPicture((byte)BuildUpgradeProduction.BuildChoose.melnica, false, false, false);
         //обнуляем состояние горения здания
         DragonSystem.build_burn_melnica = 0;
         //visual
@@ -1271,7 +1271,7 @@ public class Build_melnica : MonoBehaviour
         if (startProduction == true || compliteProduction == true)
         {
             // Показываем иконку производства
-            buildUpgradeProduction.completeResourceUpgrade.IconPicture((BuildUpgradeProduction.BuildChoose.melnica), true, true, true);
+            buildUpgradeProduction.completeResourceUpgrade.IconPicture((byte)BuildUpgradeProduction.BuildChoose.melnica, true, true, true);
             SystemBuild.calculateProcessUpgrading = true;
 
             if (compliteProduction == true)
@@ -1289,7 +1289,7 @@ public class Build_melnica : MonoBehaviour
         else if (startUpgrading == true || compliteUpgrading == true)
         {
             // Показываем иконку улучшения
-            buildUpgradeProduction.completeResourceUpgrade.IconPicture((BuildUpgradeProduction.BuildChoose.melnica), true, true, true);
+            buildUpgradeProduction.completeResourceUpgrade.IconPicture((byte)BuildUpgradeProduction.BuildChoose.melnica, true, true, true);
             SystemBuild.calculateProcessUpgrading = true;
             constructionDust.emit = false;
             startUpgrading = true;
@@ -1309,7 +1309,7 @@ public class Build_melnica : MonoBehaviour
             timeNow -= repearTime; // Вычтем время ремонта
             
             // Показываем иконку пожара
-			buildUpgradeProduction.completeResourceUpgrade.IconPicture((BuildUpgradeProduction.BuildChoose.melnica), true, false, true);
+			buildUpgradeProduction.completeResourceUpgrade.IconPicture((byte)BuildUpgradeProduction.BuildChoose.melnica, true, false, true);
         }
         // The fire moment is saved right away, so a reload can rebuild the repair phase from it.
         DATA.SaveTimeBuildBurn();

@@ -1176,7 +1176,7 @@ public class Build_uvelirnaya : MonoBehaviour
         }
 
         // Quest progress counts the amount of jewellery this level yields, not the number of runs.
-        buildUpgradeProduction.questionsMenu.AddProgressQuest(QuestsMenu.Quests.UpResFactories, resurseGet[DATA.build_uvelirnaya - 1]);
+        buildUpgradeProduction.questionsMenu.AddProgressQuest(15, resurseGet[DATA.build_uvelirnaya - 1]);
     }
 
 
@@ -1273,7 +1273,7 @@ public class Build_uvelirnaya : MonoBehaviour
         DATA.build_uvelirnaya++;
         DATA.SaveBuild();
 
-        buildUpgradeProduction.questionsMenu.AddProgressQuest(QuestsMenu.Quests.UpFactoryJewelers, DATA.build_uvelirnaya);
+        buildUpgradeProduction.questionsMenu.AddProgressQuest(42, DATA.build_uvelirnaya);
         AnalyticsManager.SendEvent("Build:Uvelirnaya:", DATA.build_uvelirnaya.ToString());
 
         // статистика - строительство и улучшение здания

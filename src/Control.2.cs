@@ -23,39 +23,39 @@ public partial class Control : MonoBehaviour
 			// The shared top and bottom bar buttons react only while some panel other than the
 			// tutorial or None is active. The tutorial routes its own taps in the Discription case
 			// below.
-			if (this.PanelNow != Control.Window.Discription && this.PanelNow != Control.Window.None)
+			if (PanelNow != Control.Window.Discription && PanelNow != Control.Window.None)
 			{
-				if (this.optionsUpPlane.butCentral.GetComponent<Collider2D>().OverlapPoint(vector2) && this.PanelNow != Control.Window.None)
+				if (this.optionsUpPlane.butCentral.GetComponent<Collider2D>().OverlapPoint(vector2) && PanelNow != Control.Window.None)
 				{
 					this.optionsUpPlane.butCentral.color = new Color(1f, 1f, 1f, 0.5f);
 					this.IDMainInterface = 1;
 					SoundSystem_Map.mainChoiceSource.Play();
 				}
-				else if (this.optionsUpPlane.panelResourse.butExit.GetComponent<Collider2D>().OverlapPoint(vector2) && this.PanelNow != Control.Window.None)
+				else if (this.optionsUpPlane.panelResourse.butExit.GetComponent<Collider2D>().OverlapPoint(vector2) && PanelNow != Control.Window.None)
 				{
 					this.optionsUpPlane.panelResourse.butExit.color = new Color(1f, 1f, 1f, 0.5f);
 					this.IDMainInterface = 2;
 					SoundSystem_Map.mainChoiceSource.Play();
 				}
-				else if (this.optionsUpPlane.levelButton.GetComponent<Collider2D>().OverlapPoint(vector2) && this.PanelNow != Control.Window.None)
+				else if (this.optionsUpPlane.levelButton.GetComponent<Collider2D>().OverlapPoint(vector2) && PanelNow != Control.Window.None)
 				{
 					this.optionsUpPlane.levelButton.color = new Color(0.88f, 0.88f, 0.88f, 0.88f);
 					this.IDMainInterface = 3;
 					SoundSystem_Map.mainChoiceSource.Play();
 				}
-				else if (this.optionsUpPlane.butAddCoins.GetComponent<Collider2D>().OverlapPoint(vector2) && this.PanelNow != Control.Window.None)
+				else if (this.optionsUpPlane.butAddCoins.GetComponent<Collider2D>().OverlapPoint(vector2) && PanelNow != Control.Window.None)
 				{
 					this.IDMainInterface = 4;
 					this.optionsUpPlane.butAddCoins.color = new Color(1f, 1f, 1f, 0.5f);
 					SoundSystem_Map.mainChoiceSource.Play();
 				}
-				else if (this.optionsUpPlane.butExit.GetComponent<Collider2D>().OverlapPoint(vector2) && this.PanelNow != Control.Window.None)
+				else if (this.optionsUpPlane.butExit.GetComponent<Collider2D>().OverlapPoint(vector2) && PanelNow != Control.Window.None)
 				{
 					this.IDMainInterface = 5;
 					this.optionsUpPlane.butExit.color = new Color(1f, 1f, 1f, 0.5f);
 					SoundSystem_Map.mainChoiceSource.Play();
 				}
-				else if (this.optionsDwPlane.butQuest.GetComponent<Collider2D>().OverlapPoint(vector2) && this.PanelNow != Control.Window.None)
+				else if (this.optionsDwPlane.butQuest.GetComponent<Collider2D>().OverlapPoint(vector2) && PanelNow != Control.Window.None)
 				{
 					this.IDMainInterface = 6;
 					this.optionsDwPlane.butQuest.color = new Color(1f, 1f, 1f, 0.5f);
@@ -64,7 +64,7 @@ public partial class Control : MonoBehaviour
 					this.questionsMenu.ComparisonHelper(33, -1);
 					SoundSystem_Map.mainChoiceSource.Play();
 				}
-				else if (this.optionsUpPlane.messageSys.buttonMessage.GetComponent<Collider2D>().OverlapPoint(vector2) && this.PanelNow == Control.Window.GameMode)
+				else if (this.optionsUpPlane.messageSys.buttonMessage.GetComponent<Collider2D>().OverlapPoint(vector2) && PanelNow == Control.Window.GameMode)
 				{
 					this.IDMainInterface = 10;
 					this.optionsUpPlane.messageSys.buttonMessage.color = new Color(1f, 1f, 1f, 0.5f);
@@ -77,7 +77,7 @@ public partial class Control : MonoBehaviour
 					// Leaving for another scene. PanelNow goes to None so nothing else takes input
 					// during the fade. The quest helper ID is written to PlayerPrefs so it
 					// survives the scene change.
-					this.PanelNow = Control.Window.None;
+					PanelNow = Control.Window.None;
 					this.exitFade = true;
 					this.IDexit = 1;
 					SoundSystem_Map.mainChoiceSource.Play();
@@ -88,14 +88,14 @@ public partial class Control : MonoBehaviour
 				{
 					this.optionsDwPlane.butForest.color = new Color(1f, 1f, 1f, 0.5f);
 					this.optionsDwPlane.iconForest.color = new Color(1f, 1f, 1f, 0.5f);
-					this.PanelNow = Control.Window.None;
+					PanelNow = Control.Window.None;
 					this.exitFade = true;
 					this.IDexit = 2;
 					SoundSystem_Map.mainChoiceSource.Play();
 					this.buildUpgradeProduction.questionsMenu.ComparisonHelper(2, -1);
 					PlayerPrefs.SetInt("QuestHelper", (int)this.buildUpgradeProduction.questionsMenu.questHelper.IDcoreHelp);
 				}
-				else if (this.sundukPanel.buttonSundukDaily.GetComponent<Collider2D>().OverlapPoint(vector2) && this.PanelNow == Control.Window.GameMode)
+				else if (this.sundukPanel.buttonSundukDaily.GetComponent<Collider2D>().OverlapPoint(vector2) && PanelNow == Control.Window.GameMode)
 				{
 					this.sundukPanel.buttonSundukDaily.color = new Color(0.9f, 0.9f, 0.9f, 1f);
 					this.IDMainInterface = 11;
@@ -103,7 +103,7 @@ public partial class Control : MonoBehaviour
 			}
 			// Each panel's handler gets the same world point. Only the panel in PanelNow can
 			// record a press.
-			switch (this.PanelNow)
+			switch (PanelNow)
 			{
 			case Control.Window.None:
 				break;
@@ -160,7 +160,7 @@ public partial class Control : MonoBehaviour
 				{
 					this.optionsDwPlane.butForest.color = new Color(1f, 1f, 1f, 0.5f);
 					this.optionsDwPlane.iconForest.color = new Color(1f, 1f, 1f, 0.5f);
-					this.PanelNow = Control.Window.None;
+					PanelNow = Control.Window.None;
 					this.exitFade = true;
 					this.IDexit = 4;
 					SoundSystem_Map.mainChoiceSource.Play();
@@ -420,7 +420,7 @@ public partial class Control : MonoBehaviour
 					}
 					// Tells the building system to recompute after a new upgrade starts.
 					SystemBuild.calculateSystemBuild = true;
-					this.PanelNow = Control.Window.GameMode;
+					PanelNow = Control.Window.GameMode;
 					this.buildUpgradeProduction.CloseWindow(true);
 				}
 				else
@@ -435,13 +435,13 @@ public partial class Control : MonoBehaviour
 				this.buildCore.butCancelB.sprite = this.spritePackage.butRedSmall;
 				this.buildCore.butTextCancelB.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.buildUpgradeProduction.CloseWindow(true);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.questionsMenu.ComparisonHelper(43, -1);
 				break;
 			case 3:
 				this.buildCore.butBuyExitNR.color = new Color(1f, 1f, 1f, 1f);
 				this.buildUpgradeProduction.CloseWindow(true);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.questionsMenu.ComparisonHelper(57, -1);
 				break;
 			case 4:
@@ -450,7 +450,7 @@ public partial class Control : MonoBehaviour
 				this.buildCore.coinPicNR.color = new Color(1f, 1f, 1f, 1f);
 				// Coins are compared as int. resCoins must cover costCoins, or the coin shop opens
 				// instead of the purchase.
-				if ((int)this.DATA.resCoins >= this.buildCore.resourseCompouseNoRes.costCoins)
+				if ((int)DATA.resCoins >= this.buildCore.resourseCompouseNoRes.costCoins)
 				{
 					this.buildCore.SubstractResourseForGold();
 					this.optionsUpPlane.UpdateResourse();
@@ -572,13 +572,13 @@ public partial class Control : MonoBehaviour
 						break;
 					}
 					SystemBuild.calculateSystemBuild = true;
-					this.PanelNow = Control.Window.GameMode;
+					PanelNow = Control.Window.GameMode;
 					this.questionsMenu.ComparisonHelper(44, -1);
 				}
 				else
 				{
 					this.optionsUpPlane.ShowPanelCoinAdd();
-					this.PanelNow = Control.Window.CoinAddMode;
+					PanelNow = Control.Window.CoinAddMode;
 					this.questionsMenu.ComparisonHelper(60, -1);
 				}
 				this.buildUpgradeProduction.CloseWindow(true);
@@ -589,10 +589,10 @@ public partial class Control : MonoBehaviour
 				this.buildCore.coinPicP.color = new Color(1f, 1f, 1f, 1f);
 				// Speed-up deducts coinSpeedFact coins and saves at once, before CompleteUpdate
 				// runs. The spend is stored even if a later step fails.
-				if ((int)this.DATA.resCoins >= this.buildCore.coinSpeedFact)
+				if ((int)DATA.resCoins >= this.buildCore.coinSpeedFact)
 				{
-					this.DATA.resCoins -= this.buildCore.coinSpeedFact;
-					this.DATA.SaveResources();
+					DATA.resCoins -= this.buildCore.coinSpeedFact;
+					DATA.SaveResources();
 					this.optionsUpPlane.UpdateResourse();
 					switch (this.buildUpgradeProduction.currentBuild)
 					{
@@ -675,13 +675,13 @@ public partial class Control : MonoBehaviour
 						this.systemBuild.build_zamok.CompleteUpdate();
 						break;
 					}
-					this.PanelNow = Control.Window.GameMode;
+					PanelNow = Control.Window.GameMode;
 					this.questionsMenu.ComparisonHelper(45, -1);
 				}
 				else
 				{
 					this.optionsUpPlane.ShowPanelCoinAdd();
-					this.PanelNow = Control.Window.CoinAddMode;
+					PanelNow = Control.Window.CoinAddMode;
 					this.questionsMenu.ComparisonHelper(60, -1);
 				}
 				this.buildUpgradeProduction.CloseWindow(true);
@@ -691,7 +691,7 @@ public partial class Control : MonoBehaviour
 				this.buildCore.butTextCancelP.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.buildCore.calculateTime = false;
 				this.buildUpgradeProduction.CloseWindow(true);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.questionsMenu.ComparisonHelper(46, -1);
 				break;
 			case 7:
@@ -707,157 +707,157 @@ public partial class Control : MonoBehaviour
 					// The exp value is read at the current level, before LevelUp raises it. Here
 					// the array index is the level itself, not level minus 1 as in the production
 					// arrays.
-					exp = this.systemBuild.build_lesopilka.expBuildingGet[(int)this.DATA.build_lesopilka];
+					exp = this.systemBuild.build_lesopilka.expBuildingGet[(int)DATA.build_lesopilka];
 					anchor = this.systemBuild.build_lesopilka.pointForUI.transform;
 					this.systemBuild.build_lesopilka.LevelUp();
 					Build_lesopilka.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.kamenolomnya:
-					exp = this.systemBuild.build_kamenolomnya.expBuildingGet[(int)this.DATA.build_kirpZavod];
+					exp = this.systemBuild.build_kamenolomnya.expBuildingGet[(int)DATA.build_kirpZavod];
 					anchor = this.systemBuild.build_kamenolomnya.pointForUI.transform;
 					this.systemBuild.build_kamenolomnya.LevelUp();
 					Build_kirpZavod.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.kuznica:
-					exp = this.systemBuild.build_Kuznica.expBuildingGet[(int)this.DATA.build_kuznica];
+					exp = this.systemBuild.build_Kuznica.expBuildingGet[(int)DATA.build_kuznica];
 					anchor = this.systemBuild.build_Kuznica.pointForUI.transform;
 					this.systemBuild.build_Kuznica.LevelUp();
 					Build_kuznica.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.ribak:
-					exp = this.systemBuild.build_ribak.expBuildingGet[(int)this.DATA.build_ribak];
+					exp = this.systemBuild.build_ribak.expBuildingGet[(int)DATA.build_ribak];
 					anchor = this.systemBuild.build_ribak.pointForUI.transform;
 					this.systemBuild.build_ribak.LevelUp();
 					Build_ribak.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.kladoiskatel:
-					exp = this.systemBuild.build_kladoiskatel.expBuildingGet[(int)this.DATA.build_kladoiskatel];
+					exp = this.systemBuild.build_kladoiskatel.expBuildingGet[(int)DATA.build_kladoiskatel];
 					anchor = this.systemBuild.build_kladoiskatel.pointForUI.transform;
 					this.systemBuild.build_kladoiskatel.LevelUp();
 					Build_kladoiskatel.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.geolog:
-					exp = this.systemBuild.build_geolog.expBuildingGet[(int)this.DATA.build_geolog];
+					exp = this.systemBuild.build_geolog.expBuildingGet[(int)DATA.build_geolog];
 					anchor = this.systemBuild.build_geolog.pointForUI.transform;
 					this.systemBuild.build_geolog.LevelUp();
 					Build_geolog.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.lodka:
-					exp = this.systemBuild.build_lodka.expBuildingGet[(int)this.DATA.build_lodka];
+					exp = this.systemBuild.build_lodka.expBuildingGet[(int)DATA.build_lodka];
 					anchor = this.systemBuild.build_lodka.pointForUI.transform;
 					this.systemBuild.build_lodka.LevelUp();
 					Build_lodka.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.remeslennaya:
-					exp = this.systemBuild.build_remeslenaya.expBuildingGet[(int)this.DATA.build_remeslennaya];
+					exp = this.systemBuild.build_remeslenaya.expBuildingGet[(int)DATA.build_remeslennaya];
 					anchor = this.systemBuild.build_remeslenaya.pointForUI.transform;
 					this.systemBuild.build_remeslenaya.LevelUp();
 					Build_remeslenaya.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.liteiniy:
-					exp = this.systemBuild.build_liteiniy.expBuildingGet[(int)this.DATA.build_liteiniy];
+					exp = this.systemBuild.build_liteiniy.expBuildingGet[(int)DATA.build_liteiniy];
 					anchor = this.systemBuild.build_liteiniy.pointForUI.transform;
 					this.systemBuild.build_liteiniy.LevelUp();
 					Build_liteiniy.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.koster:
-					exp = this.systemBuild.build_koster.expBuildingGet[(int)this.DATA.build_koster];
+					exp = this.systemBuild.build_koster.expBuildingGet[(int)DATA.build_koster];
 					anchor = this.systemBuild.build_koster.pointForUI.transform;
 					this.systemBuild.build_koster.LevelUp();
 					Build_koster.Reset(true);
 					break;
 				case BuildUpgradeProduction.BuildChoose.altar:
-					exp = this.systemBuild.build_altar.expBuildingGet[(int)this.DATA.build_altar];
+					exp = this.systemBuild.build_altar.expBuildingGet[(int)DATA.build_altar];
 					anchor = this.systemBuild.build_altar.pointForUI.transform;
 					this.systemBuild.build_altar.LevelUp();
 					Build_altar.Reset(true);
 					break;
 				case BuildUpgradeProduction.BuildChoose.kazino:
-					exp = this.systemBuild.build_kazino.expBuildingGet[(int)this.DATA.build_kazino];
+					exp = this.systemBuild.build_kazino.expBuildingGet[(int)DATA.build_kazino];
 					anchor = this.systemBuild.build_kazino.pointForUI.transform;
 					this.systemBuild.build_kazino.LevelUp();
 					Build_kazino.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.observatory:
-					exp = this.systemBuild.build_observatory.expBuildingGet[(int)this.DATA.build_observatory];
+					exp = this.systemBuild.build_observatory.expBuildingGet[(int)DATA.build_observatory];
 					anchor = this.systemBuild.build_observatory.pointForUI.transform;
 					this.systemBuild.build_observatory.LevelUp();
 					Build_observatory.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.most:
-					exp = this.systemBuild.build_most.expBuildingGet[(int)this.DATA.build_most];
+					exp = this.systemBuild.build_most.expBuildingGet[(int)DATA.build_most];
 					anchor = this.systemBuild.build_most.pointForUI.transform;
 					this.systemBuild.build_most.LevelUp();
 					Build_most.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.rinok:
-					exp = this.systemBuild.build_rinok.expBuildingGet[(int)this.DATA.build_rinok];
+					exp = this.systemBuild.build_rinok.expBuildingGet[(int)DATA.build_rinok];
 					anchor = this.systemBuild.build_rinok.pointForUI.transform;
 					this.systemBuild.build_rinok.LevelUp();
 					Build_rinok.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.kolodec:
-					exp = this.systemBuild.build_kolodec.expBuildingGet[(int)this.DATA.build_kolodec];
+					exp = this.systemBuild.build_kolodec.expBuildingGet[(int)DATA.build_kolodec];
 					anchor = this.systemBuild.build_kolodec.pointForUI.transform;
 					this.systemBuild.build_kolodec.LevelUp();
 					Build_kolodec.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.pole:
-					exp = this.systemBuild.build_pole.expBuildingGet[(int)this.DATA.build_pole];
+					exp = this.systemBuild.build_pole.expBuildingGet[(int)DATA.build_pole];
 					anchor = this.systemBuild.build_pole.pointForUI.transform;
 					this.systemBuild.build_pole.LevelUp();
 					Build_pole.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.dom1:
-					exp = this.systemBuild.build_house1.expBuildingGet[(int)this.DATA.build_dom1];
+					exp = this.systemBuild.build_house1.expBuildingGet[(int)DATA.build_dom1];
 					anchor = this.systemBuild.build_house1.pointForUI.transform;
 					this.systemBuild.build_house1.LevelUp();
 					Build_house1.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.dom2:
-					exp = this.systemBuild.build_house2.expBuildingGet[(int)this.DATA.build_dom2];
+					exp = this.systemBuild.build_house2.expBuildingGet[(int)DATA.build_dom2];
 					anchor = this.systemBuild.build_house2.pointForUI.transform;
 					this.systemBuild.build_house2.LevelUp();
 					Build_house2.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.melnica:
-					exp = this.systemBuild.build_melnica.expBuildingGet[(int)this.DATA.build_melnica];
+					exp = this.systemBuild.build_melnica.expBuildingGet[(int)DATA.build_melnica];
 					anchor = this.systemBuild.build_melnica.pointForUI.transform;
 					this.systemBuild.build_melnica.LevelUp();
 					Build_melnica.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.pekarnya:
-					exp = this.systemBuild.build_pekarnya.expBuildingGet[(int)this.DATA.build_pekarnya];
+					exp = this.systemBuild.build_pekarnya.expBuildingGet[(int)DATA.build_pekarnya];
 					anchor = this.systemBuild.build_pekarnya.pointForUI.transform;
 					this.systemBuild.build_pekarnya.LevelUp();
 					Build_pekarnya.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.ferma:
-					exp = this.systemBuild.build_ferma.expBuildingGet[(int)this.DATA.build_ferma];
+					exp = this.systemBuild.build_ferma.expBuildingGet[(int)DATA.build_ferma];
 					anchor = this.systemBuild.build_ferma.pointForUI.transform;
 					this.systemBuild.build_ferma.LevelUp();
 					Build_ferma.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.uvelirnaya:
-					exp = this.systemBuild.build_uvelirnaya.expBuildingGet[(int)this.DATA.build_uvelirnaya];
+					exp = this.systemBuild.build_uvelirnaya.expBuildingGet[(int)DATA.build_uvelirnaya];
 					anchor = this.systemBuild.build_uvelirnaya.pointForUI.transform;
 					this.systemBuild.build_uvelirnaya.LevelUp();
 					Build_uvelirnaya.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.monetniyDvor:
-					exp = this.systemBuild.build_monetniyDvor.expBuildingGet[(int)this.DATA.build_monetniyDvor];
+					exp = this.systemBuild.build_monetniyDvor.expBuildingGet[(int)DATA.build_monetniyDvor];
 					anchor = this.systemBuild.build_monetniyDvor.pointForUI.transform;
 					this.systemBuild.build_monetniyDvor.LevelUp();
 					Build_monetniyDvor.Reset();
 					break;
 				case BuildUpgradeProduction.BuildChoose.fontan:
-					exp = this.systemBuild.build_fontan.expBuildingGet[(int)this.DATA.build_fontan];
+					exp = this.systemBuild.build_fontan.expBuildingGet[(int)DATA.build_fontan];
 					anchor = this.systemBuild.build_fontan.pointForUI.transform;
 					this.systemBuild.build_fontan.LevelUp();
 					Build_fontan.Reset(true);
 					break;
 				case BuildUpgradeProduction.BuildChoose.zamok:
-					exp = this.systemBuild.build_zamok.expBuildingGet[(int)this.DATA.build_zamok];
+					exp = this.systemBuild.build_zamok.expBuildingGet[(int)DATA.build_zamok];
 					anchor = this.systemBuild.build_zamok.pointForUI.transform;
 					this.systemBuild.build_zamok.LevelUp();
 					Build_zamok.Reset();
@@ -868,7 +868,7 @@ public partial class Control : MonoBehaviour
 				this.complResUpgr.CreateCollectionUpgrAndEXP(anchor, (byte)this.buildUpgradeProduction.currentBuild, exp);
 				SystemBuild.calculateSystemBuild = true;
 				this.buildUpgradeProduction.CloseWindow(true);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				CompleteResourceUpgrade.showIcon = true;
 				this.questionsMenu.ComparisonHelper(60, -1);
 				break;
@@ -887,62 +887,62 @@ public partial class Control : MonoBehaviour
 						Build_lesopilka.startProduction = true;
 						// Production tables are indexed by level minus 1, so the building must be
 						// at least level 1 here. Level 0 would give index -1.
-						this.DATA.resLog -= this.systemBuild.build_lesopilka.resurseNeed[(int)(this.DATA.build_lesopilka - 1)];
-						if ((int)this.DATA.resFood >= this.systemBuild.build_lesopilka.foodGet[(int)(this.DATA.build_lesopilka - 1)])
+						DATA.resLog -= this.systemBuild.build_lesopilka.resurseNeed[(int)(DATA.build_lesopilka - 1)];
+						if ((int)DATA.resFood >= this.systemBuild.build_lesopilka.foodGet[(int)(DATA.build_lesopilka - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_lesopilka.foodGet[(int)(this.DATA.build_lesopilka - 1)];
+							DATA.resFood -= this.systemBuild.build_lesopilka.foodGet[(int)(DATA.build_lesopilka - 1)];
 							this.systemBuild.build_lesopilka.productionEat = true;
-							this.DATA.eat_lesopilka = 1;
+							DATA.eat_lesopilka = 1;
 						}
 						else
 						{
 							this.systemBuild.build_lesopilka.productionNoEat = true;
-							this.DATA.eat_lesopilka = 0;
+							DATA.eat_lesopilka = 0;
 						}
 						break;
 					case BuildUpgradeProduction.BuildChoose.kamenolomnya:
 						Build_kirpZavod.startProduction = true;
-						this.DATA.resStone -= this.systemBuild.build_kamenolomnya.resurseNeed[(int)(this.DATA.build_kirpZavod - 1)];
-						if ((int)this.DATA.resFood >= this.systemBuild.build_kamenolomnya.foodGet[(int)(this.DATA.build_kirpZavod - 1)])
+						DATA.resStone -= this.systemBuild.build_kamenolomnya.resurseNeed[(int)(DATA.build_kirpZavod - 1)];
+						if ((int)DATA.resFood >= this.systemBuild.build_kamenolomnya.foodGet[(int)(DATA.build_kirpZavod - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_kamenolomnya.foodGet[(int)(this.DATA.build_kirpZavod - 1)];
+							DATA.resFood -= this.systemBuild.build_kamenolomnya.foodGet[(int)(DATA.build_kirpZavod - 1)];
 							this.systemBuild.build_kamenolomnya.productionEat = true;
-							this.DATA.eat_kirpZavod = 1;
+							DATA.eat_kirpZavod = 1;
 						}
 						else
 						{
 							this.systemBuild.build_kamenolomnya.productionNoEat = true;
-							this.DATA.eat_kirpZavod = 0;
+							DATA.eat_kirpZavod = 0;
 						}
 						break;
 					case BuildUpgradeProduction.BuildChoose.ribak:
 						Build_ribak.startProduction = true;
-						if ((int)this.DATA.resFood >= this.systemBuild.build_ribak.foodGet[(int)(this.DATA.build_ribak - 1)])
+						if ((int)DATA.resFood >= this.systemBuild.build_ribak.foodGet[(int)(DATA.build_ribak - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_ribak.foodGet[(int)(this.DATA.build_ribak - 1)];
+							DATA.resFood -= this.systemBuild.build_ribak.foodGet[(int)(DATA.build_ribak - 1)];
 							this.systemBuild.build_ribak.productionEat = true;
-							this.DATA.eat_ribak = 1;
+							DATA.eat_ribak = 1;
 						}
 						else
 						{
 							this.systemBuild.build_ribak.productionNoEat = true;
-							this.DATA.eat_ribak = 0;
+							DATA.eat_ribak = 0;
 						}
 						break;
 					case BuildUpgradeProduction.BuildChoose.remeslennaya:
 						Build_remeslenaya.startProduction = true;
 						this.systemBuild.build_remeslenaya.smoke.emit = true;
-						this.DATA.resClay -= this.systemBuild.build_remeslenaya.resurseNeed[(int)(this.DATA.build_remeslennaya - 1)];
-						if ((int)this.DATA.resFood >= this.systemBuild.build_remeslenaya.foodGet[(int)(this.DATA.build_remeslennaya - 1)])
+						DATA.resClay -= this.systemBuild.build_remeslenaya.resurseNeed[(int)(DATA.build_remeslennaya - 1)];
+						if ((int)DATA.resFood >= this.systemBuild.build_remeslenaya.foodGet[(int)(DATA.build_remeslennaya - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_remeslenaya.foodGet[(int)(this.DATA.build_remeslennaya - 1)];
+							DATA.resFood -= this.systemBuild.build_remeslenaya.foodGet[(int)(DATA.build_remeslennaya - 1)];
 							this.systemBuild.build_remeslenaya.productionEat = true;
-							this.DATA.eat_remeslennaya = 1;
+							DATA.eat_remeslennaya = 1;
 						}
 						else
 						{
 							this.systemBuild.build_remeslenaya.productionNoEat = true;
-							this.DATA.eat_remeslennaya = 0;
+							DATA.eat_remeslennaya = 0;
 						}
 						break;
 					case BuildUpgradeProduction.BuildChoose.liteiniy:
@@ -951,110 +951,110 @@ public partial class Control : MonoBehaviour
 						// uses coal plus gold ore. The coal cost is the same either way.
 						if (Build_liteiniy.firstRes)
 						{
-							this.DATA.resCoal -= this.systemBuild.build_liteiniy.resurseNeedUgol[(int)(this.DATA.build_liteiniy - 1)];
-							this.DATA.resMetalOre -= this.systemBuild.build_liteiniy.resurseNeedOre[(int)(this.DATA.build_liteiniy - 1)];
+							DATA.resCoal -= this.systemBuild.build_liteiniy.resurseNeedUgol[(int)(DATA.build_liteiniy - 1)];
+							DATA.resMetalOre -= this.systemBuild.build_liteiniy.resurseNeedOre[(int)(DATA.build_liteiniy - 1)];
 						}
 						else
 						{
-							this.DATA.resCoal -= this.systemBuild.build_liteiniy.resurseNeedUgol[(int)(this.DATA.build_liteiniy - 1)];
-							this.DATA.resGoldOre -= this.systemBuild.build_liteiniy.resurseNeedOre[(int)(this.DATA.build_liteiniy - 1)];
+							DATA.resCoal -= this.systemBuild.build_liteiniy.resurseNeedUgol[(int)(DATA.build_liteiniy - 1)];
+							DATA.resGoldOre -= this.systemBuild.build_liteiniy.resurseNeedOre[(int)(DATA.build_liteiniy - 1)];
 						}
-						if ((int)this.DATA.resFood >= this.systemBuild.build_liteiniy.foodGet[(int)(this.DATA.build_liteiniy - 1)])
+						if ((int)DATA.resFood >= this.systemBuild.build_liteiniy.foodGet[(int)(DATA.build_liteiniy - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_liteiniy.foodGet[(int)(this.DATA.build_liteiniy - 1)];
+							DATA.resFood -= this.systemBuild.build_liteiniy.foodGet[(int)(DATA.build_liteiniy - 1)];
 							this.systemBuild.build_liteiniy.productionEat = true;
-							this.DATA.eat_liteiniy = 1;
+							DATA.eat_liteiniy = 1;
 						}
 						else
 						{
 							this.systemBuild.build_liteiniy.productionNoEat = true;
-							this.DATA.eat_liteiniy = 0;
+							DATA.eat_liteiniy = 0;
 						}
 						break;
 					case BuildUpgradeProduction.BuildChoose.melnica:
 						Build_melnica.startProduction = true;
-						this.DATA.resGrain -= this.systemBuild.build_melnica.resurseNeed[(int)(this.DATA.build_melnica - 1)];
-						if ((int)this.DATA.resFood >= this.systemBuild.build_melnica.foodGet[(int)(this.DATA.build_melnica - 1)])
+						DATA.resGrain -= this.systemBuild.build_melnica.resurseNeed[(int)(DATA.build_melnica - 1)];
+						if ((int)DATA.resFood >= this.systemBuild.build_melnica.foodGet[(int)(DATA.build_melnica - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_melnica.foodGet[(int)(this.DATA.build_melnica - 1)];
+							DATA.resFood -= this.systemBuild.build_melnica.foodGet[(int)(DATA.build_melnica - 1)];
 							this.systemBuild.build_melnica.productionEat = true;
-							this.DATA.eat_melnica = 1;
+							DATA.eat_melnica = 1;
 						}
 						else
 						{
 							this.systemBuild.build_melnica.productionNoEat = true;
-							this.DATA.eat_melnica = 0;
+							DATA.eat_melnica = 0;
 						}
 						break;
 					case BuildUpgradeProduction.BuildChoose.pekarnya:
 						Build_pekarnya.startProduction = true;
-						this.DATA.resFlour -= this.systemBuild.build_pekarnya.resurseNeed[(int)(this.DATA.build_pekarnya - 1)];
-						if ((int)this.DATA.resFood >= this.systemBuild.build_pekarnya.foodGet[(int)(this.DATA.build_pekarnya - 1)])
+						DATA.resFlour -= this.systemBuild.build_pekarnya.resurseNeed[(int)(DATA.build_pekarnya - 1)];
+						if ((int)DATA.resFood >= this.systemBuild.build_pekarnya.foodGet[(int)(DATA.build_pekarnya - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_pekarnya.foodGet[(int)(this.DATA.build_pekarnya - 1)];
+							DATA.resFood -= this.systemBuild.build_pekarnya.foodGet[(int)(DATA.build_pekarnya - 1)];
 							this.systemBuild.build_pekarnya.productionEat = true;
-							this.DATA.eat_pekarnya = 1;
+							DATA.eat_pekarnya = 1;
 						}
 						else
 						{
 							this.systemBuild.build_pekarnya.productionNoEat = true;
-							this.DATA.eat_pekarnya = 0;
+							DATA.eat_pekarnya = 0;
 						}
 						break;
 					case BuildUpgradeProduction.BuildChoose.ferma:
 						Build_ferma.startProduction = true;
-						this.DATA.resGrain -= this.systemBuild.build_ferma.resurseNeed[(int)(this.DATA.build_ferma - 1)];
-						if ((int)this.DATA.resFood >= this.systemBuild.build_ferma.foodGet[(int)(this.DATA.build_ferma - 1)])
+						DATA.resGrain -= this.systemBuild.build_ferma.resurseNeed[(int)(DATA.build_ferma - 1)];
+						if ((int)DATA.resFood >= this.systemBuild.build_ferma.foodGet[(int)(DATA.build_ferma - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_ferma.foodGet[(int)(this.DATA.build_ferma - 1)];
+							DATA.resFood -= this.systemBuild.build_ferma.foodGet[(int)(DATA.build_ferma - 1)];
 							this.systemBuild.build_ferma.productionEat = true;
-							this.DATA.eat_ferma = 1;
+							DATA.eat_ferma = 1;
 						}
 						else
 						{
 							this.systemBuild.build_ferma.productionNoEat = true;
-							this.DATA.eat_ferma = 0;
+							DATA.eat_ferma = 0;
 						}
 						break;
 					case BuildUpgradeProduction.BuildChoose.uvelirnaya:
 						Build_uvelirnaya.startProduction = true;
-						this.DATA.resGold -= this.systemBuild.build_uvelirnaya.resurseNeedGold[(int)(this.DATA.build_uvelirnaya - 1)];
-						this.DATA.resDiamond -= this.systemBuild.build_uvelirnaya.resurseNeedDiam[(int)(this.DATA.build_uvelirnaya - 1)];
-						if ((int)this.DATA.resFood >= this.systemBuild.build_uvelirnaya.foodGet[(int)(this.DATA.build_uvelirnaya - 1)])
+						DATA.resGold -= this.systemBuild.build_uvelirnaya.resurseNeedGold[(int)(DATA.build_uvelirnaya - 1)];
+						DATA.resDiamond -= this.systemBuild.build_uvelirnaya.resurseNeedDiam[(int)(DATA.build_uvelirnaya - 1)];
+						if ((int)DATA.resFood >= this.systemBuild.build_uvelirnaya.foodGet[(int)(DATA.build_uvelirnaya - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_uvelirnaya.foodGet[(int)(this.DATA.build_uvelirnaya - 1)];
+							DATA.resFood -= this.systemBuild.build_uvelirnaya.foodGet[(int)(DATA.build_uvelirnaya - 1)];
 							this.systemBuild.build_uvelirnaya.productionEat = true;
-							this.DATA.eat_uvelirnaya = 1;
+							DATA.eat_uvelirnaya = 1;
 						}
 						else
 						{
 							this.systemBuild.build_uvelirnaya.productionNoEat = true;
-							this.DATA.eat_uvelirnaya = 0;
+							DATA.eat_uvelirnaya = 0;
 						}
 						break;
 					case BuildUpgradeProduction.BuildChoose.monetniyDvor:
 						Build_monetniyDvor.startProduction = true;
-						this.DATA.resGold -= this.systemBuild.build_monetniyDvor.resurseNeed[(int)(this.DATA.build_monetniyDvor - 1)];
-						if ((int)this.DATA.resFood >= this.systemBuild.build_monetniyDvor.foodGet[(int)(this.DATA.build_monetniyDvor - 1)])
+						DATA.resGold -= this.systemBuild.build_monetniyDvor.resurseNeed[(int)(DATA.build_monetniyDvor - 1)];
+						if ((int)DATA.resFood >= this.systemBuild.build_monetniyDvor.foodGet[(int)(DATA.build_monetniyDvor - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_monetniyDvor.foodGet[(int)(this.DATA.build_monetniyDvor - 1)];
+							DATA.resFood -= this.systemBuild.build_monetniyDvor.foodGet[(int)(DATA.build_monetniyDvor - 1)];
 							this.systemBuild.build_monetniyDvor.productionEat = true;
-							this.DATA.eat_monetniyDvor = 1;
+							DATA.eat_monetniyDvor = 1;
 						}
 						else
 						{
 							this.systemBuild.build_monetniyDvor.productionNoEat = true;
-							this.DATA.eat_monetniyDvor = 0;
+							DATA.eat_monetniyDvor = 0;
 						}
 						break;
 					}
 					// One save after the switch covers the material and food changes of every
 					// case.
-					this.DATA.SaveResources();
+					DATA.SaveResources();
 					this.optionsUpPlane.UpdateResourse();
 					// Marks running processes for recomputation now that a production has started.
 					SystemBuild.calculateProcessUpgrading = true;
-					this.PanelNow = Control.Window.GameMode;
+					PanelNow = Control.Window.GameMode;
 					this.buildUpgradeProduction.CloseWindow(true);
 				}
 				else
@@ -1069,20 +1069,20 @@ public partial class Control : MonoBehaviour
 				this.productionCore.butCancelS.sprite = this.spritePackage.butRedBig;
 				this.productionCore.butTextCancelS.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.buildUpgradeProduction.CloseWindow(true);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.questionsMenu.ComparisonHelper(37, -1);
 				break;
 			case 10:
 				this.productionCore.butExitNR.color = new Color(1f, 1f, 1f, 1f);
 				this.buildUpgradeProduction.CloseWindow(true);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.questionsMenu.ComparisonHelper(56, -1);
 				break;
 			case 11:
 				this.productionCore.butProdNR.sprite = this.spritePackage.butGreenBig;
 				this.productionCore.butTextProdNR.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.productionCore.coinPicNR.color = new Color(1f, 1f, 1f, 1f);
-				if ((int)this.DATA.resCoins >= this.productionCore.costCoins)
+				if ((int)DATA.resCoins >= this.productionCore.costCoins)
 				{
 					// The coin-bought start skips the raw material and still applies the fed/unfed
 					// food rule. The coin cost is deducted after the switch by
@@ -1091,156 +1091,156 @@ public partial class Control : MonoBehaviour
 					{
 					case BuildUpgradeProduction.BuildChoose.lesopilka:
 						Build_lesopilka.startProduction = true;
-						if ((int)this.DATA.resFood >= this.systemBuild.build_lesopilka.foodGet[(int)(this.DATA.build_lesopilka - 1)])
+						if ((int)DATA.resFood >= this.systemBuild.build_lesopilka.foodGet[(int)(DATA.build_lesopilka - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_lesopilka.foodGet[(int)(this.DATA.build_lesopilka - 1)];
+							DATA.resFood -= this.systemBuild.build_lesopilka.foodGet[(int)(DATA.build_lesopilka - 1)];
 							this.systemBuild.build_lesopilka.productionEat = true;
-							this.DATA.eat_lesopilka = 1;
+							DATA.eat_lesopilka = 1;
 						}
 						else
 						{
 							this.systemBuild.build_lesopilka.productionNoEat = true;
-							this.DATA.eat_lesopilka = 0;
+							DATA.eat_lesopilka = 0;
 						}
 						break;
 					case BuildUpgradeProduction.BuildChoose.kamenolomnya:
 						Build_kirpZavod.startProduction = true;
-						if ((int)this.DATA.resFood >= this.systemBuild.build_kamenolomnya.foodGet[(int)(this.DATA.build_kirpZavod - 1)])
+						if ((int)DATA.resFood >= this.systemBuild.build_kamenolomnya.foodGet[(int)(DATA.build_kirpZavod - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_kamenolomnya.foodGet[(int)(this.DATA.build_kirpZavod - 1)];
+							DATA.resFood -= this.systemBuild.build_kamenolomnya.foodGet[(int)(DATA.build_kirpZavod - 1)];
 							this.systemBuild.build_kamenolomnya.productionEat = true;
-							this.DATA.eat_kirpZavod = 1;
+							DATA.eat_kirpZavod = 1;
 						}
 						else
 						{
 							this.systemBuild.build_kamenolomnya.productionNoEat = true;
-							this.DATA.eat_kirpZavod = 0;
+							DATA.eat_kirpZavod = 0;
 						}
 						break;
 					case BuildUpgradeProduction.BuildChoose.ribak:
 						Build_ribak.startProduction = true;
-						if ((int)this.DATA.resFood >= this.systemBuild.build_ribak.foodGet[(int)(this.DATA.build_ribak - 1)])
+						if ((int)DATA.resFood >= this.systemBuild.build_ribak.foodGet[(int)(DATA.build_ribak - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_ribak.foodGet[(int)(this.DATA.build_ribak - 1)];
+							DATA.resFood -= this.systemBuild.build_ribak.foodGet[(int)(DATA.build_ribak - 1)];
 							this.systemBuild.build_ribak.productionEat = true;
-							this.DATA.eat_ribak = 1;
+							DATA.eat_ribak = 1;
 						}
 						else
 						{
 							this.systemBuild.build_ribak.productionNoEat = true;
-							this.DATA.eat_ribak = 0;
+							DATA.eat_ribak = 0;
 						}
 						break;
 					case BuildUpgradeProduction.BuildChoose.remeslennaya:
 						Build_remeslenaya.startProduction = true;
 						this.systemBuild.build_remeslenaya.smoke.emit = true;
-						if ((int)this.DATA.resFood >= this.systemBuild.build_remeslenaya.foodGet[(int)(this.DATA.build_remeslennaya - 1)])
+						if ((int)DATA.resFood >= this.systemBuild.build_remeslenaya.foodGet[(int)(DATA.build_remeslennaya - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_remeslenaya.foodGet[(int)(this.DATA.build_remeslennaya - 1)];
+							DATA.resFood -= this.systemBuild.build_remeslenaya.foodGet[(int)(DATA.build_remeslennaya - 1)];
 							this.systemBuild.build_remeslenaya.productionEat = true;
-							this.DATA.eat_remeslennaya = 1;
+							DATA.eat_remeslennaya = 1;
 						}
 						else
 						{
 							this.systemBuild.build_remeslenaya.productionNoEat = true;
-							this.DATA.eat_remeslennaya = 0;
+							DATA.eat_remeslennaya = 0;
 						}
 						break;
 					case BuildUpgradeProduction.BuildChoose.liteiniy:
 						Build_liteiniy.startProduction = true;
-						if ((int)this.DATA.resFood >= this.systemBuild.build_liteiniy.foodGet[(int)(this.DATA.build_liteiniy - 1)])
+						if ((int)DATA.resFood >= this.systemBuild.build_liteiniy.foodGet[(int)(DATA.build_liteiniy - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_liteiniy.foodGet[(int)(this.DATA.build_liteiniy - 1)];
+							DATA.resFood -= this.systemBuild.build_liteiniy.foodGet[(int)(DATA.build_liteiniy - 1)];
 							this.systemBuild.build_liteiniy.productionEat = true;
-							this.DATA.eat_liteiniy = 1;
+							DATA.eat_liteiniy = 1;
 						}
 						else
 						{
 							this.systemBuild.build_liteiniy.productionNoEat = true;
-							this.DATA.eat_liteiniy = 0;
+							DATA.eat_liteiniy = 0;
 						}
 						break;
 					case BuildUpgradeProduction.BuildChoose.melnica:
 						Build_melnica.startProduction = true;
-						if ((int)this.DATA.resFood >= this.systemBuild.build_melnica.foodGet[(int)(this.DATA.build_melnica - 1)])
+						if ((int)DATA.resFood >= this.systemBuild.build_melnica.foodGet[(int)(DATA.build_melnica - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_melnica.foodGet[(int)(this.DATA.build_melnica - 1)];
+							DATA.resFood -= this.systemBuild.build_melnica.foodGet[(int)(DATA.build_melnica - 1)];
 							this.systemBuild.build_melnica.productionEat = true;
-							this.DATA.eat_melnica = 1;
+							DATA.eat_melnica = 1;
 						}
 						else
 						{
 							this.systemBuild.build_melnica.productionNoEat = true;
-							this.DATA.eat_melnica = 0;
+							DATA.eat_melnica = 0;
 						}
 						break;
 					case BuildUpgradeProduction.BuildChoose.pekarnya:
 						Build_pekarnya.startProduction = true;
-						if ((int)this.DATA.resFood >= this.systemBuild.build_pekarnya.foodGet[(int)(this.DATA.build_pekarnya - 1)])
+						if ((int)DATA.resFood >= this.systemBuild.build_pekarnya.foodGet[(int)(DATA.build_pekarnya - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_pekarnya.foodGet[(int)(this.DATA.build_pekarnya - 1)];
+							DATA.resFood -= this.systemBuild.build_pekarnya.foodGet[(int)(DATA.build_pekarnya - 1)];
 							this.systemBuild.build_pekarnya.productionEat = true;
-							this.DATA.eat_pekarnya = 1;
+							DATA.eat_pekarnya = 1;
 						}
 						else
 						{
 							this.systemBuild.build_pekarnya.productionNoEat = true;
-							this.DATA.eat_pekarnya = 0;
+							DATA.eat_pekarnya = 0;
 						}
 						break;
 					case BuildUpgradeProduction.BuildChoose.ferma:
 						Build_ferma.startProduction = true;
-						if ((int)this.DATA.resFood >= this.systemBuild.build_ferma.foodGet[(int)(this.DATA.build_ferma - 1)])
+						if ((int)DATA.resFood >= this.systemBuild.build_ferma.foodGet[(int)(DATA.build_ferma - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_ferma.foodGet[(int)(this.DATA.build_ferma - 1)];
+							DATA.resFood -= this.systemBuild.build_ferma.foodGet[(int)(DATA.build_ferma - 1)];
 							this.systemBuild.build_ferma.productionEat = true;
-							this.DATA.eat_ferma = 1;
+							DATA.eat_ferma = 1;
 						}
 						else
 						{
 							this.systemBuild.build_ferma.productionNoEat = true;
-							this.DATA.eat_ferma = 0;
+							DATA.eat_ferma = 0;
 						}
 						break;
 					case BuildUpgradeProduction.BuildChoose.uvelirnaya:
 						Build_uvelirnaya.startProduction = true;
-						if ((int)this.DATA.resFood >= this.systemBuild.build_uvelirnaya.foodGet[(int)(this.DATA.build_uvelirnaya - 1)])
+						if ((int)DATA.resFood >= this.systemBuild.build_uvelirnaya.foodGet[(int)(DATA.build_uvelirnaya - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_uvelirnaya.foodGet[(int)(this.DATA.build_uvelirnaya - 1)];
+							DATA.resFood -= this.systemBuild.build_uvelirnaya.foodGet[(int)(DATA.build_uvelirnaya - 1)];
 							this.systemBuild.build_uvelirnaya.productionEat = true;
-							this.DATA.eat_uvelirnaya = 1;
+							DATA.eat_uvelirnaya = 1;
 						}
 						else
 						{
 							this.systemBuild.build_uvelirnaya.productionNoEat = true;
-							this.DATA.eat_uvelirnaya = 0;
+							DATA.eat_uvelirnaya = 0;
 						}
 						break;
 					case BuildUpgradeProduction.BuildChoose.monetniyDvor:
 						Build_monetniyDvor.startProduction = true;
-						if ((int)this.DATA.resFood >= this.systemBuild.build_monetniyDvor.foodGet[(int)(this.DATA.build_monetniyDvor - 1)])
+						if ((int)DATA.resFood >= this.systemBuild.build_monetniyDvor.foodGet[(int)(DATA.build_monetniyDvor - 1)])
 						{
-							this.DATA.resFood -= this.systemBuild.build_monetniyDvor.foodGet[(int)(this.DATA.build_monetniyDvor - 1)];
+							DATA.resFood -= this.systemBuild.build_monetniyDvor.foodGet[(int)(DATA.build_monetniyDvor - 1)];
 							this.systemBuild.build_monetniyDvor.productionEat = true;
-							this.DATA.eat_monetniyDvor = 1;
+							DATA.eat_monetniyDvor = 1;
 						}
 						else
 						{
 							this.systemBuild.build_monetniyDvor.productionNoEat = true;
-							this.DATA.eat_monetniyDvor = 0;
+							DATA.eat_monetniyDvor = 0;
 						}
 						break;
 					}
 					this.productionCore.SubstractResourseForGold();
 					this.optionsUpPlane.UpdateResourse();
 					SystemBuild.calculateProcessUpgrading = true;
-					this.PanelNow = Control.Window.GameMode;
+					PanelNow = Control.Window.GameMode;
 					this.questionsMenu.ComparisonHelper(38, -1);
 				}
 				else
 				{
 					this.optionsUpPlane.ShowPanelCoinAdd();
-					this.PanelNow = Control.Window.CoinAddMode;
+					PanelNow = Control.Window.CoinAddMode;
 					this.questionsMenu.ComparisonHelper(60, -1);
 				}
 				this.buildUpgradeProduction.CloseWindow(true);
@@ -1249,10 +1249,10 @@ public partial class Control : MonoBehaviour
 				this.productionCore.butSpeedP.sprite = this.spritePackage.butGreenBig;
 				this.productionCore.butTextSpeedP.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.productionCore.coinPicP.color = new Color(1f, 1f, 1f, 1f);
-				if ((int)this.DATA.resCoins >= this.productionCore.coinSpeedFact)
+				if ((int)DATA.resCoins >= this.productionCore.coinSpeedFact)
 				{
-					this.DATA.resCoins -= this.productionCore.coinSpeedFact;
-					this.DATA.SaveResources();
+					DATA.resCoins -= this.productionCore.coinSpeedFact;
+					DATA.SaveResources();
 					this.optionsUpPlane.UpdateResourse();
 					// These nested switches act as one flat switch on currentBuild. Each level
 					// handles one building and passes the rest to its default.
@@ -1330,13 +1330,13 @@ public partial class Control : MonoBehaviour
 						}
 						break;
 					}
-					this.PanelNow = Control.Window.GameMode;
+					PanelNow = Control.Window.GameMode;
 					this.questionsMenu.ComparisonHelper(39, -1);
 				}
 				else
 				{
 					this.optionsUpPlane.ShowPanelCoinAdd();
-					this.PanelNow = Control.Window.CoinAddMode;
+					PanelNow = Control.Window.CoinAddMode;
 					this.questionsMenu.ComparisonHelper(60, -1);
 				}
 				this.buildUpgradeProduction.CloseWindow(true);
@@ -1346,7 +1346,7 @@ public partial class Control : MonoBehaviour
 				this.productionCore.butTextCancelP.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.productionCore.calculateTime = false;
 				this.buildUpgradeProduction.CloseWindow(true);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.questionsMenu.ComparisonHelper(40, -1);
 				break;
 			case 14:
@@ -1441,9 +1441,9 @@ public partial class Control : MonoBehaviour
 				case BuildUpgradeProduction.BuildChoose.lesopilka:
 					// The number passed to CreateCollectionResAndEXP is the resource icon ID. It
 					// must match the resource credited on the following line.
-					this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_lesopilka.pointForUI.transform, 2, this.systemBuild.build_lesopilka.resurseGet[(int)(this.DATA.build_lesopilka - 1)], this.systemBuild.build_lesopilka.expMaterialGet[(int)(this.DATA.build_lesopilka - 1)]);
-					this.DATA.resLumber += this.systemBuild.build_lesopilka.resurseGet[(int)(this.DATA.build_lesopilka - 1)];
-					this.DATA.SaveResources();
+					this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_lesopilka.pointForUI.transform, 2, this.systemBuild.build_lesopilka.resurseGet[(int)(DATA.build_lesopilka - 1)], this.systemBuild.build_lesopilka.expMaterialGet[(int)(DATA.build_lesopilka - 1)]);
+					DATA.resLumber += this.systemBuild.build_lesopilka.resurseGet[(int)(DATA.build_lesopilka - 1)];
+					DATA.SaveResources();
 					this.optionsUpPlane.UpdateResourse();
 					Build_lesopilka.Reset();
 					break;
@@ -1451,9 +1451,9 @@ public partial class Control : MonoBehaviour
 					switch (this.buildUpgradeProduction.currentBuild)
 					{
 					case BuildUpgradeProduction.BuildChoose.kamenolomnya:
-						this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_kamenolomnya.pointForUI.transform, 1, this.systemBuild.build_kamenolomnya.resurseGet[(int)(this.DATA.build_kirpZavod - 1)], this.systemBuild.build_kamenolomnya.expMaterialGet[(int)(this.DATA.build_kirpZavod - 1)]);
-						this.DATA.resBlock += this.systemBuild.build_kamenolomnya.resurseGet[(int)(this.DATA.build_kirpZavod - 1)];
-						this.DATA.SaveResources();
+						this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_kamenolomnya.pointForUI.transform, 1, this.systemBuild.build_kamenolomnya.resurseGet[(int)(DATA.build_kirpZavod - 1)], this.systemBuild.build_kamenolomnya.expMaterialGet[(int)(DATA.build_kirpZavod - 1)]);
+						DATA.resBlock += this.systemBuild.build_kamenolomnya.resurseGet[(int)(DATA.build_kirpZavod - 1)];
+						DATA.SaveResources();
 						this.optionsUpPlane.UpdateResourse();
 						Build_kirpZavod.Reset();
 						break;
@@ -1465,9 +1465,9 @@ public partial class Control : MonoBehaviour
 							// CalculeteAddResourseForRibak, and the popup is anchored on the boat.
 							// The amount is computed twice, once for the popup and once for the
 							// credit.
-							this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_lodka.pointForUI.transform, 9, this.systemBuild.build_lodka.CalculeteAddResourseForRibak(this.systemBuild.build_ribak.resurseGet[(int)(this.DATA.build_ribak - 1)]), this.systemBuild.build_ribak.expMaterialGet[(int)(this.DATA.build_ribak - 1)]);
-							this.DATA.resFood += this.systemBuild.build_lodka.CalculeteAddResourseForRibak(this.systemBuild.build_ribak.resurseGet[(int)(this.DATA.build_ribak - 1)]);
-							this.DATA.SaveResources();
+							this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_lodka.pointForUI.transform, 9, this.systemBuild.build_lodka.CalculeteAddResourseForRibak(this.systemBuild.build_ribak.resurseGet[(int)(DATA.build_ribak - 1)]), this.systemBuild.build_ribak.expMaterialGet[(int)(DATA.build_ribak - 1)]);
+							DATA.resFood += this.systemBuild.build_lodka.CalculeteAddResourseForRibak(this.systemBuild.build_ribak.resurseGet[(int)(DATA.build_ribak - 1)]);
+							DATA.SaveResources();
 							this.optionsUpPlane.UpdateResourse();
 							Build_ribak.Reset();
 							break;
@@ -1475,9 +1475,9 @@ public partial class Control : MonoBehaviour
 							switch (this.buildUpgradeProduction.currentBuild)
 							{
 							case BuildUpgradeProduction.BuildChoose.remeslennaya:
-								this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_remeslenaya.pointForUI.transform, 5, this.systemBuild.build_remeslenaya.resurseGet[(int)(this.DATA.build_remeslennaya - 1)], this.systemBuild.build_remeslenaya.expMaterialGet[(int)(this.DATA.build_remeslennaya - 1)]);
-								this.DATA.resClayware += this.systemBuild.build_remeslenaya.resurseGet[(int)(this.DATA.build_remeslennaya - 1)];
-								this.DATA.SaveResources();
+								this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_remeslenaya.pointForUI.transform, 5, this.systemBuild.build_remeslenaya.resurseGet[(int)(DATA.build_remeslennaya - 1)], this.systemBuild.build_remeslenaya.expMaterialGet[(int)(DATA.build_remeslennaya - 1)]);
+								DATA.resClayware += this.systemBuild.build_remeslenaya.resurseGet[(int)(DATA.build_remeslennaya - 1)];
+								DATA.SaveResources();
 								this.optionsUpPlane.UpdateResourse();
 								Build_remeslenaya.Reset();
 								break;
@@ -1490,15 +1490,15 @@ public partial class Control : MonoBehaviour
 									// exp.
 									if (Build_liteiniy.firstRes)
 									{
-										this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_liteiniy.pointForUI.transform, 3, this.systemBuild.build_liteiniy.resurseGet[(int)(this.DATA.build_liteiniy - 1)], this.systemBuild.build_liteiniy.expMaterialMetalGet[(int)(this.DATA.build_liteiniy - 1)]);
-										this.DATA.resMetal += this.systemBuild.build_liteiniy.resurseGet[(int)(this.DATA.build_liteiniy - 1)];
+										this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_liteiniy.pointForUI.transform, 3, this.systemBuild.build_liteiniy.resurseGet[(int)(DATA.build_liteiniy - 1)], this.systemBuild.build_liteiniy.expMaterialMetalGet[(int)(DATA.build_liteiniy - 1)]);
+										DATA.resMetal += this.systemBuild.build_liteiniy.resurseGet[(int)(DATA.build_liteiniy - 1)];
 									}
 									else
 									{
-										this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_liteiniy.pointForUI.transform, 4, this.systemBuild.build_liteiniy.resurseGet[(int)(this.DATA.build_liteiniy - 1)], this.systemBuild.build_liteiniy.expMaterialGoldGet[(int)(this.DATA.build_liteiniy - 1)]);
-										this.DATA.resGold += this.systemBuild.build_liteiniy.resurseGet[(int)(this.DATA.build_liteiniy - 1)];
+										this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_liteiniy.pointForUI.transform, 4, this.systemBuild.build_liteiniy.resurseGet[(int)(DATA.build_liteiniy - 1)], this.systemBuild.build_liteiniy.expMaterialGoldGet[(int)(DATA.build_liteiniy - 1)]);
+										DATA.resGold += this.systemBuild.build_liteiniy.resurseGet[(int)(DATA.build_liteiniy - 1)];
 									}
-									this.DATA.SaveResources();
+									DATA.SaveResources();
 									this.optionsUpPlane.UpdateResourse();
 									Build_liteiniy.Reset();
 									break;
@@ -1506,9 +1506,9 @@ public partial class Control : MonoBehaviour
 									switch (this.buildUpgradeProduction.currentBuild)
 									{
 									case BuildUpgradeProduction.BuildChoose.melnica:
-										this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_melnica.pointForUI.transform, 7, this.systemBuild.build_melnica.resurseGet[(int)(this.DATA.build_melnica - 1)], this.systemBuild.build_melnica.expMaterialGet[(int)(this.DATA.build_melnica - 1)]);
-										this.DATA.resFlour += this.systemBuild.build_melnica.resurseGet[(int)(this.DATA.build_melnica - 1)];
-										this.DATA.SaveResources();
+										this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_melnica.pointForUI.transform, 7, this.systemBuild.build_melnica.resurseGet[(int)(DATA.build_melnica - 1)], this.systemBuild.build_melnica.expMaterialGet[(int)(DATA.build_melnica - 1)]);
+										DATA.resFlour += this.systemBuild.build_melnica.resurseGet[(int)(DATA.build_melnica - 1)];
+										DATA.SaveResources();
 										this.optionsUpPlane.UpdateResourse();
 										Build_melnica.Reset();
 										break;
@@ -1516,9 +1516,9 @@ public partial class Control : MonoBehaviour
 										switch (this.buildUpgradeProduction.currentBuild)
 										{
 										case BuildUpgradeProduction.BuildChoose.pekarnya:
-											this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_pekarnya.pointForUI.transform, 9, this.systemBuild.build_pekarnya.resurseGet[(int)(this.DATA.build_pekarnya - 1)], this.systemBuild.build_pekarnya.expMaterialGet[(int)(this.DATA.build_pekarnya - 1)]);
-											this.DATA.resFood += this.systemBuild.build_pekarnya.resurseGet[(int)(this.DATA.build_pekarnya - 1)];
-											this.DATA.SaveResources();
+											this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_pekarnya.pointForUI.transform, 9, this.systemBuild.build_pekarnya.resurseGet[(int)(DATA.build_pekarnya - 1)], this.systemBuild.build_pekarnya.expMaterialGet[(int)(DATA.build_pekarnya - 1)]);
+											DATA.resFood += this.systemBuild.build_pekarnya.resurseGet[(int)(DATA.build_pekarnya - 1)];
+											DATA.SaveResources();
 											this.optionsUpPlane.UpdateResourse();
 											Build_pekarnya.Reset();
 											break;
@@ -1526,9 +1526,9 @@ public partial class Control : MonoBehaviour
 											switch (this.buildUpgradeProduction.currentBuild)
 											{
 											case BuildUpgradeProduction.BuildChoose.ferma:
-												this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_ferma.pointForUI.transform, 9, this.systemBuild.build_ferma.resurseGet[(int)(this.DATA.build_ferma - 1)], this.systemBuild.build_ferma.expMaterialGet[(int)(this.DATA.build_ferma - 1)]);
-												this.DATA.resFood += this.systemBuild.build_ferma.resurseGet[(int)(this.DATA.build_ferma - 1)];
-												this.DATA.SaveResources();
+												this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_ferma.pointForUI.transform, 9, this.systemBuild.build_ferma.resurseGet[(int)(DATA.build_ferma - 1)], this.systemBuild.build_ferma.expMaterialGet[(int)(DATA.build_ferma - 1)]);
+												DATA.resFood += this.systemBuild.build_ferma.resurseGet[(int)(DATA.build_ferma - 1)];
+												DATA.SaveResources();
 												this.optionsUpPlane.UpdateResourse();
 												Build_ferma.Reset();
 												break;
@@ -1536,9 +1536,9 @@ public partial class Control : MonoBehaviour
 												switch (this.buildUpgradeProduction.currentBuild)
 												{
 												case BuildUpgradeProduction.BuildChoose.uvelirnaya:
-													this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_uvelirnaya.pointForUI.transform, 6, this.systemBuild.build_uvelirnaya.resurseGet[(int)(this.DATA.build_uvelirnaya - 1)], this.systemBuild.build_uvelirnaya.expMaterialGet[(int)(this.DATA.build_uvelirnaya - 1)]);
-													this.DATA.resRing += this.systemBuild.build_uvelirnaya.resurseGet[(int)(this.DATA.build_uvelirnaya - 1)];
-													this.DATA.SaveResources();
+													this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_uvelirnaya.pointForUI.transform, 6, this.systemBuild.build_uvelirnaya.resurseGet[(int)(DATA.build_uvelirnaya - 1)], this.systemBuild.build_uvelirnaya.expMaterialGet[(int)(DATA.build_uvelirnaya - 1)]);
+													DATA.resRing += this.systemBuild.build_uvelirnaya.resurseGet[(int)(DATA.build_uvelirnaya - 1)];
+													DATA.SaveResources();
 													this.optionsUpPlane.UpdateResourse();
 													Build_uvelirnaya.Reset();
 													break;
@@ -1546,9 +1546,9 @@ public partial class Control : MonoBehaviour
 													switch (this.buildUpgradeProduction.currentBuild)
 													{
 													case BuildUpgradeProduction.BuildChoose.monetniyDvor:
-														this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_monetniyDvor.pointForUI.transform, 8, this.systemBuild.build_monetniyDvor.resurseGet[(int)(this.DATA.build_monetniyDvor - 1)], this.systemBuild.build_monetniyDvor.expMaterialGet[(int)(this.DATA.build_monetniyDvor - 1)]);
-														this.DATA.resCoins += this.systemBuild.build_monetniyDvor.resurseGet[(int)(this.DATA.build_monetniyDvor - 1)];
-														this.DATA.SaveResources();
+														this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_monetniyDvor.pointForUI.transform, 8, this.systemBuild.build_monetniyDvor.resurseGet[(int)(DATA.build_monetniyDvor - 1)], this.systemBuild.build_monetniyDvor.expMaterialGet[(int)(DATA.build_monetniyDvor - 1)]);
+														DATA.resCoins += this.systemBuild.build_monetniyDvor.resurseGet[(int)(DATA.build_monetniyDvor - 1)];
+														DATA.SaveResources();
 														this.optionsUpPlane.UpdateResourse();
 														Build_monetniyDvor.Reset();
 														break;
@@ -1572,7 +1572,7 @@ public partial class Control : MonoBehaviour
 					break;
 				}
 				this.buildUpgradeProduction.CloseWindow(true);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				CompleteResourceUpgrade.showIcon = true;
 				this.questionsMenu.ComparisonHelper(41, -1);
 				break;
@@ -1580,7 +1580,7 @@ public partial class Control : MonoBehaviour
 				this.buildCore.butCancelNB.sprite = this.spritePackage.butRedBig;
 				this.buildCore.butTextCancelNB.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.buildUpgradeProduction.CloseWindow(true);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.questionsMenu.ComparisonHelper(100, -1);
 				break;
 			case 17:
@@ -1588,21 +1588,21 @@ public partial class Control : MonoBehaviour
 				this.buildCore.butTextShowNB.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.arrowHelperBuild.ShowHelperArrow(this.buildUpgradeProduction.IDneedBuild);
 				this.buildUpgradeProduction.CloseWindow(false);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.questionsMenu.ComparisonHelper(100, -1);
 				break;
 			case 18:
 				this.buildCore.butCancelI.sprite = this.spritePackage.butRedBig;
 				this.buildCore.butTextCancelI.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.buildUpgradeProduction.CloseWindow(true);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.questionsMenu.ComparisonHelper(100, -1);
 				break;
 			case 19:
 				this.productionCore.butCancelPA.sprite = this.spritePackage.butRedBig;
 				this.productionCore.butTextCancelPA.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.buildUpgradeProduction.CloseWindow(true);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.questionsMenu.ComparisonHelper(100, -1);
 				break;
 			case 20:
@@ -1612,7 +1612,7 @@ public partial class Control : MonoBehaviour
 				{
 				case BuildUpgradeProduction.BuildChoose.koster:
 					this.complResUpgr.anchor = this.systemBuild.build_koster.pointForUI.transform;
-					this.complResUpgr.CreateCollectionResKoster(this.systemBuild.build_koster.pointForUI.transform, (byte)this.systemBuild.build_koster.resourse1, (byte)this.systemBuild.build_koster.resourse2, (byte)this.systemBuild.build_koster.resourse3, this.systemBuild.build_koster.resGet1, this.systemBuild.build_koster.resGet2, this.systemBuild.build_koster.resGet3, this.systemBuild.build_koster.expMaterialGet[(int)(this.DATA.build_koster - 1)]);
+					this.complResUpgr.CreateCollectionResKoster(this.systemBuild.build_koster.pointForUI.transform, (byte)this.systemBuild.build_koster.resourse1, (byte)this.systemBuild.build_koster.resourse2, (byte)this.systemBuild.build_koster.resourse3, this.systemBuild.build_koster.resGet1, this.systemBuild.build_koster.resGet2, this.systemBuild.build_koster.resGet3, this.systemBuild.build_koster.expMaterialGet[(int)(DATA.build_koster - 1)]);
 					// The campfire yields three resource slots, each with its own type and amount.
 					// The loop credits slot i from resourse(i+1) and resGet(i+1).
 					for (int i = 0; i < 3; i++)
@@ -1623,25 +1623,25 @@ public partial class Control : MonoBehaviour
 							switch (this.systemBuild.build_koster.resourse1)
 							{
 							case Build_koster.VariousResourse.Log:
-								this.DATA.resLog += this.systemBuild.build_koster.resGet1;
+								DATA.resLog += this.systemBuild.build_koster.resGet1;
 								break;
 							case Build_koster.VariousResourse.Lumber:
-								this.DATA.resLumber += this.systemBuild.build_koster.resGet1;
+								DATA.resLumber += this.systemBuild.build_koster.resGet1;
 								break;
 							case Build_koster.VariousResourse.Stone:
-								this.DATA.resStone += this.systemBuild.build_koster.resGet1;
+								DATA.resStone += this.systemBuild.build_koster.resGet1;
 								break;
 							case Build_koster.VariousResourse.Block:
-								this.DATA.resBlock += this.systemBuild.build_koster.resGet1;
+								DATA.resBlock += this.systemBuild.build_koster.resGet1;
 								break;
 							case Build_koster.VariousResourse.Coal:
-								this.DATA.resCoal += this.systemBuild.build_koster.resGet1;
+								DATA.resCoal += this.systemBuild.build_koster.resGet1;
 								break;
 							case Build_koster.VariousResourse.MetalOre:
-								this.DATA.resMetalOre += this.systemBuild.build_koster.resGet1;
+								DATA.resMetalOre += this.systemBuild.build_koster.resGet1;
 								break;
 							case Build_koster.VariousResourse.GoldOre:
-								this.DATA.resGoldOre += this.systemBuild.build_koster.resGet1;
+								DATA.resGoldOre += this.systemBuild.build_koster.resGet1;
 								break;
 							}
 							break;
@@ -1649,25 +1649,25 @@ public partial class Control : MonoBehaviour
 							switch (this.systemBuild.build_koster.resourse2)
 							{
 							case Build_koster.VariousResourse.Log:
-								this.DATA.resLog += this.systemBuild.build_koster.resGet2;
+								DATA.resLog += this.systemBuild.build_koster.resGet2;
 								break;
 							case Build_koster.VariousResourse.Lumber:
-								this.DATA.resLumber += this.systemBuild.build_koster.resGet2;
+								DATA.resLumber += this.systemBuild.build_koster.resGet2;
 								break;
 							case Build_koster.VariousResourse.Stone:
-								this.DATA.resStone += this.systemBuild.build_koster.resGet2;
+								DATA.resStone += this.systemBuild.build_koster.resGet2;
 								break;
 							case Build_koster.VariousResourse.Block:
-								this.DATA.resBlock += this.systemBuild.build_koster.resGet2;
+								DATA.resBlock += this.systemBuild.build_koster.resGet2;
 								break;
 							case Build_koster.VariousResourse.Coal:
-								this.DATA.resCoal += this.systemBuild.build_koster.resGet2;
+								DATA.resCoal += this.systemBuild.build_koster.resGet2;
 								break;
 							case Build_koster.VariousResourse.MetalOre:
-								this.DATA.resMetalOre += this.systemBuild.build_koster.resGet2;
+								DATA.resMetalOre += this.systemBuild.build_koster.resGet2;
 								break;
 							case Build_koster.VariousResourse.GoldOre:
-								this.DATA.resGoldOre += this.systemBuild.build_koster.resGet2;
+								DATA.resGoldOre += this.systemBuild.build_koster.resGet2;
 								break;
 							}
 							break;
@@ -1675,25 +1675,25 @@ public partial class Control : MonoBehaviour
 							switch (this.systemBuild.build_koster.resourse3)
 							{
 							case Build_koster.VariousResourse.Log:
-								this.DATA.resLog += this.systemBuild.build_koster.resGet3;
+								DATA.resLog += this.systemBuild.build_koster.resGet3;
 								break;
 							case Build_koster.VariousResourse.Lumber:
-								this.DATA.resLumber += this.systemBuild.build_koster.resGet3;
+								DATA.resLumber += this.systemBuild.build_koster.resGet3;
 								break;
 							case Build_koster.VariousResourse.Stone:
-								this.DATA.resStone += this.systemBuild.build_koster.resGet3;
+								DATA.resStone += this.systemBuild.build_koster.resGet3;
 								break;
 							case Build_koster.VariousResourse.Block:
-								this.DATA.resBlock += this.systemBuild.build_koster.resGet3;
+								DATA.resBlock += this.systemBuild.build_koster.resGet3;
 								break;
 							case Build_koster.VariousResourse.Coal:
-								this.DATA.resCoal += this.systemBuild.build_koster.resGet3;
+								DATA.resCoal += this.systemBuild.build_koster.resGet3;
 								break;
 							case Build_koster.VariousResourse.MetalOre:
-								this.DATA.resMetalOre += this.systemBuild.build_koster.resGet3;
+								DATA.resMetalOre += this.systemBuild.build_koster.resGet3;
 								break;
 							case Build_koster.VariousResourse.GoldOre:
-								this.DATA.resGoldOre += this.systemBuild.build_koster.resGet3;
+								DATA.resGoldOre += this.systemBuild.build_koster.resGet3;
 								break;
 							}
 							break;
@@ -1707,17 +1707,17 @@ public partial class Control : MonoBehaviour
 					StatisticGame.AddSobRes(this.systemBuild.build_koster.resGet1 + this.systemBuild.build_koster.resGet2 + this.systemBuild.build_koster.resGet3);
 					break;
 				case BuildUpgradeProduction.BuildChoose.fontan:
-					this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_fontan.pointForUI.transform, 8, this.systemBuild.build_fontan.resGet, this.systemBuild.build_fontan.expMaterialGet[(int)(this.DATA.build_fontan - 1)]);
-					this.DATA.resCoins += this.systemBuild.build_fontan.resGet;
+					this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_fontan.pointForUI.transform, 8, this.systemBuild.build_fontan.resGet, this.systemBuild.build_fontan.expMaterialGet[(int)(DATA.build_fontan - 1)]);
+					DATA.resCoins += this.systemBuild.build_fontan.resGet;
 					Build_fontan.Reset(true);
 					Build_fontan.startProduction = true;
 					StatisticGame.AddSobRes(this.systemBuild.build_fontan.resGet);
 					break;
 				}
-				this.DATA.SaveResources();
+				DATA.SaveResources();
 				this.optionsUpPlane.UpdateResourse();
 				this.buildUpgradeProduction.CloseWindow(true);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				CompleteResourceUpgrade.showIcon = true;
 				break;
 			case 21:
@@ -1908,7 +1908,7 @@ public partial class Control : MonoBehaviour
 						this.systemBuild.dragonSystem.FireBuildingSave();
 						break;
 					}
-					this.PanelNow = Control.Window.GameMode;
+					PanelNow = Control.Window.GameMode;
 					this.buildUpgradeProduction.CloseWindow(true);
 				}
 				else
@@ -1922,13 +1922,13 @@ public partial class Control : MonoBehaviour
 				this.repearCore.butCancelR.sprite = this.spritePackage.butRedSmall;
 				this.repearCore.butTextCancelR.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.buildUpgradeProduction.CloseWindow(true);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			case 23:
 				this.repearCore.butBuyNR.sprite = this.spritePackage.butGreenBig;
 				this.repearCore.butTextBuyNR.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.repearCore.coinPicNR.color = new Color(1f, 1f, 1f, 1f);
-				if ((int)this.DATA.resCoins >= this.repearCore.resourseCompouseNoRes.costCoins)
+				if ((int)DATA.resCoins >= this.repearCore.resourseCompouseNoRes.costCoins)
 				{
 					this.repearCore.SubstractResourseForGold();
 					this.optionsUpPlane.UpdateResourse();
@@ -2106,25 +2106,25 @@ public partial class Control : MonoBehaviour
 						this.systemBuild.dragonSystem.FireBuildingSave();
 						break;
 					}
-					this.PanelNow = Control.Window.GameMode;
+					PanelNow = Control.Window.GameMode;
 				}
 				else
 				{
 					this.optionsUpPlane.ShowPanelCoinAdd();
-					this.PanelNow = Control.Window.CoinAddMode;
+					PanelNow = Control.Window.CoinAddMode;
 				}
 				this.buildUpgradeProduction.CloseWindow(true);
 				break;
 			case 24:
 				this.repearCore.butBuyExitNR.color = new Color(1f, 1f, 1f, 1f);
 				this.buildUpgradeProduction.CloseWindow(true);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			case 25:
 				this.repearCore.butCancelP.sprite = this.spritePackage.butRedBig;
 				this.repearCore.butTextCancelP.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.buildUpgradeProduction.CloseWindow(true);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			// IDs 31 to 39 come from the building mini menu. Each one hides the mini menu after
 			// opening its target window.
@@ -2137,14 +2137,14 @@ public partial class Control : MonoBehaviour
 				{
 				case BuildUpgradeProduction.BuildChoose.kuznica:
 					this.kuznicaProduction.OpenWindowsMenu();
-					this.PanelNow = Control.Window.KuznicaMode;
+					PanelNow = Control.Window.KuznicaMode;
 					break;
 				default:
 					switch (this.buildUpgradeProduction.currentBuild)
 					{
 					case BuildUpgradeProduction.BuildChoose.kladoiskatel:
 						this.kladoiskatelPanel.OpenWindows();
-						this.PanelNow = Control.Window.KladoiskatelMode;
+						PanelNow = Control.Window.KladoiskatelMode;
 						break;
 					default:
 						switch (this.buildUpgradeProduction.currentBuild)
@@ -2172,14 +2172,14 @@ public partial class Control : MonoBehaviour
 									{
 									case BuildUpgradeProduction.BuildChoose.altar:
 										this.buildUpgradeProduction.altarProduction.OpenAltar();
-										this.PanelNow = Control.Window.AltarMode;
+										PanelNow = Control.Window.AltarMode;
 										break;
 									default:
 										switch (this.buildUpgradeProduction.currentBuild)
 										{
 										case BuildUpgradeProduction.BuildChoose.kazino:
 											this.kazinoProduction.OpenKazino();
-											this.PanelNow = Control.Window.KazinoMode;
+											PanelNow = Control.Window.KazinoMode;
 											break;
 										default:
 											switch (this.buildUpgradeProduction.currentBuild)
@@ -2200,7 +2200,7 @@ public partial class Control : MonoBehaviour
 													{
 													case BuildUpgradeProduction.BuildChoose.rinok:
 														this.marketProduction.OpenMenu();
-														this.PanelNow = Control.Window.MarketMode;
+														PanelNow = Control.Window.MarketMode;
 														break;
 													default:
 														switch (this.buildUpgradeProduction.currentBuild)
@@ -2531,7 +2531,7 @@ public partial class Control : MonoBehaviour
 			case 39:
 				this.buildUpgradeProduction.HideBuildMiniMenu();
 				this.buildUpgradeProduction.ResetCurrentBuild();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.questionsMenu.ComparisonHelper(53, -1);
 				break;
 			}
@@ -2545,13 +2545,13 @@ public partial class Control : MonoBehaviour
 				if (this.altarProduction.accessDonat)
 				{
 					Build_altar.shieldActive = true;
-					Build_altar.timeShield = this.altarProduction.build_altar.shieldTimeMax[(int)(this.DATA.build_altar - 1)];
+					Build_altar.timeShield = this.altarProduction.build_altar.shieldTimeMax[(int)(DATA.build_altar - 1)];
 					this.systemBuild.build_altar.flashEffect.emit = true;
 					this.systemBuild.build_altar.infoNoShield.SetActive(false);
 					DragonSystem.resetParameterNoIntegrity = true;
 					this.altarProduction.SubstractResourse();
 					this.optionsUpPlane.UpdateResourse();
-					this.PanelNow = Control.Window.GameMode;
+					PanelNow = Control.Window.GameMode;
 					this.altarProduction.CloseWindows();
 					this.questionsMenu.AddProgressQuest(100, 1);
 					this.questionsMenu.ComparisonHelper(75, -1);
@@ -2566,35 +2566,35 @@ public partial class Control : MonoBehaviour
 				this.altarProduction.butCancelM.sprite = this.spritePackage.butRedBig;
 				this.altarProduction.butTextCancelM.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.altarProduction.CloseWindows();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.questionsMenu.ComparisonHelper(100, -1);
 				break;
 			case 3:
 				this.altarProduction.butExitMNR.color = new Color(1f, 1f, 1f, 1f);
 				this.altarProduction.CloseWindows();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.questionsMenu.ComparisonHelper(100, -1);
 				break;
 			case 4:
 				this.altarProduction.butStartMNR.sprite = this.spritePackage.butGreenBig;
 				this.altarProduction.coinPic.color = new Color(1f, 1f, 1f, 1f);
 				this.altarProduction.butTextStartMNR.color = new Color(1f, 0.89f, 0.58f, 1f);
-				if ((int)this.DATA.resCoins >= this.altarProduction.resourseDonationNoRes.costCoins)
+				if ((int)DATA.resCoins >= this.altarProduction.resourseDonationNoRes.costCoins)
 				{
 					Build_altar.shieldActive = true;
-					Build_altar.timeShield = this.altarProduction.build_altar.shieldTimeMax[(int)(this.DATA.build_altar - 1)];
+					Build_altar.timeShield = this.altarProduction.build_altar.shieldTimeMax[(int)(DATA.build_altar - 1)];
 					this.systemBuild.build_altar.flashEffect.emit = true;
 					this.systemBuild.build_altar.infoNoShield.SetActive(false);
 					DragonSystem.resetParameterNoIntegrity = true;
 					this.altarProduction.SubstractResourseForGold();
 					this.optionsUpPlane.UpdateResourse();
-					this.PanelNow = Control.Window.GameMode;
+					PanelNow = Control.Window.GameMode;
 					this.questionsMenu.AddProgressQuest(100, 1);
 				}
 				else
 				{
 					this.optionsUpPlane.ShowPanelCoinAdd();
-					this.PanelNow = Control.Window.CoinAddMode;
+					PanelNow = Control.Window.CoinAddMode;
 				}
 				this.altarProduction.CloseWindows();
 				break;
@@ -2602,7 +2602,7 @@ public partial class Control : MonoBehaviour
 				this.altarProduction.butCancelS.sprite = this.spritePackage.butRedBig;
 				this.altarProduction.butTextCancelS.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.altarProduction.CloseWindows();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.questionsMenu.ComparisonHelper(75, -1);
 				break;
 			}
@@ -2611,7 +2611,7 @@ public partial class Control : MonoBehaviour
 			case 1:
 				this.kazinoProduction.exitButtonM.color = new Color(1f, 1f, 1f, 1f);
 				this.kazinoProduction.CloseWindows();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				CompleteResourceUpgrade.showIcon = true;
 				this.questionsMenu.ComparisonHelper(100, -1);
 				break;
@@ -2646,69 +2646,69 @@ public partial class Control : MonoBehaviour
 				// A casino win credits costCollectRes of the resource with ID IDcollectRes. The
 				// switch below maps IDs 1 to 17 to the resource fields, in the same numbering the
 				// popup uses. Any other ID gives the popup and statistic but no credit.
-				this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_kazino.pointForUI.transform, this.kazinoProduction.menuGameSunduchki.IDcollectRes, this.kazinoProduction.menuGameSunduchki.costCollectRes, this.systemBuild.build_kazino.expMaterialGet[(int)(this.DATA.build_kazino - 1)]);
+				this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_kazino.pointForUI.transform, this.kazinoProduction.menuGameSunduchki.IDcollectRes, this.kazinoProduction.menuGameSunduchki.costCollectRes, this.systemBuild.build_kazino.expMaterialGet[(int)(DATA.build_kazino - 1)]);
 				// After a game, the casino waits gameTimeMax for its level before the next game.
-				Build_kazino.timeGame = this.systemBuild.build_kazino.gameTimeMax[(int)(this.DATA.build_kazino - 1)];
+				Build_kazino.timeGame = this.systemBuild.build_kazino.gameTimeMax[(int)(DATA.build_kazino - 1)];
 				Build_kazino.accessNoGame = true;
 				this.kazinoProduction.CloseWindows();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				switch (this.kazinoProduction.menuGameSunduchki.IDcollectRes)
 				{
 				case 1:
-					this.DATA.resBlock += this.kazinoProduction.menuGameSunduchki.costCollectRes;
+					DATA.resBlock += this.kazinoProduction.menuGameSunduchki.costCollectRes;
 					break;
 				case 2:
-					this.DATA.resLumber += this.kazinoProduction.menuGameSunduchki.costCollectRes;
+					DATA.resLumber += this.kazinoProduction.menuGameSunduchki.costCollectRes;
 					break;
 				case 3:
-					this.DATA.resMetal += this.kazinoProduction.menuGameSunduchki.costCollectRes;
+					DATA.resMetal += this.kazinoProduction.menuGameSunduchki.costCollectRes;
 					break;
 				case 4:
-					this.DATA.resGold += this.kazinoProduction.menuGameSunduchki.costCollectRes;
+					DATA.resGold += this.kazinoProduction.menuGameSunduchki.costCollectRes;
 					break;
 				case 5:
-					this.DATA.resClayware += this.kazinoProduction.menuGameSunduchki.costCollectRes;
+					DATA.resClayware += this.kazinoProduction.menuGameSunduchki.costCollectRes;
 					break;
 				case 6:
-					this.DATA.resRing += this.kazinoProduction.menuGameSunduchki.costCollectRes;
+					DATA.resRing += this.kazinoProduction.menuGameSunduchki.costCollectRes;
 					break;
 				case 7:
-					this.DATA.resFlour += this.kazinoProduction.menuGameSunduchki.costCollectRes;
+					DATA.resFlour += this.kazinoProduction.menuGameSunduchki.costCollectRes;
 					break;
 				case 8:
-					this.DATA.resCoins += this.kazinoProduction.menuGameSunduchki.costCollectRes;
+					DATA.resCoins += this.kazinoProduction.menuGameSunduchki.costCollectRes;
 					break;
 				case 9:
-					this.DATA.resFood += this.kazinoProduction.menuGameSunduchki.costCollectRes;
+					DATA.resFood += this.kazinoProduction.menuGameSunduchki.costCollectRes;
 					break;
 				case 10:
-					this.DATA.resLog += this.kazinoProduction.menuGameSunduchki.costCollectRes;
+					DATA.resLog += this.kazinoProduction.menuGameSunduchki.costCollectRes;
 					break;
 				case 11:
-					this.DATA.resStone += this.kazinoProduction.menuGameSunduchki.costCollectRes;
+					DATA.resStone += this.kazinoProduction.menuGameSunduchki.costCollectRes;
 					break;
 				case 12:
-					this.DATA.resCoal += this.kazinoProduction.menuGameSunduchki.costCollectRes;
+					DATA.resCoal += this.kazinoProduction.menuGameSunduchki.costCollectRes;
 					break;
 				case 13:
-					this.DATA.resMetalOre += this.kazinoProduction.menuGameSunduchki.costCollectRes;
+					DATA.resMetalOre += this.kazinoProduction.menuGameSunduchki.costCollectRes;
 					break;
 				case 14:
-					this.DATA.resGoldOre += this.kazinoProduction.menuGameSunduchki.costCollectRes;
+					DATA.resGoldOre += this.kazinoProduction.menuGameSunduchki.costCollectRes;
 					break;
 				case 15:
-					this.DATA.resClay += this.kazinoProduction.menuGameSunduchki.costCollectRes;
+					DATA.resClay += this.kazinoProduction.menuGameSunduchki.costCollectRes;
 					break;
 				case 16:
-					this.DATA.resGrain += this.kazinoProduction.menuGameSunduchki.costCollectRes;
+					DATA.resGrain += this.kazinoProduction.menuGameSunduchki.costCollectRes;
 					break;
 				case 17:
-					this.DATA.resDiamond += this.kazinoProduction.menuGameSunduchki.costCollectRes;
+					DATA.resDiamond += this.kazinoProduction.menuGameSunduchki.costCollectRes;
 					break;
 				}
 				StatisticGame.AddSobRes(this.kazinoProduction.menuGameSunduchki.costCollectRes);
 				StatisticGame.AddPlayCasino();
-				this.DATA.SaveResources();
+				DATA.SaveResources();
 				this.optionsUpPlane.UpdateResourse();
 				this.questionsMenu.AddProgressQuest(19, 1);
 				CompleteResourceUpgrade.showIcon = true;
@@ -2717,27 +2717,27 @@ public partial class Control : MonoBehaviour
 			case 7:
 				this.kazinoProduction.exitButtonMN.color = new Color(1f, 1f, 1f, 1f);
 				this.kazinoProduction.CloseWindows();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			case 8:
 				this.kazinoProduction.butCoinsPlay.sprite = this.spritePackage.butGreenSmall;
 				this.kazinoProduction.butTextCoinsPlay.color = new Color(1f, 1f, 1f, 1f);
 				this.kazinoProduction.coinPic.color = new Color(1f, 1f, 1f, 1f);
 				// 175 coins clear the casino's wait timer and reopen it at once.
-				if ((int)this.DATA.resCoins >= 175)
+				if ((int)DATA.resCoins >= 175)
 				{
 					Build_kazino.timeGame = 0f;
 					Build_kazino.accessNoGame = false;
 					this.kazinoProduction.CloseWindows();
 					this.kazinoProduction.OpenKazino();
-					this.DATA.resCoins -= 175;
-					this.DATA.SaveResources();
+					DATA.resCoins -= 175;
+					DATA.SaveResources();
 					this.optionsUpPlane.UpdateResourse();
 				}
 				else
 				{
 					this.optionsUpPlane.ShowPanelCoinAdd();
-					this.PanelNow = Control.Window.CoinAddMode;
+					PanelNow = Control.Window.CoinAddMode;
 					this.kazinoProduction.CloseWindows();
 				}
 				this.questionsMenu.ComparisonHelper(100, -1);
@@ -2748,7 +2748,7 @@ public partial class Control : MonoBehaviour
 				// The rewarded video owns the flow from here. PanelNow goes to None so no tap acts
 				// while the ad is shown.
 				this.adsController.ShowVideoRewardedAds(2);
-				this.PanelNow = Control.Window.None;
+				PanelNow = Control.Window.None;
 				break;
 			}
 			switch (this.IDAddCoins)
@@ -2779,28 +2779,28 @@ public partial class Control : MonoBehaviour
 				this.optionsUpPlane.addCoinPanel.textButFC.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.optionsUpPlane.addCoinPanel.butYesFC.sprite = this.spritePackage.butGreenSmall;
 				this.optionsUpPlane.addCoinPanel.iconMovie.color = new Color(1f, 1f, 1f, 1f);
-				this.PanelNow = Control.Window.None;
+				PanelNow = Control.Window.None;
 				break;
 			case 6:
 				this.optionsUpPlane.addCoinPanel.butExitFC.color = new Color(1f, 1f, 1f, 1f);
 				SoundSystem_Map.mainChoiceSource.Play();
 				this.optionsUpPlane.addCoinPanel.CloseWindow();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			case 7:
 				this.optionsUpPlane.addCoinPanel.butGet.sprite = this.spritePackage.butGreenSmall;
 				this.optionsUpPlane.addCoinPanel.butTextG.color = new Color(1f, 0.89f, 0.58f, 1f);
 				// The free coin reward adds coinCostFree and saves at once.
-				this.DATA.resCoins += this.optionsUpPlane.addCoinPanel.coinCostFree;
-				this.DATA.SaveResources();
+				DATA.resCoins += this.optionsUpPlane.addCoinPanel.coinCostFree;
+				DATA.SaveResources();
 				this.optionsUpPlane.UpdateResourse();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.optionsUpPlane.addCoinPanel.CloseWindow();
 				break;
 			case 8:
 				this.optionsUpPlane.addCoinPanel.butCancelF.sprite = this.spritePackage.butRedSmall;
 				this.optionsUpPlane.addCoinPanel.butTextF.color = new Color(1f, 0.89f, 0.58f, 1f);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.optionsUpPlane.addCoinPanel.CloseWindow();
 				break;
 			}
@@ -2810,7 +2810,7 @@ public partial class Control : MonoBehaviour
 				this.optionsUpPlane.messageSys.buttonCancel.sprite = this.spritePackage.butGreenBig;
 				this.optionsUpPlane.messageSys.cancel.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.optionsUpPlane.messageSys.CloseWindow();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			case 2:
 				this.optionsUpPlane.messageSys.butLeft.color = new Color(1f, 1f, 1f, 1f);
@@ -2826,7 +2826,7 @@ public partial class Control : MonoBehaviour
 			case 1:
 				this.kuznicaProduction.exitButton.color = new Color(1f, 1f, 1f, 1f);
 				this.kuznicaProduction.CloseWindows();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.questionsMenu.ComparisonHelper(56, -1);
 				break;
 			case 2:
@@ -2863,33 +2863,33 @@ public partial class Control : MonoBehaviour
 				// running. Paying sets timeNow to the full duration for the tool's level.
 				if (ItemCoreKirka.startProduction)
 				{
-					if (this.kuznicaProduction.itemCoreKirka.coinSpeedFactor <= this.DATA.resCoins)
+					if (this.kuznicaProduction.itemCoreKirka.coinSpeedFactor <= DATA.resCoins)
 					{
-						this.DATA.resCoins -= this.kuznicaProduction.itemCoreKirka.coinSpeedFactor;
-						ItemCoreKirka.timeNow = (float)this.kuznicaProduction.itemCoreKirka.workTime[(int)(this.DATA.itemKirka - 1)];
-						this.DATA.SaveResources();
+						DATA.resCoins -= this.kuznicaProduction.itemCoreKirka.coinSpeedFactor;
+						ItemCoreKirka.timeNow = (float)this.kuznicaProduction.itemCoreKirka.workTime[(int)(DATA.itemKirka - 1)];
+						DATA.SaveResources();
 					}
 					else
 					{
 						this.kuznicaProduction.CloseWindows();
 						this.optionsUpPlane.ShowPanelCoinAdd();
-						this.PanelNow = Control.Window.CoinAddMode;
+						PanelNow = Control.Window.CoinAddMode;
 					}
 				}
 				else if (ItemCoreKirka.startUpgrading)
 				{
-					if (this.DATA.resCoins >= this.kuznicaProduction.itemCoreKirka.coinSpeedFactor)
+					if (DATA.resCoins >= this.kuznicaProduction.itemCoreKirka.coinSpeedFactor)
 					{
-						this.DATA.resCoins -= this.kuznicaProduction.itemCoreKirka.coinSpeedFactor;
-						this.DATA.SaveResources();
+						DATA.resCoins -= this.kuznicaProduction.itemCoreKirka.coinSpeedFactor;
+						DATA.SaveResources();
 						this.optionsUpPlane.UpdateResourse();
-						ItemCoreKirka.timeNow = (float)this.kuznicaProduction.itemCoreKirka.updatingTime[(int)(this.DATA.itemKirka - 1)];
+						ItemCoreKirka.timeNow = (float)this.kuznicaProduction.itemCoreKirka.updatingTime[(int)(DATA.itemKirka - 1)];
 					}
 					else
 					{
 						this.kuznicaProduction.CloseWindows();
 						this.optionsUpPlane.ShowPanelCoinAdd();
-						this.PanelNow = Control.Window.CoinAddMode;
+						PanelNow = Control.Window.CoinAddMode;
 					}
 				}
 				this.optionsUpPlane.UpdateResourse();
@@ -2924,33 +2924,33 @@ public partial class Control : MonoBehaviour
 				this.kuznicaProduction.itemAxe.coinPicture.color = new Color(1f, 1f, 1f, 1f);
 				if (ItemCoreTopor.startProduction)
 				{
-					if (this.kuznicaProduction.itemCoreTopor.coinSpeedFactor <= this.DATA.resCoins)
+					if (this.kuznicaProduction.itemCoreTopor.coinSpeedFactor <= DATA.resCoins)
 					{
-						this.DATA.resCoins -= this.kuznicaProduction.itemCoreTopor.coinSpeedFactor;
-						ItemCoreTopor.timeNow = (float)this.kuznicaProduction.itemCoreTopor.workTime[(int)(this.DATA.itemTopor - 1)];
-						this.DATA.SaveResources();
+						DATA.resCoins -= this.kuznicaProduction.itemCoreTopor.coinSpeedFactor;
+						ItemCoreTopor.timeNow = (float)this.kuznicaProduction.itemCoreTopor.workTime[(int)(DATA.itemTopor - 1)];
+						DATA.SaveResources();
 					}
 					else
 					{
 						this.kuznicaProduction.CloseWindows();
 						this.optionsUpPlane.ShowPanelCoinAdd();
-						this.PanelNow = Control.Window.CoinAddMode;
+						PanelNow = Control.Window.CoinAddMode;
 					}
 				}
 				else if (ItemCoreTopor.startUpgrading)
 				{
-					if (this.DATA.resCoins >= this.kuznicaProduction.itemCoreTopor.coinSpeedFactor)
+					if (DATA.resCoins >= this.kuznicaProduction.itemCoreTopor.coinSpeedFactor)
 					{
-						this.DATA.resCoins -= this.kuznicaProduction.itemCoreTopor.coinSpeedFactor;
-						this.DATA.SaveResources();
+						DATA.resCoins -= this.kuznicaProduction.itemCoreTopor.coinSpeedFactor;
+						DATA.SaveResources();
 						this.optionsUpPlane.UpdateResourse();
-						ItemCoreTopor.timeNow = (float)this.kuznicaProduction.itemCoreTopor.updatingTime[(int)(this.DATA.itemTopor - 1)];
+						ItemCoreTopor.timeNow = (float)this.kuznicaProduction.itemCoreTopor.updatingTime[(int)(DATA.itemTopor - 1)];
 					}
 					else
 					{
 						this.kuznicaProduction.CloseWindows();
 						this.optionsUpPlane.ShowPanelCoinAdd();
-						this.PanelNow = Control.Window.CoinAddMode;
+						PanelNow = Control.Window.CoinAddMode;
 					}
 				}
 				this.optionsUpPlane.UpdateResourse();
@@ -2985,33 +2985,33 @@ public partial class Control : MonoBehaviour
 				this.kuznicaProduction.itemShovel.coinPicture.color = new Color(1f, 1f, 1f, 1f);
 				if (ItemCoreLopata.startProduction)
 				{
-					if (this.kuznicaProduction.itemCoreLopata.coinSpeedFactor <= this.DATA.resCoins)
+					if (this.kuznicaProduction.itemCoreLopata.coinSpeedFactor <= DATA.resCoins)
 					{
-						this.DATA.resCoins -= this.kuznicaProduction.itemCoreLopata.coinSpeedFactor;
-						ItemCoreLopata.timeNow = (float)this.kuznicaProduction.itemCoreLopata.workTime[(int)(this.DATA.itemLopata - 1)];
-						this.DATA.SaveResources();
+						DATA.resCoins -= this.kuznicaProduction.itemCoreLopata.coinSpeedFactor;
+						ItemCoreLopata.timeNow = (float)this.kuznicaProduction.itemCoreLopata.workTime[(int)(DATA.itemLopata - 1)];
+						DATA.SaveResources();
 					}
 					else
 					{
 						this.kuznicaProduction.CloseWindows();
 						this.optionsUpPlane.ShowPanelCoinAdd();
-						this.PanelNow = Control.Window.CoinAddMode;
+						PanelNow = Control.Window.CoinAddMode;
 					}
 				}
 				else if (ItemCoreLopata.startUpgrading)
 				{
-					if (this.DATA.resCoins >= this.kuznicaProduction.itemCoreLopata.coinSpeedFactor)
+					if (DATA.resCoins >= this.kuznicaProduction.itemCoreLopata.coinSpeedFactor)
 					{
-						this.DATA.resCoins -= this.kuznicaProduction.itemCoreLopata.coinSpeedFactor;
-						this.DATA.SaveResources();
+						DATA.resCoins -= this.kuznicaProduction.itemCoreLopata.coinSpeedFactor;
+						DATA.SaveResources();
 						this.optionsUpPlane.UpdateResourse();
-						ItemCoreLopata.timeNow = (float)this.kuznicaProduction.itemCoreLopata.updatingTime[(int)(this.DATA.itemLopata - 1)];
+						ItemCoreLopata.timeNow = (float)this.kuznicaProduction.itemCoreLopata.updatingTime[(int)(DATA.itemLopata - 1)];
 					}
 					else
 					{
 						this.kuznicaProduction.CloseWindows();
 						this.optionsUpPlane.ShowPanelCoinAdd();
-						this.PanelNow = Control.Window.CoinAddMode;
+						PanelNow = Control.Window.CoinAddMode;
 					}
 				}
 				this.optionsUpPlane.UpdateResourse();
@@ -3046,33 +3046,33 @@ public partial class Control : MonoBehaviour
 				this.kuznicaProduction.itemKosa.coinPicture.color = new Color(1f, 1f, 1f, 1f);
 				if (ItemCoreKosa.startProduction)
 				{
-					if (this.kuznicaProduction.itemCoreKosa.coinSpeedFactor <= this.DATA.resCoins)
+					if (this.kuznicaProduction.itemCoreKosa.coinSpeedFactor <= DATA.resCoins)
 					{
-						this.DATA.resCoins -= this.kuznicaProduction.itemCoreKosa.coinSpeedFactor;
-						ItemCoreKosa.timeNow = (float)this.kuznicaProduction.itemCoreKosa.workTime[(int)(this.DATA.itemKosa - 1)];
-						this.DATA.SaveResources();
+						DATA.resCoins -= this.kuznicaProduction.itemCoreKosa.coinSpeedFactor;
+						ItemCoreKosa.timeNow = (float)this.kuznicaProduction.itemCoreKosa.workTime[(int)(DATA.itemKosa - 1)];
+						DATA.SaveResources();
 					}
 					else
 					{
 						this.kuznicaProduction.CloseWindows();
 						this.optionsUpPlane.ShowPanelCoinAdd();
-						this.PanelNow = Control.Window.CoinAddMode;
+						PanelNow = Control.Window.CoinAddMode;
 					}
 				}
 				else if (ItemCoreKosa.startUpgrading)
 				{
-					if (this.DATA.resCoins >= this.kuznicaProduction.itemCoreKosa.coinSpeedFactor)
+					if (DATA.resCoins >= this.kuznicaProduction.itemCoreKosa.coinSpeedFactor)
 					{
-						this.DATA.resCoins -= this.kuznicaProduction.itemCoreKosa.coinSpeedFactor;
-						this.DATA.SaveResources();
+						DATA.resCoins -= this.kuznicaProduction.itemCoreKosa.coinSpeedFactor;
+						DATA.SaveResources();
 						this.optionsUpPlane.UpdateResourse();
-						ItemCoreKosa.timeNow = (float)this.kuznicaProduction.itemCoreKosa.updatingTime[(int)(this.DATA.itemKosa - 1)];
+						ItemCoreKosa.timeNow = (float)this.kuznicaProduction.itemCoreKosa.updatingTime[(int)(DATA.itemKosa - 1)];
 					}
 					else
 					{
 						this.kuznicaProduction.CloseWindows();
 						this.optionsUpPlane.ShowPanelCoinAdd();
-						this.PanelNow = Control.Window.CoinAddMode;
+						PanelNow = Control.Window.CoinAddMode;
 					}
 				}
 				this.optionsUpPlane.UpdateResourse();
@@ -3086,22 +3086,22 @@ public partial class Control : MonoBehaviour
 					// The repair time scales with the remaining strength. timeNow = strength /
 					// numberClick * workTime. For example, strength 5 with 10 clicks and 60 s work
 					// time gives 30 s. The "* 1f" keeps the division in float.
-					ItemCoreTopor.timeNow = (float)this.DATA.itemToporStrenght * 1f / (float)this.kuznicaProduction.itemCoreTopor.numberClick[(int)(this.DATA.itemTopor - 1)] * (float)this.kuznicaProduction.itemCoreTopor.workTime[(int)(this.DATA.itemTopor - 1)];
+					ItemCoreTopor.timeNow = (float)DATA.itemToporStrenght * 1f / (float)this.kuznicaProduction.itemCoreTopor.numberClick[(int)(DATA.itemTopor - 1)] * (float)this.kuznicaProduction.itemCoreTopor.workTime[(int)(DATA.itemTopor - 1)];
 				}
 				else if (this.kuznicaProduction.chooseKirka)
 				{
 					ItemCoreKirka.startProduction = true;
-					ItemCoreKirka.timeNow = (float)this.DATA.itemKirkaStrenght * 1f / (float)this.kuznicaProduction.itemCoreKirka.numberClick[(int)(this.DATA.itemKirka - 1)] * (float)this.kuznicaProduction.itemCoreKirka.workTime[(int)(this.DATA.itemKirka - 1)];
+					ItemCoreKirka.timeNow = (float)DATA.itemKirkaStrenght * 1f / (float)this.kuznicaProduction.itemCoreKirka.numberClick[(int)(DATA.itemKirka - 1)] * (float)this.kuznicaProduction.itemCoreKirka.workTime[(int)(DATA.itemKirka - 1)];
 				}
 				else if (this.kuznicaProduction.chooseLopata)
 				{
 					ItemCoreLopata.startProduction = true;
-					ItemCoreLopata.timeNow = (float)this.DATA.itemLopataStrenght * 1f / (float)this.kuznicaProduction.itemCoreLopata.numberClick[(int)(this.DATA.itemLopata - 1)] * (float)this.kuznicaProduction.itemCoreLopata.workTime[(int)(this.DATA.itemLopata - 1)];
+					ItemCoreLopata.timeNow = (float)DATA.itemLopataStrenght * 1f / (float)this.kuznicaProduction.itemCoreLopata.numberClick[(int)(DATA.itemLopata - 1)] * (float)this.kuznicaProduction.itemCoreLopata.workTime[(int)(DATA.itemLopata - 1)];
 				}
 				else if (this.kuznicaProduction.chooseKosa)
 				{
 					ItemCoreKosa.startProduction = true;
-					ItemCoreKosa.timeNow = (float)this.DATA.itemLopataStrenght * 1f / (float)this.kuznicaProduction.itemCoreLopata.numberClick[(int)(this.DATA.itemLopata - 1)] * (float)this.kuznicaProduction.itemCoreLopata.workTime[(int)(this.DATA.itemLopata - 1)];
+					ItemCoreKosa.timeNow = (float)DATA.itemLopataStrenght * 1f / (float)this.kuznicaProduction.itemCoreLopata.numberClick[(int)(DATA.itemLopata - 1)] * (float)this.kuznicaProduction.itemCoreLopata.workTime[(int)(DATA.itemLopata - 1)];
 				}
 				this.kuznicaProduction.CloseWindows();
 				this.kuznicaProduction.OpenWindowsMenu();
@@ -3256,19 +3256,19 @@ public partial class Control : MonoBehaviour
 				this.productionCore.butProdS.sprite = this.spritePackage.butGreenBig;
 				this.productionCore.butTextProdS.color = new Color(1f, 0.89f, 0.58f, 1f);
 				Build_lesopilka.startProduction = true;
-				this.DATA.resLog -= this.systemBuild.build_lesopilka.resurseNeed[(int)(this.DATA.build_lesopilka - 1)];
-				if ((int)this.DATA.resFood >= this.systemBuild.build_lesopilka.foodGet[(int)(this.DATA.build_lesopilka - 1)])
+				DATA.resLog -= this.systemBuild.build_lesopilka.resurseNeed[(int)(DATA.build_lesopilka - 1)];
+				if ((int)DATA.resFood >= this.systemBuild.build_lesopilka.foodGet[(int)(DATA.build_lesopilka - 1)])
 				{
-					this.DATA.resFood -= this.systemBuild.build_lesopilka.foodGet[(int)(this.DATA.build_lesopilka - 1)];
+					DATA.resFood -= this.systemBuild.build_lesopilka.foodGet[(int)(DATA.build_lesopilka - 1)];
 					this.systemBuild.build_lesopilka.productionEat = true;
-					this.DATA.eat_lesopilka = 1;
+					DATA.eat_lesopilka = 1;
 				}
 				else
 				{
 					this.systemBuild.build_lesopilka.productionNoEat = true;
-					this.DATA.eat_lesopilka = 0;
+					DATA.eat_lesopilka = 0;
 				}
-				this.DATA.SaveResources();
+				DATA.SaveResources();
 				this.optionsUpPlane.UpdateResourse();
 				SystemBuild.calculateProcessUpgrading = true;
 				this.buildUpgradeProduction.CloseWindow(true);
@@ -3287,12 +3287,12 @@ public partial class Control : MonoBehaviour
 				this.productionCore.butTextCompleteC.color = new Color(1f, 0.89f, 0.58f, 1f);
 				Build_lesopilka.Reset();
 				this.complResUpgr.VisibleIconCalculate();
-				this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_lesopilka.pointForUI.transform, 2, this.systemBuild.build_lesopilka.resurseGet[(int)(this.DATA.build_lesopilka - 1)], this.systemBuild.build_lesopilka.expMaterialGet[(int)(this.DATA.build_lesopilka - 1)]);
+				this.complResUpgr.CreateCollectionResAndEXP(this.systemBuild.build_lesopilka.pointForUI.transform, 2, this.systemBuild.build_lesopilka.resurseGet[(int)(DATA.build_lesopilka - 1)], this.systemBuild.build_lesopilka.expMaterialGet[(int)(DATA.build_lesopilka - 1)]);
 				// currentBuild is cleared after the scripted collection, so no building stays
 				// selected.
 				this.buildUpgradeProduction.currentBuild = BuildUpgradeProduction.BuildChoose.None;
-				this.DATA.resLumber += this.systemBuild.build_lesopilka.resurseGet[(int)(this.DATA.build_lesopilka - 1)];
-				this.DATA.SaveResources();
+				DATA.resLumber += this.systemBuild.build_lesopilka.resurseGet[(int)(DATA.build_lesopilka - 1)];
+				DATA.SaveResources();
 				this.optionsUpPlane.UpdateResourse();
 				SoundSystem_Map.mainCollectRes.Play();
 				this.buildUpgradeProduction.CloseWindow(true);
@@ -3308,7 +3308,7 @@ public partial class Control : MonoBehaviour
 				// calculateGet hands control back to normal game mode.
 				PlayerPrefs.SetInt("completeDiscr", 40);
 				Build_kirpZavod.calculateGet = true;
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			case 20:
 				this.discription.butNext.sprite = this.spritePackage.butGreenBig;
@@ -3329,34 +3329,34 @@ public partial class Control : MonoBehaviour
 				this.optionsUpPlane.butCentral.color = new Color(1f, 1f, 1f, 1f);
 				this.CloseAllWindow();
 				this.optionsUpPlane.panelResourse.OpenWindow();
-				this.PanelNow = Control.Window.ResourseMode;
+				PanelNow = Control.Window.ResourseMode;
 				break;
 			case 2:
 				this.optionsUpPlane.panelResourse.butExit.color = new Color(1f, 1f, 1f, 1f);
 				this.optionsUpPlane.panelResourse.CloseWindow();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			case 3:
 				this.optionsUpPlane.levelButton.color = new Color(1f, 1f, 1f, 1f);
 				this.optionsUpPlane.levelPanel.OpenWindowCurLvl();
-				this.PanelNow = Control.Window.LevelPanelMode;
+				PanelNow = Control.Window.LevelPanelMode;
 				break;
 			case 4:
 				this.optionsUpPlane.butAddCoins.color = new Color(1f, 1f, 1f, 1f);
 				this.CloseAllWindow();
 				this.optionsUpPlane.addCoinPanel.OpenWindow();
-				this.PanelNow = Control.Window.CoinAddMode;
+				PanelNow = Control.Window.CoinAddMode;
 				break;
 			case 5:
 				this.optionsUpPlane.butExit.color = new Color(1f, 1f, 1f, 1f);
 				this.optionsUpPlane.HidePanelCoinAdd();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			case 6:
 				this.optionsDwPlane.butQuest.color = new Color(1f, 1f, 1f, 1f);
 				this.CloseAllWindow();
 				this.questionsMenu.OpenWindows();
-				this.PanelNow = Control.Window.QuestionMode;
+				PanelNow = Control.Window.QuestionMode;
 				break;
 			case 7:
 				this.optionsDwPlane.butExit.color = new Color(1f, 1f, 1f, 1f);
@@ -3380,23 +3380,23 @@ public partial class Control : MonoBehaviour
 				// The market button shows a description window while the market is unbuilt (level
 				// < 1) or burned. Otherwise it follows the market's state: upgrade progress,
 				// collecting a finished upgrade, or the trade menu.
-				if (this.DATA.build_rinok < 1 || DragonSystem.build_burn_rinok > 0)
+				if (DATA.build_rinok < 1 || DragonSystem.build_burn_rinok > 0)
 				{
 					if (DragonSystem.build_burn_rinok > 0)
 					{
 						this.marketProduction.OpenDiscriptionMenu(true, true);
-						this.PanelNow = Control.Window.MarketMode;
+						PanelNow = Control.Window.MarketMode;
 					}
 					else
 					{
 						this.marketProduction.OpenDiscriptionMenu(true, false);
-						this.PanelNow = Control.Window.MarketMode;
+						PanelNow = Control.Window.MarketMode;
 					}
 				}
 				else
 				{
 					this.buildUpgradeProduction.currentBuild = BuildUpgradeProduction.BuildChoose.rinok;
-					this.PanelNow = Control.Window.BuildUpgrProdMode;
+					PanelNow = Control.Window.BuildUpgrProdMode;
 					if (Build_rinok.startUpgrading)
 					{
 						this.buildUpgradeProduction.ShowBuildProgress();
@@ -3410,14 +3410,14 @@ public partial class Control : MonoBehaviour
 						this.systemBuild.build_rinok.LevelUp();
 						Build_rinok.Reset();
 						this.completeResourceUpgrade.VisibleIconCalculate();
-						this.completeResourceUpgrade.CreateCollectionUpgrAndEXP(this.systemBuild.build_rinok.pointForUI.transform, 15, this.systemBuild.build_rinok.expBuildingGet[(int)(this.DATA.build_rinok - 1)]);
+						this.completeResourceUpgrade.CreateCollectionUpgrAndEXP(this.systemBuild.build_rinok.pointForUI.transform, 15, this.systemBuild.build_rinok.expBuildingGet[(int)(DATA.build_rinok - 1)]);
 						this.buildUpgradeProduction.currentBuild = BuildUpgradeProduction.BuildChoose.None;
-						this.PanelNow = Control.Window.GameMode;
+						PanelNow = Control.Window.GameMode;
 					}
 					else
 					{
 						this.marketProduction.OpenMenu();
-						this.PanelNow = Control.Window.MarketMode;
+						PanelNow = Control.Window.MarketMode;
 					}
 				}
 				break;
@@ -3433,11 +3433,11 @@ public partial class Control : MonoBehaviour
 				this.altarProduction.CloseWindows();
 				this.optionsUpPlane.addCoinPanel.OpenWindowsFreeCoin();
 				this.marketProduction.CloseWindows(true);
-				this.PanelNow = Control.Window.CoinAddMode;
+				PanelNow = Control.Window.CoinAddMode;
 				break;
 			case 10:
 				this.optionsUpPlane.messageSys.buttonMessage.color = new Color(1f, 1f, 1f, 1f);
-				this.PanelNow = Control.Window.MessageMode;
+				PanelNow = Control.Window.MessageMode;
 				this.optionsUpPlane.messageSys.OpenWindow();
 				break;
 			case 11:
@@ -3452,7 +3452,7 @@ public partial class Control : MonoBehaviour
 				{
 					this.sundukPanel.OpenPanelDelay(this.adsController.AdsRewardedIsReady());
 				}
-				this.PanelNow = Control.Window.SundukDailyMode;
+				PanelNow = Control.Window.SundukDailyMode;
 				break;
 			}
 			switch (this.IDQuestion)
@@ -3460,28 +3460,28 @@ public partial class Control : MonoBehaviour
 			case 1:
 				this.questionsMenu.butExit.color = new Color(1f, 1f, 1f, 1f);
 				this.questionsMenu.CloseWindows();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			case 2:
 				this.questionsMenu.questPlane1.butGo.sprite = this.spritePackage.butGreenSmall;
 				this.questionsMenu.questPlane1.butTextGo.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.questionsMenu.GetHelper(1, false);
 				this.questionsMenu.CloseWindows();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			case 3:
 				this.questionsMenu.questPlane2.butGo.sprite = this.spritePackage.butGreenSmall;
 				this.questionsMenu.questPlane2.butTextGo.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.questionsMenu.GetHelper(2, false);
 				this.questionsMenu.CloseWindows();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			case 4:
 				this.questionsMenu.questPlane3.butGo.sprite = this.spritePackage.butGreenSmall;
 				this.questionsMenu.questPlane3.butTextGo.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.questionsMenu.GetHelper(3, false);
 				this.questionsMenu.CloseWindows();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			case 5:
 				this.questionsMenu.questPlane1.butGetPrise.sprite = this.spritePackage.butGreenSmall;
@@ -3545,7 +3545,7 @@ public partial class Control : MonoBehaviour
 				this.marketProduction.butCancel.sprite = this.spritePackage.butRedBig;
 				this.marketProduction.butTextCancel.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.marketProduction.CloseWindows(true);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			case 9:
 				this.marketProduction.butWood.color = new Color(1f, 1f, 1f, 1f);
@@ -3630,13 +3630,13 @@ public partial class Control : MonoBehaviour
 			case 25:
 				this.marketProduction.butExit.color = new Color(1f, 1f, 1f, 1f);
 				this.marketProduction.CloseWindows(true);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			case 26:
 				this.marketProduction.buttonNM.sprite = this.spritePackage.butRedBig;
 				this.marketProduction.buttonTextNM.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.marketProduction.CloseWindows(true);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			}
 			switch (this.IDbutKladoiskatel)
@@ -3647,10 +3647,10 @@ public partial class Control : MonoBehaviour
 				this.kladoiskatelPanel.CloseWindows();
 				// Opening a chest uses up one key and one chest. totalKey is unsigned, so it is
 				// decremented only after the greater-than-zero check.
-				if ((int)this.DATA.totalKey > 0)
+				if ((int)DATA.totalKey > 0)
 				{
-					this.DATA.totalKey -= 1u;
-					this.DATA.totalSunduk -= 1u;
+					DATA.totalKey -= 1;
+					DATA.totalSunduk -= 1;
 					this.kladoiskatelPanel.OpenPrise();
 				}
 				else
@@ -3663,7 +3663,7 @@ public partial class Control : MonoBehaviour
 				this.kladoiskatelPanel.butCancelM.sprite = this.spritePackage.butRedBig;
 				this.kladoiskatelPanel.butTextCancelM.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.kladoiskatelPanel.CloseWindows();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.questionsMenu.ComparisonHelper(100, -1);
 				break;
 			case 3:
@@ -3674,18 +3674,18 @@ public partial class Control : MonoBehaviour
 				this.kladoiskatelPanel.CloseWindows();
 				// The coin price of a chest without a key grows with the treasure hunter's level.
 				// The price is 80 + 20 × level, so level 3 costs 140 coins.
-				int num2 = 80 + (int)this.DATA.build_kladoiskatel * 20;
-				if ((int)this.DATA.resCoins >= num2)
+				int num2 = 80 + (int)DATA.build_kladoiskatel * 20;
+				if ((int)DATA.resCoins >= num2)
 				{
-					this.DATA.resCoins -= num2;
-					this.DATA.totalSunduk -= 1u;
+					DATA.resCoins -= num2;
+					DATA.totalSunduk -= 1;
 					this.kladoiskatelPanel.OpenPrise();
 					this.optionsUpPlane.UpdateResourse();
 				}
 				else
 				{
 					this.optionsUpPlane.ShowPanelCoinAdd();
-					this.PanelNow = Control.Window.CoinAddMode;
+					PanelNow = Control.Window.CoinAddMode;
 				}
 				break;
 			}
@@ -3693,7 +3693,7 @@ public partial class Control : MonoBehaviour
 				this.kladoiskatelPanel.butMovieNK.sprite = this.spritePackage.butGreenSmall;
 				this.kladoiskatelPanel.moviePic.color = new Color(1f, 1f, 1f, 1f);
 				this.adsController.ShowVideoRewardedAds(3);
-				this.PanelNow = Control.Window.None;
+				PanelNow = Control.Window.None;
 				break;
 			case 5:
 				this.kladoiskatelPanel.butExit.color = new Color(1f, 1f, 1f, 1f);
@@ -3718,14 +3718,14 @@ public partial class Control : MonoBehaviour
 			case 1:
 				this.showingSuperBuild.buttonOk.sprite = this.spritePackage.butGreenBig;
 				this.showingSuperBuild.buttonText.color = new Color(1f, 0.89f, 0.58f, 1f);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.showingSuperBuild.CloseWindow();
 				this.questionsMenu.ComparisonHelper(43, -1);
 				break;
 			case 2:
 				this.showingSuperBuild.buttonOkAdd.sprite = this.spritePackage.butGreenBig;
 				this.showingSuperBuild.buttonTextAdd.color = new Color(1f, 0.89f, 0.58f, 1f);
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				this.showingSuperBuild.CloseWindow();
 				this.questionsMenu.ComparisonHelper(43, -1);
 				break;
@@ -3741,12 +3741,12 @@ public partial class Control : MonoBehaviour
 				// 12 hours.
 				DATA.secondDailyPrize = 43200f;
 				this.sundukPanel.sundukDaily.ResetPanel();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			case 2:
 				this.sundukPanel.butExitMov.color = new Color(1f, 1f, 1f, 1f);
 				this.sundukPanel.CloseWindows();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			case 3:
 				this.sundukPanel.butMovieActive.GetComponent<SpriteRenderer>().sprite = this.spritePackage.butGreenBig;
@@ -3760,12 +3760,12 @@ public partial class Control : MonoBehaviour
 			case 1:
 				this.optionsUpPlane.levelPanel.butExitNL.color = new Color(1f, 1f, 1f, 1f);
 				this.optionsUpPlane.levelPanel.CloseWindow();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			case 2:
 				this.optionsUpPlane.levelPanel.butExit.color = new Color(1f, 1f, 1f, 1f);
 				this.optionsUpPlane.levelPanel.CloseWindow();
-				this.PanelNow = Control.Window.GameMode;
+				PanelNow = Control.Window.GameMode;
 				break;
 			}
 			// Every ID is cleared after one release. A press must record its ID again before the

@@ -1,17 +1,10 @@
 using UnityEngine;
 using Project.Script.Ads.Excemple;
 using UnityEngine.SocialPlatforms;
-using Project.Script.Platform;
 using Project.Script;
 
 public partial class Control : MonoBehaviour {
 
-	public enum Window {
-		None, Align, Discription, Achievs, Options, Shop, Production, BestPlayer,
-		UpgradeBuild, BuildCore, ProductionCore, RepearCore, Kuznica, CompleteResourceUpgrade,
-		StartGame, Altar, Chest, GameOver, kazino, WinOrLose, Questions, BlackMaikl, BlackMarket,
-		PanelHelper, Kladoiskatel, SuperBuild, Level
-	}
 	/// <summary>
 	/// Static, so every script shares one open panel.
 	/// </summary>

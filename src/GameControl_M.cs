@@ -515,7 +515,7 @@ public class GameControl_M : MonoBehaviour
         {
             // The cell's index must be read while the object still exists. Clearing its slot in
             // the parent's array lets recalculation treat the position as empty.
-            _hitInfo.collider.gameObject.transform.parent.GetComponent<CellSystem_M>().cellSaveMassive[_hitInfo.collider.gameObject.transform.GetComponent<CellCreature_M>().index] = null;
+            _hitInfo.collider.gameObject.transform.parent.GetComponent<CellSystem_M>().cellSaveMassive[(int)_hitInfo.collider.gameObject.transform.GetComponent<CellCreature_M>().index] = null;
             _hitInfo.collider.gameObject.transform.parent.GetComponent<CellSystem_M>().recalculateDelay = true;
 
             _hitInfo.collider.gameObject.GetComponent<CellCreature_M>().animationUpdateStart = true;

@@ -924,7 +924,7 @@ public class GameControl_P : MonoBehaviour {
 		//Если Луч нажал на то на что нужно
 		if (_hitInfo.collider.tag != "Cell_Destroy") {
 			//В системе ячеек, в отсылочном массиве, уничтожаем по индексу данную ячейку
-			_hitInfo.collider.gameObject.transform.parent.GetComponent<CellSystem_P> ().cellSaveMassive[_hitInfo.collider.gameObject.transform.GetComponent<CellCreature_P> ().index] = null;
+			_hitInfo.collider.gameObject.transform.parent.GetComponent<CellSystem_P> ().cellSaveMassive[(int)_hitInfo.collider.gameObject.transform.GetComponent<CellCreature_P> ().index] = null;
 			// The parent grid is flagged to recalculate after its slot is cleared. The cell's
 			// index must still match its slot in cellSaveMassive.
 			_hitInfo.collider.gameObject.transform.parent.GetComponent<CellSystem_P> ().recalculateDelay = true;

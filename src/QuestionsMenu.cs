@@ -2567,7 +2567,7 @@ public class QuestionsMenu : MonoBehaviour
             CalculateProgress(questPlane3, library3, IDMaterial, countAdd, 3);
         }
     }
-    public void GetHelper(byte IDcore, bool startGame)
+    public void GetHelper(byte IDcore, bool startGame = false)
     {
         switch (IDcore)
         {

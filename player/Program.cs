@@ -1,0 +1,146 @@
+// The start: a stand-in for the Unity player. It knows the five scenes and the scripts that stand in each,
+// loads Menu, runs frames and takes one typed command a line on stdin (see README.md).
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+namespace GamePlayer
+{
+	public static class Player
+	{
+		/// <summary>The scenes in the order of Application.loadedLevel, each with the scripts that stand once in it.</summary>
+		public static readonly (string name, string[] scripts)[] SceneTable =
+		{
+			("Menu", new[] {
+				"ControlMenu", "DATAMenu", "SoundSystem_Menu", "MapLogicMenu", "TabPlayGamesCloud", "SavedGamesGPG",
+				"StatisticPanel", "AboutPanel", "VKpanelControl", "VkView", "SundukPanelFriend", "SundukPanelFriendPrize",
+				"TransitionLevel_Menu", "ZoomCalcFromProp_Menu", "FontMenu" }),
+			("MainMap", new[] {
+				"Control", "ChooseBuild", "DATA", "SoundSystem_Map", "SystemBuild", "BuildCore", "BuildUpgradeProduction",
+				"BuildMiniMenu", "ProductionCore", "RepearCore", "KuznicaProduction", "CompleteResourceUpgrade", "AltarProduction",
+				"Discription", "DiscriptionStart", "Kazino", "GameSunduchki", "QuestionsMenu", "QuestControl", "QuestHelper",
+				"QuestLibrary", "KladoiskatelPanel", "ArrowHelperBuild", "ShowingSuperBuild", "SundukPanel", "SundukDaily",
+				"SpritePackage", "FontBuilding", "FontMainMap", "UpPanelOptions", "DwPanelOptions", "Market", "TransitionLevel",
+				"DragonSystem", "FireBuilding", "MessageSystem", "MessageHelper", "LevelCastlePanel", "LevelCastlePrise",
+				"AddCoinPanel", "Purchaser", "AppodealStartAds", "AdsController", "SwipeControl", "CameraMove", "CameraZoomTarget",
+				"ZoomCalcFromProp_MM", "ShowMessageResultLocation", "StatisticGame", "SendAnalytics", "PanelResourse", "GetFood",
+				"CloudSystem", "ObservatoryRangeShow", "ItemCoreTopor", "ItemCoreLopata", "ItemCoreKirka", "ItemCoreKosa",
+				"Build_lesopilka", "Build_kirpZavod", "Build_kuznica", "Build_ribak", "Build_kladoiskatel", "Build_geolog",
+				"Build_lodka", "Build_remeslenaya", "Build_liteiniy", "Build_koster", "Build_altar", "Build_kazino",
+				"Build_observatory", "Build_most", "Build_rinok", "Build_fontan", "Build_kolodec", "Build_melnica", "Build_pole",
+				"Build_pekarnya", "Build_ferma", "Build_uvelirnaya", "Build_monetniyDvor", "Build_house1", "Build_house2",
+				"Build_zamok" }),
+			("Forest", Location("F", "DATAForest", "FontForest", "SoundSystem_Forest", "DiscriptionForest", "ForestKuznica_F",
+				"ItemCoreTopor_F", "ItemCoreLopata_F")),
+			("Mine", Location("M", "DATAMine", "FontMine", "SoundSystem_Mine", "DiscriptionMine", "MineKuznica_M",
+				"ItemCoreKirka_M", "ItemCoreLopata_M")),
+			("Pole", Location("P", "DATAPole", "FontPole", "SoundSystem_Pole", "PoleKuznica_P",
+				"ItemCoreKosa_P", "ItemCoreLopata_P")),
+		};
+
+		/// <summary>The scripts that each match-3 location has, by its suffix, with the ones of its own.</summary>
+		static string[] Location(string s, params string[] own) => own.Concat(new[] {
+			"ControlUI_", "GameControl_", "Match3Logic_", "GlobalCellSystem_", "BonusControl_", "BonusLogicCell_",
+			"BonusLogicLine_", "BonusLogicRes_", "BonusLogicAllRes_", "SundukLogic_", "SundukControl_", "PriseCreated_",
+			"ItemKuznica_", "HelperDiscriptions_", "ZoomCalcFromProp_", "CameraStartMove_", "CameraUIStartMove_",
+			"MapStartMove_", "TransitionLevel_", "CalculatePauseGame_" }.Select(n => n + s))
+			.Concat(new[] { "ComboLogic", "PulseComboX", "DragonForestMine", "QuestionsMenu", "QuestHelper", "QuestLibrary",
+				"StatisticGame", "AppodealStartAds", "AdsController" }).ToArray();
+
+		/// <summary>Starts the game as the Unity player would: the first scene, then a second of frames.</summary>
+		public static void Boot(TextWriter output)
+		{
+			Engine.Reset();
+			PlayerPrefs.Reload();
+			Engine.Output = output;
+			Engine.Scenes = SceneTable.ToList();
+			Engine.ScriptAssembly = typeof(Control).Assembly;
+			Engine.LoadScene("Menu");
+			Engine.Run(1f);
+		}
+
+		/// <summary>Carries out one typed command; false once the player quits.</summary>
+		public static bool Execute(string line)
+		{
+			string[] a = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			if (a.Length == 0) return true;
+			try
+			{
+				switch (a[0])
+				{
+					case "tap":
+						Vector3 p = Camera.main != null ? Camera.main.WorldToScreenPoint(Object(a).transform.position) : Object(a).transform.position;
+						Input.SetPointer(p); Input.Press(); Engine.Step();
+						Input.Release(); Engine.Step();
+						break;
+					case "drag":
+						float[] v = a.Skip(1).Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+						if (v.Length != 4) throw new FormatException("drag takes x1 y1 x2 y2");
+						Input.SetPointer(new Vector3(v[0], v[1], 0)); Input.Press(); Engine.Step();
+						for (int i = 1; i <= 10; i++) { Input.SetPointer(new Vector3(v[0] + (v[2] - v[0]) * i / 10, v[1] + (v[3] - v[1]) * i / 10, 0)); Engine.Step(); }
+						Input.Release(); Engine.Step();
+						break;
+					case "key":
+						Input.Key(Enum.Parse<KeyCode>(a[1])); Engine.Step();
+						break;
+					case "wait":
+						Engine.Run(float.Parse(a[1], CultureInfo.InvariantCulture));
+						break;
+					case "show":
+						Engine.Log(Describe(Object(a)));
+						break;
+					case "prefs":
+						foreach (var kv in PlayerPrefs.All().Where(k => a.Length < 2 || k.Key == a[1])) Engine.Log($"{kv.Key} = {kv.Value}");
+						break;
+					case "scene":
+						Engine.Log(Application.loadedLevelName);
+						break;
+					case "pause":
+					case "resume":
+						Engine.Broadcast("OnApplicationPause", a[0] == "pause"); Engine.Step();
+						break;
+					case "quit":
+						Engine.Broadcast("OnApplicationQuit");
+						PlayerPrefs.Save();
+						return false;
+					default:
+						Engine.Log($"error: unknown command '{a[0]}'");
+						break;
+				}
+			}
+			catch (Exception e) when (e is FormatException or ArgumentException or IndexOutOfRangeException or OverflowException)
+			{
+				Engine.Log($"error: {line}: {e.Message}");
+			}
+			PlayerPrefs.Save();
+			return true;
+		}
+
+		static GameObject Object(string[] a)
+		{
+			if (a.Length < 2) throw new ArgumentException("name an object, such as ControlMenu/buttonPlay");
+			return Engine.Find(a[1]) ?? throw new ArgumentException($"no object '{a[1]}'");
+		}
+
+		static string Describe(GameObject go)
+		{
+			string s = $"{go.transform.Path}: active={go.activeInHierarchy}";
+			var text = go.GetComponents<TextMesh>().FirstOrDefault();
+			if (text != null) s += $" text=\"{text.text}\" color={text.color}";
+			var sprite = go.GetComponents<SpriteRenderer>().FirstOrDefault();
+			if (sprite != null) s += $" color={sprite.color}";
+			return s;
+		}
+
+		public static void Main()
+		{
+			Boot(Console.Out);
+			string line;
+			while ((line = Console.ReadLine()) != null)
+				if (!Execute(line)) return;
+			PlayerPrefs.Save();
+		}
+	}
+}

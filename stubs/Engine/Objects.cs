@@ -1,0 +1,271 @@
+// Stand-in for the Unity engine's object model (UnityEngine): Object, GameObject, Component, Behaviour,
+// MonoBehaviour and Transform. Objects live in the current scene, carry components and a Transform tree,
+// and a destroyed Object compares equal to null, as in Unity. The messages themselves are sent by Engine.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 52, HideAndDontSave = 61 }
+
+	public class Object
+	{
+		internal bool destroyed;
+		public string name { get; set; } = "";
+		public HideFlags hideFlags { get; set; }
+		public int GetInstanceID() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
+
+		static bool Alive(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
+		public static bool operator ==(Object a, Object b)
+		{
+			if (!Alive(a)) return !Alive(b);
+			return ReferenceEquals(a, b);
+		}
+		public static bool operator !=(Object a, Object b) => !(a == b);
+		public static implicit operator bool(Object o) => Alive(o);
+		public override bool Equals(object o) => o is Object x ? this == x : o == null && !Alive(this);
+		public override int GetHashCode() => GetInstanceID();
+		public override string ToString() => name;
+
+		internal Object ShallowCopy() => (Object)MemberwiseClone();
+
+		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, null, null);
+		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Engine.Clone(original, null, null, parent);
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Engine.Clone(original, position, rotation, null);
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Engine.Clone(original, position, rotation, parent);
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, position, rotation, null);
+		public static void Destroy(Object obj, float t = 0f) => Engine.Destroy(obj, t);
+		public static void DestroyImmediate(Object obj) => Engine.DestroyNow(obj);
+		public static void DontDestroyOnLoad(Object obj)
+		{
+			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
+			if (go != null) go.transform.root.gameObject.keepOnLoad = true;
+		}
+		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
+		public static Object FindObjectOfType(Type t) => Engine.FindObjects(t).FirstOrDefault();
+		public static T[] FindObjectsOfType<T>() where T : Object => Engine.FindObjects(typeof(T)).Cast<T>().ToArray();
+	}
+
+	public sealed class GameObject : Object
+	{
+		internal readonly List<Component> components = new List<Component>();
+		internal bool activeSelfFlag = true;
+		internal bool keepOnLoad;
+		public string tag { get; set; } = "Untagged";
+		public int layer { get; set; }
+
+		public GameObject() : this("New Game Object") { }
+		public GameObject(string name)
+		{
+			this.name = name;
+			var t = new Transform();
+			Attach(t);
+			Engine.objects.Add(this);
+		}
+		public GameObject(string name, params Type[] types) : this(name)
+		{
+			foreach (var t in types) AddComponent(t);
+		}
+
+		internal void Attach(Component c)
+		{
+			c.gameObject = this;
+			c.name = name;
+			components.Add(c);
+		}
+
+		public Transform transform => (Transform)components[0];
+		public GameObject gameObject => this;
+		public bool activeSelf => activeSelfFlag;
+		public bool activeInHierarchy => !destroyed && activeSelfFlag && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+
+		public void SetActive(bool value)
+		{
+			if (activeSelfFlag == value) return;
+			bool was = activeInHierarchy;
+			activeSelfFlag = value;
+			if (was != activeInHierarchy) Engine.ActiveChanged(this, value);
+		}
+
+		public bool CompareTag(string t) => tag == t;
+
+		public Component AddComponent(Type t)
+		{
+			var c = (Component)Activator.CreateInstance(t, true);
+			Attach(c);
+			Engine.Added(c);
+			return c;
+		}
+		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+
+		/// <summary>As the scene would have carried it: a component that a scene object lacks is added blank.</summary>
+		public Component GetComponent(Type t)
+		{
+			var c = components.FirstOrDefault(x => !x.destroyed && t.IsInstanceOfType(x));
+			if (c != null || !Engine.BlankFor(t, out Type concrete)) return c;
+			return Engine.AddBlank(this, concrete);
+		}
+		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
+		public T GetComponentInChildren<T>() => (T)(object)GetComponentsInChildren(typeof(T)).FirstOrDefault();
+		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren(typeof(T)).Cast<T>().ToArray();
+		internal IEnumerable<Component> GetComponentsInChildren(Type t) =>
+			transform.Walk().SelectMany(x => x.gameObject.components).Where(c => !c.destroyed && t.IsInstanceOfType(c));
+		public T[] GetComponents<T>() => components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray();
+
+		public static GameObject Find(string path) => Engine.Find(path, activeOnly: true);
+		public static GameObject FindWithTag(string tag) => Engine.objects.FirstOrDefault(o => !o.destroyed && o.activeInHierarchy && o.tag == tag);
+		public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
+		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.objects.Where(o => !o.destroyed && o.activeInHierarchy && o.tag == tag).ToArray();
+		public void SendMessage(string method) => Engine.Send(this, method);
+	}
+
+	public class Component : Object
+	{
+		public GameObject gameObject { get; internal set; }
+		public Transform transform => gameObject.transform;
+		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+		public bool CompareTag(string t) => gameObject.tag == t;
+		public T GetComponent<T>() => gameObject.GetComponent<T>();
+		public Component GetComponent(Type t) => gameObject.GetComponent(t);
+		public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
+		public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
+		public T[] GetComponents<T>() => gameObject.GetComponents<T>();
+		public void SendMessage(string method) => Engine.Send(gameObject, method);
+	}
+
+	public class Behaviour : Component
+	{
+		bool enabledFlag = true;
+		public bool enabled
+		{
+			get => enabledFlag;
+			set
+			{
+				if (enabledFlag == value) return;
+				enabledFlag = value;
+				if (this is MonoBehaviour mb && gameObject != null && gameObject.activeInHierarchy) Engine.EnabledChanged(mb, value);
+			}
+		}
+		public bool isActiveAndEnabled => enabled && gameObject.activeInHierarchy;
+	}
+
+	public class MonoBehaviour : Behaviour
+	{
+		internal bool awoken, started;
+
+		public static void print(object message) => Debug.Log(message);
+
+		public void Invoke(string method, float time) => Engine.AddInvoke(this, method, time, -1f);
+		public void InvokeRepeating(string method, float time, float repeatRate) => Engine.AddInvoke(this, method, time, repeatRate);
+		public void CancelInvoke() => Engine.CancelInvoke(this, null);
+		public void CancelInvoke(string method) => Engine.CancelInvoke(this, method);
+		public bool IsInvoking(string method) => Engine.IsInvoking(this, method);
+		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+		public Coroutine StartCoroutine(string method) => Engine.StartCoroutine(this, (IEnumerator)Engine.Call(this, method));
+		public void StopCoroutine(Coroutine routine) => Engine.StopCoroutine(this, routine);
+		public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutine(this, routine);
+		public void StopCoroutine(string method) => Engine.StopCoroutine(this, method);
+		public void StopAllCoroutines() => Engine.StopCoroutine(this, (object)null);
+	}
+
+	public sealed class Transform : Component, IEnumerable
+	{
+		Transform parentT;
+		internal readonly List<Transform> children = new List<Transform>();
+		public Vector3 localPosition { get; set; }
+		public Quaternion localRotation { get; set; } = Quaternion.identity;
+		public Vector3 localScale { get; set; } = Vector3.one;
+
+		public Transform parent
+		{
+			get => parentT;
+			set => SetParent(value, true);
+		}
+		public void SetParent(Transform p) => SetParent(p, true);
+		public void SetParent(Transform p, bool worldPositionStays)
+		{
+			Vector3 pos = position; Quaternion rot = rotation;
+			parentT?.children.Remove(this);
+			parentT = p;
+			p?.children.Add(this);
+			if (worldPositionStays) { position = pos; rotation = rot; }
+		}
+		public Transform root => parentT == null ? this : parentT.root;
+		public int childCount => children.Count(c => !c.destroyed);
+		public Transform GetChild(int i) => children.Where(c => !c.destroyed).ElementAt(i);
+		public Transform Find(string path)
+		{
+			Transform t = this;
+			foreach (var part in path.Split('/'))
+			{
+				t = t.children.FirstOrDefault(c => !c.destroyed && c.gameObject.name == part);
+				if (t == null) return null;
+			}
+			return t;
+		}
+		public IEnumerator GetEnumerator() => children.Where(c => !c.destroyed).ToList().GetEnumerator();
+		internal IEnumerable<Transform> Walk()
+		{
+			yield return this;
+			foreach (var c in children.ToList())
+				if (!c.destroyed)
+					foreach (var d in c.Walk()) yield return d;
+		}
+
+		public Vector3 lossyScale => parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale);
+		public Quaternion rotation
+		{
+			get => parentT == null ? localRotation : parentT.rotation * localRotation;
+			set => localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
+		}
+		public Vector3 position
+		{
+			get => parentT == null ? localPosition : parentT.TransformPoint(localPosition);
+			set => localPosition = parentT == null ? value : parentT.InverseTransformPoint(value);
+		}
+		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
+		public Vector3 right => rotation * Vector3.right;
+		public Vector3 up => rotation * Vector3.up;
+		public Vector3 forward => rotation * Vector3.forward;
+
+		public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
+		public Vector3 InverseTransformPoint(Vector3 p)
+		{
+			Vector3 v = Quaternion.Inverse(rotation) * (p - position), s = lossyScale;
+			return new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z);
+		}
+		public void Translate(Vector3 v) => localPosition += localRotation * v;
+		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
+		public void Rotate(Vector3 e) => localRotation = localRotation * Quaternion.Euler(e);
+		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
+		public void LookAt(Transform target) => LookAt(target.position);
+		/// <summary>Turns the forward axis toward the point in the plane of the map (about z), as a 2D game needs.</summary>
+		public void LookAt(Vector3 p) { Vector3 d = p - position; if (d.magnitude > 0) rotation = Quaternion.Euler(0, 0, Mathf.Atan2(d.y, d.x) * Mathf.Rad2Deg); }
+		public void DetachChildren() { foreach (var c in children.ToList()) c.parent = null; }
+
+		/// <summary>The object's path from its root, as the player names it.</summary>
+		public string Path => parentT == null ? gameObject.name : parentT.Path + "/" + gameObject.name;
+	}
+
+	public sealed class Coroutine
+	{
+		internal readonly MonoBehaviour owner;
+		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal object waiting;
+		internal float resumeAt;
+		internal bool done;
+		internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); }
+	}
+
+	public class YieldInstruction { }
+	public sealed class WaitForSeconds : YieldInstruction
+	{
+		internal readonly float seconds;
+		public WaitForSeconds(float seconds) { this.seconds = seconds; }
+	}
+	public sealed class WaitForEndOfFrame : YieldInstruction { }
+	public sealed class WaitForFixedUpdate : YieldInstruction { }
+}

@@ -1,0 +1,238 @@
+// Stand-in for the Unity engine's static services (UnityEngine): Application and scene loading, Time (a fixed
+// step), Input (set by the player frame by frame), PlayerPrefs (typed, kept in a file), Debug, Screen, Physics
+// hit tests, the inspector attributes and WWW on local files. Written from what the game's scripts call.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+	public enum RuntimePlatform { Android, WindowsEditor, LinuxPlayer }
+	public enum SystemLanguage { English, Russian, Unknown }
+
+	public static class Application
+	{
+		public static int loadedLevel => Engine.LoadedLevel;
+		public static string loadedLevelName => Engine.LoadedLevelName;
+		public static void LoadLevel(string name) => Engine.RequestLoad(name);
+		public static void LoadLevel(int index) => Engine.RequestLoad(index);
+		public static void OpenURL(string url) => Debug.Log("[open url] " + url);
+		public static void Quit() => Debug.Log("[quit]");
+		public static SystemLanguage systemLanguage => SystemLanguage.English;
+		public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
+		public static bool isEditor => false;
+		public static string persistentDataPath => Directory.GetCurrentDirectory();
+		public static int targetFrameRate { get; set; }
+	}
+
+	public static class Time
+	{
+		static float scaled, unscaled;
+		public static float timeScale { get; set; } = 1f;
+		public static float deltaTime => Engine.FrameTime * timeScale;
+		public static float unscaledDeltaTime => Engine.FrameTime;
+		public static float time => scaled;
+		public static float realtimeSinceStartup => unscaled;
+		public static float fixedDeltaTime => Engine.FrameTime;
+		public static int frameCount { get; private set; }
+		internal static void Advance(float dt) { scaled += dt * timeScale; unscaled += dt; frameCount++; }
+		internal static void Reset() { scaled = unscaled = 0; frameCount = 0; timeScale = 1f; }
+	}
+
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+
+	public struct Touch
+	{
+		public Vector2 position { get; set; }
+		public Vector2 deltaPosition { get; set; }
+		public TouchPhase phase { get; set; }
+		public int fingerId { get; set; }
+		public int tapCount => 1;
+	}
+
+	public enum KeyCode { None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Escape, Space, Return, LeftControl, Mouse0 }
+
+	/// <summary>Set by the player each frame; one finger is the mouse, as Unity mirrors touches on a device.</summary>
+	public static class Input
+	{
+		static bool held, down, up;
+		static Vector3 mouse, lastMouse;
+		static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>();
+
+		public static Vector3 mousePosition => mouse;
+		public static bool GetMouseButtonDown(int b) => b == 0 && down;
+		public static bool GetMouseButtonUp(int b) => b == 0 && up;
+		public static bool GetMouseButton(int b) => b == 0 && (held || down);
+		public static bool GetKeyDown(KeyCode k) => keysDown.Contains(k);
+		public static bool GetKeyUp(KeyCode k) => keysUp.Contains(k);
+		public static bool GetKey(KeyCode k) => keysDown.Contains(k);
+		public static bool GetKeyDown(string k) => false;
+		public static bool GetKeyUp(string k) => false;
+		public static bool GetKey(string k) => false;
+		public static float GetAxis(string axis) => 0f;
+		public static bool multiTouchEnabled { get; set; }
+		public static int touchCount => held || down || up ? 1 : 0;
+		public static Touch GetTouch(int i) => new Touch
+		{
+			position = mouse,
+			deltaPosition = mouse - lastMouse,
+			phase = down ? TouchPhase.Began : up ? TouchPhase.Ended : mouse != lastMouse ? TouchPhase.Moved : TouchPhase.Stationary
+		};
+		public static Touch[] touches => touchCount == 0 ? new Touch[0] : new[] { GetTouch(0) };
+
+		/// <summary>The player's hand: move the pointer, press or release on this frame.</summary>
+		public static void SetPointer(Vector3 position) => mouse = position;
+		public static void Press() { down = true; held = true; }
+		public static void Release() { up = true; held = false; }
+		public static void Key(KeyCode k) { keysDown.Add(k); keysUp.Add(k); }
+		internal static void EndFrame() { down = up = false; keysDown.Clear(); keysUp.Clear(); lastMouse = mouse; }
+	}
+
+	/// <summary>Typed as Unity keeps them: a key written as a string reads as 0 through GetInt.
+	/// Kept in the file that GAME_PREFS names (default prefs.json in the working folder).</summary>
+	public static class PlayerPrefs
+	{
+		static Dictionary<string, JsonElement> store;
+		static bool dirty;
+		public static string FilePath = Environment.GetEnvironmentVariable("GAME_PREFS") ?? "prefs.json";
+
+		static Dictionary<string, JsonElement> Store
+		{
+			get
+			{
+				if (store != null) return store;
+				store = File.Exists(FilePath)
+					? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(FilePath))
+					: new Dictionary<string, JsonElement>();
+				return store;
+			}
+		}
+		static void Set(string key, object v) { Store[key] = JsonSerializer.SerializeToElement(v); dirty = true; }
+
+		public static void SetInt(string key, int v) => Set(key, v);
+		public static void SetFloat(string key, float v) => Set(key, new[] { v });
+		public static void SetString(string key, string v) => Set(key, v ?? "");
+		public static int GetInt(string key, int def = 0) =>
+			Store.TryGetValue(key, out var e) ? e.ValueKind == JsonValueKind.Number ? e.GetInt32() : 0 : def;
+		public static float GetFloat(string key, float def = 0f) =>
+			Store.TryGetValue(key, out var e) ? e.ValueKind == JsonValueKind.Array ? e[0].GetSingle() : 0f : def;
+		public static string GetString(string key, string def = "") =>
+			Store.TryGetValue(key, out var e) ? e.ValueKind == JsonValueKind.String ? e.GetString() : "" : def;
+		public static bool HasKey(string key) => Store.ContainsKey(key);
+		public static void DeleteKey(string key) { dirty |= Store.Remove(key); }
+		public static void DeleteAll() { Store.Clear(); dirty = true; Save(); }
+		public static void Save()
+		{
+			if (!dirty || store == null) return;
+			string dir = Path.GetDirectoryName(Path.GetFullPath(FilePath));
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(FilePath, JsonSerializer.Serialize(store, new JsonSerializerOptions { WriteIndented = true }));
+			dirty = false;
+		}
+		/// <summary>Forgets what is in memory, so the next read comes from the file (a new start of the game).</summary>
+		public static void Reload() { store = null; dirty = false; }
+		/// <summary>Every key with its value as the player prints it.</summary>
+		public static IEnumerable<KeyValuePair<string, string>> All() =>
+			Store.OrderBy(k => k.Key, StringComparer.Ordinal).Select(k => new KeyValuePair<string, string>(k.Key,
+				k.Value.ValueKind == JsonValueKind.Array ? k.Value[0].ToString() : k.Value.ValueKind == JsonValueKind.String ? "\"" + k.Value.GetString() + "\"" : k.Value.ToString()));
+	}
+
+	public static class Debug
+	{
+		public static void Log(object message) => Engine.Log(message);
+		public static void LogWarning(object message) => Engine.Log(message);
+		public static void LogError(object message) => Engine.Log(message);
+		public static void LogException(Exception e) => Engine.Log(e);
+		public static void DrawRay(Vector3 a, Vector3 b, Color c) { }
+		public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
+	}
+
+	public static class Screen
+	{
+		public static int width => 1280;
+		public static int height => 720;
+		public static float dpi => 160f;
+		public static int sleepTimeout { get; set; }
+	}
+
+	public static class SleepTimeout { public const int NeverSleep = -1; }
+
+	/// <summary>Hit tests against the bounds of the colliders of active objects; no simulation.</summary>
+	public static class Physics
+	{
+		public static bool Raycast(Ray ray, out RaycastHit hit) => Raycast(ray, out hit, float.PositiveInfinity);
+		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
+		{
+			hit = default;
+			float best = float.PositiveInfinity;
+			foreach (Collider c in Engine.FindObjects(typeof(Collider)))
+			{
+				if (!c.enabled) continue;
+				Bounds b = c.bounds;
+				if (!b.Contains2D(ray.origin)) continue;
+				float d = b.min.z - ray.origin.z;
+				if (d < 0 || d > maxDistance || d >= best) continue;
+				best = d;
+				hit = new RaycastHit { collider = c, point = new Vector3(ray.origin.x, ray.origin.y, b.min.z), distance = d };
+			}
+			return hit.collider != null;
+		}
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) =>
+			Raycast(new Ray(origin, direction), out hit, maxDistance);
+	}
+
+	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
+	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
+	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
+	[AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
+	[AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
+	[AttributeUsage(AttributeTargets.Field)] public sealed class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int a, int b) { } }
+	[AttributeUsage(AttributeTargets.Field)] public sealed class SpaceAttribute : Attribute { public SpaceAttribute(float h = 8) { } }
+	[AttributeUsage(AttributeTargets.Class)] public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
+	[AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string m) { } }
+
+	/// <summary>WWW on a local file (file:// or a path) reads it; any other address can't be reached here and ends in an error.</summary>
+	public sealed class WWW : IDisposable
+	{
+		public string url { get; }
+		public bool isDone { get; } = true;
+		public string error { get; }
+		public byte[] bytes { get; } = new byte[0];
+		public string text => System.Text.Encoding.UTF8.GetString(bytes);
+		public Texture2D texture => error == null ? new Texture2D(2, 2) : null;
+		public WWW(string url)
+		{
+			this.url = url;
+			string path = url.StartsWith("file://") ? url.Substring(7) : url;
+			try
+			{
+				if (path.Contains("://")) throw new IOException("no network here: " + url);
+				bytes = File.ReadAllBytes(path);
+			}
+			catch (Exception e) { error = e.Message; }
+		}
+		public void Dispose() { }
+	}
+}
+
+namespace UnityEngine.SceneManagement
+{
+	public struct Scene
+	{
+		public string name => Engine.LoadedLevelName;
+		public int buildIndex => Engine.LoadedLevel;
+	}
+	public static class SceneManager
+	{
+		public static void LoadScene(string name) => Application.LoadLevel(name);
+		public static void LoadScene(int index) => Application.LoadLevel(index);
+		public static Scene GetActiveScene() => new Scene();
+	}
+}
+
+namespace UnityEngine
+{
+	[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
+}
