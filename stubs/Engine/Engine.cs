@@ -23,10 +23,12 @@ namespace UnityEngine
 		public static readonly List<Exception> Errors = new List<Exception>();
 		public const float FrameTime = 1f / 30f;
 		public const int ArrayLength = 10;
+		static readonly bool Trace = Environment.GetEnvironmentVariable("GAME_TRACE") == "1";
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		static readonly Dictionary<Type, MonoBehaviour> sceneScripts = new Dictionary<Type, MonoBehaviour>();
+		static readonly Dictionary<Type, MonoBehaviour> blankScripts = new Dictionary<Type, MonoBehaviour>();
 		static readonly List<(MonoBehaviour mb, string method, float at, float repeat)> invokes = new List<(MonoBehaviour, string, float, float)>();
 		static readonly List<(Action action, float at)> later = new List<(Action, float)>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
@@ -58,6 +60,7 @@ namespace UnityEngine
 		{
 			var m = Method(mb.GetType(), name);
 			if (m == null) return null;
+			if (Trace) Console.Error.WriteLine($"{Time.frameCount} {mb.GetType().Name}.{name}");
 			try
 			{
 				object r = m.Invoke(mb, m.GetParameters().Length == 0 ? null : args.Length > 0 ? args : new object[] { null });
@@ -80,7 +83,7 @@ namespace UnityEngine
 			foreach (var mb in go.components.OfType<MonoBehaviour>().ToList()) Call(mb, method);
 		}
 
-		static bool Live(MonoBehaviour mb) => !mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy;
+		static bool Live(MonoBehaviour mb) => !mb.destroyed && !mb.dormant && mb.enabled && mb.gameObject.activeInHierarchy;
 
 		internal static void Added(Component c)
 		{
@@ -91,6 +94,7 @@ namespace UnityEngine
 
 		static void Wake(MonoBehaviour mb)
 		{
+			if (mb.dormant) return;
 			if (!mb.awoken) { mb.awoken = true; Call(mb, "Awake"); }
 			if (Live(mb)) Call(mb, "OnEnable");
 		}
@@ -297,7 +301,7 @@ namespace UnityEngine
 			foreach (var c in src.components.Skip(1).Where(c => !c.destroyed))
 			{
 				var cc = (Component)c.ShallowCopy();
-				if (cc is MonoBehaviour mb) { mb.awoken = false; mb.started = false; }
+				if (cc is MonoBehaviour mb) { mb.awoken = false; mb.started = false; mb.dormant = false; }
 				go.Attach(cc);
 				map[c] = cc;
 				if (cc is MonoBehaviour) behaviours.Add((MonoBehaviour)cc);
@@ -348,6 +352,7 @@ namespace UnityEngine
 			coroutines.RemoveAll(c => c.owner.destroyed);
 			toDestroy.Clear();
 			sceneScripts.Clear();
+			blankScripts.Clear();
 			placeholderSlot = 0;
 			LoadedLevel = index;
 			Log($"[scene] {Scenes[index].name}");
@@ -393,13 +398,20 @@ namespace UnityEngine
 				if (f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute))) continue;
 				if (!f.IsPublic && !f.IsDefined(typeof(SerializeField))) continue;
 				object v = f.GetValue(owner);
+				if (v is Array a && !a.GetType().GetElementType().IsValueType)
+				{
+					// An array that the script sized holds the scene's elements.
+					for (int i = 0; i < a.Length; i++)
+						if (a.GetValue(i) == null) a.SetValue(Blank(a.GetType().GetElementType(), f.Name + i, host, chain, false), i);
+					continue;
+				}
 				if (v != null && !(v is Object o && !o)) continue;
 				object made = Blank(f.FieldType, f.Name, host, chain);
 				if (made != null) f.SetValue(owner, made);
 			}
 		}
 
-		static object Blank(Type t, string name, GameObject host, List<object> chain)
+		static object Blank(Type t, string name, GameObject host, List<object> chain, bool shared = true)
 		{
 			if (t == typeof(string)) return "";
 			if (t.IsArray)
@@ -407,7 +419,7 @@ namespace UnityEngine
 				Type e = t.GetElementType();
 				var a = Array.CreateInstance(e, ArrayLength);
 				if (!e.IsValueType)
-					for (int i = 0; i < a.Length; i++) a.SetValue(Blank(e, name + i, host, chain), i);
+					for (int i = 0; i < a.Length; i++) a.SetValue(Blank(e, name + i, host, chain, false), i);
 				return a;
 			}
 			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(t);
@@ -415,23 +427,23 @@ namespace UnityEngine
 			if (typeof(Component).IsAssignableFrom(t))
 			{
 				if (sceneScripts.TryGetValue(t, out var scene)) return scene;
-				var reuse = chain.OfType<Component>().LastOrDefault(c => c.GetType() == t);
-				if (reuse != null) return reuse;
+				if (shared && blankScripts.TryGetValue(t, out var blank)) return blank;
+				if (t == typeof(Transform)) return Placeholder(name, host);
 				if (!BlankFor(t, out Type concrete)) return null;
-				Transform p = Placeholder(name, host);
-				if (concrete == typeof(Transform)) return p;
-				var c = p.gameObject.AddComponent(concrete);
-				if (c is MonoBehaviour)
+				var c = Placeholder(name, host).gameObject.AddComponent(concrete);
+				if (c is MonoBehaviour mb)
 				{
-					chain.Add(c);
-					Fill(c, p.gameObject, chain);
-					chain.RemoveAt(chain.Count - 1);
+					// A script that the scene table doesn't list is a prefab or a part: one blank of it is shared,
+					// and it gets no messages until Instantiate makes a live copy of it.
+					mb.dormant = true;
+					if (shared) blankScripts[t] = mb;
+					Fill(mb, mb.gameObject, chain);
 				}
 				return c;
 			}
 			if (typeof(Object).IsAssignableFrom(t))
 				return t.IsAbstract ? null : (Object)Activator.CreateInstance(t, true);
-			if (t.IsClass && !t.IsAbstract && t.IsDefined(typeof(SerializableAttribute)) && t.Namespace == null
+			if (t.IsClass && !t.IsAbstract && t.IsDefined(typeof(SerializableAttribute)) && (t.Namespace == null || t.Namespace == "UnityEngine")
 				&& t.GetConstructor(Type.EmptyTypes) != null && !chain.Any(x => x.GetType() == t))
 			{
 				object o = Activator.CreateInstance(t);
@@ -458,7 +470,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (var go in objects.Where(o => o.transform.parent == null).ToList()) DestroyNow(go);
-			objects.Clear(); behaviours.Clear(); sceneScripts.Clear(); invokes.Clear(); later.Clear();
+			objects.Clear(); behaviours.Clear(); sceneScripts.Clear(); blankScripts.Clear(); invokes.Clear(); later.Clear();
 			coroutines.Clear(); toDestroy.Clear(); printed.Clear(); Errors.Clear();
 			pendingScene = null; LoadedLevel = -1;
 			Time.Reset(); Input.EndFrame();

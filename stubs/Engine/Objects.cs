@@ -153,7 +153,7 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		internal bool awoken, started;
+		internal bool awoken, started, dormant;
 
 		public static void print(object message) => Debug.Log(message);
 
