@@ -6,14 +6,22 @@ namespace GameTests
 	public class StartTest
 	{
 		[Fact]
-		public void FirstStartUnlocksTheMenuAndPlayOpensTheMap()
+		public void FirstStartUnlocksTheMenuPlayOpensTheMapAndARestartGoesOnFromTheSave()
 		{
 			using var game = new GameRun();
 			Assert.Contains("[scene] Menu", game.Output);
 			Assert.Equal(ControlMenu.Window.MenuMode, ControlMenu.PanelNow);
 			game.Type("tap ControlMenu/buttonPlay", "wait 3");
 			Assert.Equal("MainMap", Application.loadedLevelName);
+			Assert.Equal(1, (int)DATA.levelCastle);
 			Assert.Empty(Engine.Errors);
+
+			// The map's test key L adds 500 experience: enough for castle level 2.
+			game.Type("key L", "wait 1", "quit");
+			game.Start();
+			game.Type("tap ControlMenu/buttonPlay", "wait 3");
+			Assert.Equal("MainMap", Application.loadedLevelName);
+			Assert.Equal(2, DATA.levelCastle);
 		}
 	}
 }
