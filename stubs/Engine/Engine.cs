@@ -30,7 +30,7 @@ namespace UnityEngine
 		static readonly Dictionary<Type, MonoBehaviour> sceneScripts = new Dictionary<Type, MonoBehaviour>();
 		static readonly Dictionary<Type, MonoBehaviour> blankScripts = new Dictionary<Type, MonoBehaviour>();
 		static readonly List<(MonoBehaviour mb, string method, float at, float repeat)> invokes = new List<(MonoBehaviour, string, float, float)>();
-		static readonly List<(Action action, float at)> later = new List<(Action, float)>();
+		static readonly List<(Action action, float at, int frame)> later = new List<(Action, float, int)>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<(Object obj, float at)> toDestroy = new List<(Object, float)>();
 		static readonly HashSet<string> printed = new HashSet<string>();
@@ -120,7 +120,8 @@ namespace UnityEngine
 
 		// ---------------- timers and coroutines ----------------
 
-		public static void Later(Action action, float delaySeconds = 0f) => later.Add((action, Time.time + delaySeconds));
+		/// <summary>Runs the action on a later frame, once the delay (in real time) has passed.</summary>
+		public static void Later(Action action, float delaySeconds = 0f) => later.Add((action, Time.realtimeSinceStartup + delaySeconds, Time.frameCount));
 
 		internal static void AddInvoke(MonoBehaviour mb, string method, float time, float repeat) => invokes.Add((mb, method, Time.time + time, repeat));
 		internal static void CancelInvoke(MonoBehaviour mb, string method) => invokes.RemoveAll(i => i.mb == mb && (method == null || i.method == method));
@@ -194,7 +195,7 @@ namespace UnityEngine
 				if (Live(i.mb)) Call(i.mb, i.method);
 			}
 			foreach (var l in later.ToList())
-				if (l.at <= Time.time)
+				if (l.at <= Time.realtimeSinceStartup && l.frame < Time.frameCount)
 				{
 					later.Remove(l);
 					try { l.action(); } catch (Exception ex) { Report(ex, "callback"); }
