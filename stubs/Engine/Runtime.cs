@@ -197,7 +197,9 @@ namespace UnityEngine
 	public sealed class WWW : IDisposable
 	{
 		public string url { get; }
-		public bool isDone { get; } = true;
+		/// <summary>As in Unity, a request is never done in the frame that made it: it is done from the next frame on.</summary>
+		public bool isDone => Time.frameCount > frame;
+		readonly int frame = Time.frameCount;
 		public string error { get; }
 		public byte[] bytes { get; } = new byte[0];
 		public string text => System.Text.Encoding.UTF8.GetString(bytes);

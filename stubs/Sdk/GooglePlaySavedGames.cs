@@ -6,7 +6,10 @@
 // "saves" under the current directory. A snapshot titled T is the file "T.snapshot" (its bytes) with
 // "T.meta.json" beside it (description, played time); a .snapshot file put there by hand lists too.
 // Listing, loading by title and creating answer through the plug-in's events on a later frame.
-// One device writes one folder, so the plug-in's conflict event never fires.
+// This device keeps its copy of each snapshot it last loaded or wrote. If the file has changed since (another
+// device wrote it), opening it again, to load or to write, is a conflict as on Google Play: ActionConflict fires
+// with the folder's snapshot and this device's one; the one the game resolves to is written, then the load or the
+// save answers with it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -115,14 +118,23 @@ namespace SA.Android.Utilities
 		public GP_Snapshot Snapshot { get; }
 		public GP_Snapshot ConflictingSnapshot { get; }
 
-		internal GP_SnapshotConflict(GP_Snapshot snapshot, GP_Snapshot conflictingSnapshot)
+		readonly Action<GP_Snapshot> then;
+
+		internal GP_SnapshotConflict(GP_Snapshot snapshot, GP_Snapshot conflictingSnapshot, Action<GP_Snapshot> then)
 		{
 			Snapshot = snapshot;
 			ConflictingSnapshot = conflictingSnapshot;
+			this.then = then;
 		}
 
-		/// <summary>Keeps the chosen snapshot as the saved one.</summary>
-		public void Resolve(GP_Snapshot snapshot) => GooglePlaySavedGamesManager.Write(snapshot);
+		/// <summary>Keeps the chosen snapshot as the saved one; the load or save that met the conflict then answers with it.</summary>
+		public void Resolve(GP_Snapshot snapshot)
+		{
+			GooglePlaySavedGamesManager.Write(snapshot);
+			Debug.Log("Google Play: conflict on '" + snapshot.meta.Title + "' resolved to the snapshot of "
+				+ DateTimeOffset.FromUnixTimeMilliseconds(snapshot.meta.LastModifiedTimestamp).ToString("u"));
+			Engine.Later(() => then(snapshot));
+		}
 	}
 
 	public class GooglePlaySavedGamesManager
@@ -135,10 +147,13 @@ namespace SA.Android.Utilities
 		public static event Action<GooglePlayResult> ActionAvailableGameSavesLoaded;
 		public static event Action<GP_SpanshotLoadResult> ActionGameSaveLoaded;
 		public static event Action<GP_SpanshotLoadResult> ActionGameSaveResult;
-#pragma warning disable CS0414 // fired by the plug-in's own save picker and by a conflict between devices, neither of which exists here
+#pragma warning disable CS0414 // fired by the plug-in's own save picker, which doesn't exist here
 		public static event Action ActionNewGameSaveRequest;
-		public static event Action<GP_SnapshotConflict> ActionConflict;
 #pragma warning restore CS0414
+		public static event Action<GP_SnapshotConflict> ActionConflict;
+
+		/// <summary>This device's copy of each snapshot file, as it last loaded or wrote it.</summary>
+		static readonly Dictionary<string, GP_Snapshot> known = new Dictionary<string, GP_Snapshot>();
 
 		public List<GP_SnapshotMeta> AvailableGameSaves { get; private set; } = new List<GP_SnapshotMeta>();
 
@@ -195,7 +210,13 @@ namespace SA.Android.Utilities
 				else if (!File.Exists(DataPath(name)))
 					result = new GP_SpanshotLoadResult(false, "No snapshot named " + name, null);
 				else
-					result = new GP_SpanshotLoadResult(true, "Loaded", new GP_Snapshot { meta = ReadMeta(name), bytes = File.ReadAllBytes(DataPath(name)) });
+				{
+					GP_Snapshot folder = Read(name);
+					if (Conflict(name, folder, null, s => ActionGameSaveLoaded?.Invoke(new GP_SpanshotLoadResult(true, "Loaded", s))))
+						return;
+					known[DataPath(name)] = folder;
+					result = new GP_SpanshotLoadResult(true, "Loaded", folder);
+				}
 				ActionGameSaveLoaded?.Invoke(result);
 			});
 		}
@@ -212,9 +233,12 @@ namespace SA.Android.Utilities
 			{
 				var snapshot = new GP_Snapshot
 				{
-					meta = new GP_SnapshotMeta { Title = name, Description = description, TotalPlayedTime = totalPlayedTime },
+					meta = new GP_SnapshotMeta { Title = name, Description = description, TotalPlayedTime = totalPlayedTime,
+						LastModifiedTimestamp = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() },
 					bytes = Encoding.UTF8.GetBytes(spanshotData ?? ""),
 				};
+				if (File.Exists(DataPath(name)) && Conflict(name, Read(name), snapshot, s => ActionGameSaveResult?.Invoke(new GP_SpanshotLoadResult(true, "Saved", s))))
+					return;
 				Write(snapshot);
 				snapshot.meta = ReadMeta(name);
 				result = new GP_SpanshotLoadResult(true, "Saved", snapshot);
@@ -223,17 +247,37 @@ namespace SA.Android.Utilities
 			Engine.Later(() => ActionGameSaveResult?.Invoke(result));
 		}
 
+		/// <summary>
+		/// Whether the folder's snapshot (just read) was written by another device since this device last had it; if so,
+		/// ActionConflict fires on a later frame with it and this device's one (its new one, or its last copy).
+		/// </summary>
+		static bool Conflict(string name, GP_Snapshot folder, GP_Snapshot mine, Action<GP_Snapshot> then)
+		{
+			if (!known.TryGetValue(DataPath(name), out GP_Snapshot last) || last.meta.LastModifiedTimestamp == folder.meta.LastModifiedTimestamp)
+				return false;
+			Debug.Log("Google Play: saved game '" + name + "' was changed by another device: conflict");
+			var conflict = new GP_SnapshotConflict(folder, mine ?? last, then);
+			Engine.Later(() => ActionConflict?.Invoke(conflict));
+			return true;
+		}
+
+		static GP_Snapshot Read(string name) => new GP_Snapshot { meta = ReadMeta(name), bytes = File.ReadAllBytes(DataPath(name)) };
+
+		/// <summary>Writes the snapshot with its time as the file's time (now, if it has none).</summary>
 		internal static void Write(GP_Snapshot snapshot)
 		{
 			string name = snapshot.meta.Title;
 			Directory.CreateDirectory(Folder);
 			File.WriteAllBytes(DataPath(name), snapshot.bytes ?? new byte[0]);
+			if (snapshot.meta.LastModifiedTimestamp > 0)
+				File.SetLastWriteTimeUtc(DataPath(name), DateTimeOffset.FromUnixTimeMilliseconds(snapshot.meta.LastModifiedTimestamp).UtcDateTime);
 			var meta = new Dictionary<string, object>
 			{
 				{ "Description", snapshot.meta.Description ?? "" },
 				{ "TotalPlayedTime", snapshot.meta.TotalPlayedTime },
 			};
 			File.WriteAllText(MetaPath(name), JsonSerializer.Serialize(meta));
+			known[DataPath(name)] = Read(name);
 		}
 
 		static string DataPath(string name) => Path.Combine(Folder, name + DataExtension);
