@@ -28,7 +28,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		static readonly Dictionary<Type, MonoBehaviour> sceneScripts = new Dictionary<Type, MonoBehaviour>();
-		static readonly Dictionary<Type, MonoBehaviour> blankScripts = new Dictionary<Type, MonoBehaviour>();
+		static readonly Dictionary<(Type, int), MonoBehaviour> blankScripts = new Dictionary<(Type, int), MonoBehaviour>();
 		static readonly List<(MonoBehaviour mb, string method, float at, float repeat)> invokes = new List<(MonoBehaviour, string, float, float)>();
 		static readonly List<(Action action, float at)> later = new List<(Action, float)>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
@@ -393,6 +393,8 @@ namespace UnityEngine
 		/// <summary>Fills each serialized field that is still null with a blank placeholder, the same way for every script.</summary>
 		static void Fill(object owner, GameObject host, List<object> chain)
 		{
+			// The n-th field of a type in one script holds the n-th shared blank of it: two fields of a script are two objects.
+			var nth = new Dictionary<Type, int>();
 			foreach (var f in Fields(owner.GetType(), typeof(Component)))
 			{
 				if (f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute))) continue;
@@ -406,12 +408,13 @@ namespace UnityEngine
 					continue;
 				}
 				if (v != null && !(v is Object o && !o)) continue;
-				object made = Blank(f.FieldType, f.Name, host, chain);
+				nth[f.FieldType] = nth.TryGetValue(f.FieldType, out int n) ? n + 1 : 0;
+				object made = Blank(f.FieldType, f.Name, host, chain, true, nth[f.FieldType]);
 				if (made != null) f.SetValue(owner, made);
 			}
 		}
 
-		static object Blank(Type t, string name, GameObject host, List<object> chain, bool shared = true)
+		static object Blank(Type t, string name, GameObject host, List<object> chain, bool shared = true, int n = 0)
 		{
 			if (t == typeof(string)) return "";
 			if (t.IsArray)
@@ -427,16 +430,18 @@ namespace UnityEngine
 			if (typeof(Component).IsAssignableFrom(t))
 			{
 				if (sceneScripts.TryGetValue(t, out var scene)) return scene;
-				if (shared && blankScripts.TryGetValue(t, out var blank)) return blank;
+				if (shared && blankScripts.TryGetValue((t, n), out var blank)) return blank;
 				if (t == typeof(Transform)) return Placeholder(name, host);
 				if (!BlankFor(t, out Type concrete)) return null;
-				var c = Placeholder(name, host).gameObject.AddComponent(concrete);
+				var go = Placeholder(name, host).gameObject;
+				// A BoxCollider field holds the placeholder's own collider, so that no second one at the same point is hit first.
+				var c = concrete == typeof(BoxCollider) ? go.GetComponent(concrete) : go.AddComponent(concrete);
 				if (c is MonoBehaviour mb)
 				{
 					// A script that the scene table doesn't list is a prefab or a part: one blank of it is shared,
 					// and it gets no messages until Instantiate makes a live copy of it.
 					mb.dormant = true;
-					if (shared) blankScripts[t] = mb;
+					if (shared) blankScripts[(t, n)] = mb;
 					Fill(mb, mb.gameObject, chain);
 				}
 				return c;
