@@ -3101,7 +3101,7 @@ public partial class Control : MonoBehaviour
 				else if (this.kuznicaProduction.chooseKosa)
 				{
 					ItemCoreKosa.startProduction = true;
-					ItemCoreKosa.timeNow = (float)DATA.itemLopataStrenght * 1f / (float)this.kuznicaProduction.itemCoreLopata.numberClick[(int)(DATA.itemLopata - 1)] * (float)this.kuznicaProduction.itemCoreLopata.workTime[(int)(DATA.itemLopata - 1)];
+					ItemCoreKosa.timeNow = (float)DATA.itemKosaStrenght * 1f / (float)this.kuznicaProduction.itemCoreKosa.numberClick[(int)(DATA.itemKosa - 1)] * (float)this.kuznicaProduction.itemCoreKosa.workTime[(int)(DATA.itemKosa - 1)];
 				}
 				this.kuznicaProduction.CloseWindows();
 				this.kuznicaProduction.OpenWindowsMenu();

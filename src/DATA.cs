@@ -196,6 +196,7 @@ public class DATA : MonoBehaviour {
 		language = (byte)PlayerPrefs.GetInt("OptionsLanguage");
 		GetWorkSeconds();
 		SplitAll();//настройки
+		SplitAds();//реклама
 		SplitBuild();//постройки
 		SplitTimeBuild();//постройки
 		SplitTimeBuildBurn();//тушение пожара
