@@ -2,6 +2,8 @@
 // initialize records the ad types; an ad type counts as loaded once it was initialized. show prints one
 // line and, on a later frame, fires the callbacks the SDK fires when the viewer watches to the end:
 // rewarded video shown, finished, closed(true); interstitial shown, closed; banner shown. hide shows nothing.
+// A full-screen ad (rewarded video, interstitial) covers the game's activity as on a device: the game gets
+// OnApplicationPause(true) before the ad's callbacks and OnApplicationPause(false) after it closes.
 // The listener interfaces (IRewardedVideoAdListener...) are declared in the game's own assembly
 // (src/AppodealAds/Unity/Common), which this assembly can't reference, so listeners are taken as object
 // and their interface methods are called by name.
@@ -60,9 +62,11 @@ namespace AppodealAds.Unity.Api
 				// the game's own callbacks pay the reward.
 				Engine.Later(() =>
 				{
+					Engine.Broadcast("OnApplicationPause", true);
 					Fire(rewardedVideoListener, "onRewardedVideoShown");
 					Fire(rewardedVideoListener, "onRewardedVideoFinished", 0, "");
 					Fire(rewardedVideoListener, "onRewardedVideoClosed", true);
+					Engine.Broadcast("OnApplicationPause", false);
 				});
 			}
 			else if ((kinds & INTERSTITIAL) != 0)
@@ -70,8 +74,10 @@ namespace AppodealAds.Unity.Api
 				Debug.Log("Appodeal: showing interstitial");
 				Engine.Later(() =>
 				{
+					Engine.Broadcast("OnApplicationPause", true);
 					Fire(interstitialListener, "onInterstitialShown");
 					Fire(interstitialListener, "onInterstitialClosed");
+					Engine.Broadcast("OnApplicationPause", false);
 				});
 			}
 			else
