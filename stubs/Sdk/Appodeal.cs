@@ -3,7 +3,8 @@
 // line and, on a later frame, fires the callbacks the SDK fires when the viewer watches to the end:
 // rewarded video shown, finished, closed(true); interstitial shown, closed; banner shown. hide shows nothing.
 // A full-screen ad (rewarded video, interstitial) covers the game's activity as on a device: the game gets
-// OnApplicationPause(true) before the ad's callbacks and OnApplicationPause(false) after it closes.
+// OnApplicationPause(true) when the ad is shown and OnApplicationPause(false) when the viewer closes it; the
+// finished and closed callbacks follow on the next frame, once the game runs again.
 // The listener interfaces (IRewardedVideoAdListener...) are declared in the game's own assembly
 // (src/AppodealAds/Unity/Common), which this assembly can't reference, so listeners are taken as object
 // and their interface methods are called by name.
@@ -64,9 +65,12 @@ namespace AppodealAds.Unity.Api
 				{
 					Engine.Broadcast("OnApplicationPause", true);
 					Fire(rewardedVideoListener, "onRewardedVideoShown");
-					Fire(rewardedVideoListener, "onRewardedVideoFinished", 0, "");
-					Fire(rewardedVideoListener, "onRewardedVideoClosed", true);
 					Engine.Broadcast("OnApplicationPause", false);
+					Engine.Later(() =>
+					{
+						Fire(rewardedVideoListener, "onRewardedVideoFinished", 0, "");
+						Fire(rewardedVideoListener, "onRewardedVideoClosed", true);
+					});
 				});
 			}
 			else if ((kinds & INTERSTITIAL) != 0)
@@ -76,8 +80,8 @@ namespace AppodealAds.Unity.Api
 				{
 					Engine.Broadcast("OnApplicationPause", true);
 					Fire(interstitialListener, "onInterstitialShown");
-					Fire(interstitialListener, "onInterstitialClosed");
 					Engine.Broadcast("OnApplicationPause", false);
+					Engine.Later(() => Fire(interstitialListener, "onInterstitialClosed"));
 				});
 			}
 			else

@@ -1,0 +1,158 @@
+// Issue 7: the main map's forge, market, casino, treasure hunter, daily chest, rewarded ads, castle level,
+// messages and coin shop, each from its tap on a save past the tutorial.
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using Xunit;
+
+namespace GameTests
+{
+	public class MapMoreTests
+	{
+		const string AllBuilt = "1:1:1:1:1:1:1:1:2:1:1:1:1:1:1:1:1:1:1:1:1:1:1:1:1:1";
+
+		/// <summary>A save past the tutorial (completeDiscr 150, as Discription writes at its end), on the map.</summary>
+		static GameRun OnMap(string resP = "1000:1000:1000:1000:1000:1000:1000:1000:1000", params (string key, string value)[] prefs)
+		{
+			var game = new GameRun();
+			PlayerPrefs.SetInt("completeDiscr", 150);
+			PlayerPrefs.SetString("buildAccess", AllBuilt);
+			PlayerPrefs.SetString("resourseAAccess", "1000:1000:1000:1000:1000:1000:1000:1000");
+			PlayerPrefs.SetString("resoursePAccess", resP);
+			foreach (var p in prefs) PlayerPrefs.SetString(p.key, p.value);
+			PlayerPrefs.Save();
+			game.Start();
+			game.Type("tap ControlMenu/buttonPlay", "wait 10");
+			// Arrays that the scene sized for its 17 resources (the stand-in gives an unsized array ten blanks).
+			var sp = UnityEngine.Object.FindObjectOfType<SundukPanel>();
+			sp.coreSundukDaily = Enumerable.Range(0, 17).Select(i => new GameObject("d" + i).GetComponent<CoreSundukDaily>()).ToArray();
+			var kp = UnityEngine.Object.FindObjectOfType<KladoiskatelPanel>();
+			kp.iconRes = Enumerable.Range(0, 17).Select(i => new GameObject("i" + i)).ToArray();
+			kp.textRes = Enumerable.Range(0, 17).Select(i => new GameObject("t" + i).GetComponent<TextMesh>()).ToArray();
+			Assert.Equal(Control.Window.GameMode, Control.PanelNow);
+			return game;
+		}
+
+		/// <summary>
+		/// Opens a building's panel as the mini menu's info item does (Control.2.cs, IDbutBuildUpgrProd 31): the tap on the
+		/// building itself is ChooseBuild's (issue 6), and the stand-in shares one blank ObjectCore among the buildings.
+		/// </summary>
+		static void OpenBuilding(Func<Control, Control.Window> open) => Control.PanelNow = open(UnityEngine.Object.FindObjectOfType<Control>());
+
+		[Fact]
+		public void ForgeUpgradesThePickAndSpeedsItUpWithCoins()
+		{
+			using var game = OnMap();
+			OpenBuilding(c => { c.kuznicaProduction.OpenWindowsMenu(); return Control.Window.KuznicaMode; });
+			// The four tools' views are one shared blank here, so its buttons are the pick's (tested first).
+			game.Type("tap KuznicaProduction/itemAxe/butUpgrade", "tap KuznicaProduction/butUpgradeUpgrade", "wait 1");
+			Assert.True(ItemCoreKirka.startUpgrading);
+			game.Type("tap KuznicaProduction/itemAxe/butSpeed", "wait 1");
+			Assert.Equal("2:1:1:1", PlayerPrefs.GetString("itemAccess"));
+			Assert.True(DATA.resCoins < 1000);
+		}
+
+		[Fact]
+		public void MarketTradesLogsForStoneAndRefusesWhatIsNotThere()
+		{
+			using var game = OnMap();
+			OpenBuilding(c => { c.marketProduction.OpenMenu(); return Control.Window.MarketMode; });
+			game.Type("tap Market/textSale", "tap Market/butWood", "tap Market/textBuy", "tap Market/butStone",
+				"tap Market/butPlus", "tap Market/butPlus", "tap Market/butExchange");
+			Assert.Equal("988:1002:1000:1000:1000:1000:1000:1000", PlayerPrefs.GetString("resourseAAccess"));
+			DATA.resLog = 5;
+			game.Type("tap Market/butPlus", "tap Market/butExchange");
+			Assert.Equal(5, DATA.resLog);
+			Assert.Equal(1002, DATA.resStone);
+		}
+
+		[Fact]
+		public void CasinoGameCreditsItsWinThenWaitsUntilCoinsOrAnAdReopenIt()
+		{
+			using var game = OnMap();
+			Func<Control, Control.Window> kazino = c => { c.kazinoProduction.OpenKazino(); return Control.Window.KazinoMode; };
+			OpenBuilding(kazino);
+			game.Type("tap Kazino/butGamePlayM", "wait 8", "tap GameSunduchki/sundukObject0", "wait 8", "tap GameSunduchki/butStartGameSunduchki", "wait 1");
+			Assert.Equal("1:30", PlayerPrefs.GetString("levelCastle"));
+			Assert.True(Build_kazino.accessNoGame);
+			OpenBuilding(kazino);
+			game.Type("wait 1", "show Kazino/time", "tap Kazino/butCoinsPlay");
+			Assert.Contains("Kazino/time: active=True text=\"2:59:5", game.Output);
+			Assert.Equal(825, DATA.resCoins);
+			Assert.False(Build_kazino.accessNoGame);
+			game.Type("tap Kazino/butGamePlayM", "wait 8", "tap GameSunduchki/sundukObject1", "wait 8", "tap GameSunduchki/butStartGameSunduchki", "wait 1");
+			OpenBuilding(kazino);
+			DATA.resCoins = 100;
+			game.Type("tap Kazino/butCoinsPlay");
+			Assert.Equal(Control.Window.CoinAddMode, Control.PanelNow);
+			OpenBuilding(kazino);
+			game.Type("tap Kazino/butMoviePlay", "wait 1");
+			Assert.Contains("CustomAds завершился! Id: 2", game.Output);
+			Assert.False(Build_kazino.accessNoGame);
+			Assert.Equal(Control.Window.KazinoMode, Control.PanelNow);
+		}
+
+		[Fact]
+		public void TreasureChestsOpenWithAKeyCoinsOrAnAd()
+		{
+			using var game = OnMap(prefs: ("NumSundukKey", "3:1"));
+			OpenBuilding(c => { c.kladoiskatelPanel.OpenWindows(); return Control.Window.KladoiskatelMode; });
+			game.Type("tap KladoiskatelPanel/butOpenSundukM", "tap KladoiskatelPanel/butGetTreasureP");
+			Assert.Equal("2:0", PlayerPrefs.GetString("NumSundukKey"));
+			game.Type("tap KladoiskatelPanel/butOpenSundukM", "tap KladoiskatelPanel/butCoinNK", "tap KladoiskatelPanel/butGetTreasureP");
+			Assert.Equal("1:0", PlayerPrefs.GetString("NumSundukKey"));
+			game.Type("tap KladoiskatelPanel/butOpenSundukM", "tap KladoiskatelPanel/butMovieNK", "wait 1", "tap KladoiskatelPanel/butGetTreasureP");
+			Assert.Contains("CustomAds завершился! Id: 3", game.Output);
+			Assert.Equal("0:0", PlayerPrefs.GetString("NumSundukKey"));
+			Assert.DoesNotContain(Engine.Errors, e => e is not System.Text.Json.JsonException);
+		}
+
+		[Fact]
+		public void DailyChestWaitsTwelveHoursAndAnAdTakesFourOff()
+		{
+			using var game = OnMap();
+			game.Type("tap SundukPanel/buttonSundukDaily", "wait 4", "tap SundukPanel/butActive", "wait 1");
+			Assert.InRange(DATA.secondDailyPrize, 43190, 43200);
+			game.Type("tap SundukPanel/buttonSundukDaily", "wait 1", "tap SundukPanel/butMovieActive", "wait 2");
+			Assert.Contains("CustomAds завершился! Id: 1", game.Output);
+			Assert.InRange(DATA.secondDailyPrize, 43200 - 14400 - 10, 43200 - 14400);
+			Assert.DoesNotContain(Engine.Errors, e => e is not System.Text.Json.JsonException);
+		}
+
+		[Fact]
+		public void CoinShopAddsNothingUnpaidAndAPaidPackKeepsTheAdFreeStateAcrossAStart()
+		{
+			using var game = OnMap();
+			game.Type("tap UpPanelOptions/butAddCoins", "tap AddCoinPanel/buttonC2", "wait 1");
+			Assert.Contains("OnPurchaseFailed", game.Output);
+			Assert.Equal(1000, DATA.resCoins);
+			StandInStoreController.StandInAnswersPaid = true;
+			try { game.Type("tap AddCoinPanel/buttonC2", "wait 1"); }
+			finally { StandInStoreController.StandInAnswersPaid = false; }
+			Assert.Equal(29500, DATA.resCoins);
+			game.Type("quit");
+			game.Start();
+			game.Type("tap ControlMenu/buttonPlay", "wait 3");
+			Assert.Equal(1, DATA.adsAccess);
+		}
+
+		[Fact]
+		public void ExperienceRaisesTheCastleLevel()
+		{
+			using var game = OnMap();
+			game.Type("key L", "wait 2");
+			Assert.Equal("2:0", PlayerPrefs.GetString("levelCastle"));
+			Assert.Contains("GameAnalytics: design Level:LevelNow:2_LVL_2", game.Output);
+		}
+
+		[Fact]
+		public void OpeningTheInboxReadsTheNextMessage()
+		{
+			using var game = OnMap(prefs: new[] { ("keyMessage", "0:1"), ("massiveMessage", "0:11") });
+			game.Type("tap MessageSystem/buttonMessage", "show MessageSystem/counter");
+			Assert.Contains("text=\"1 / 1\"", game.Output);
+			Assert.Equal("1:1", PlayerPrefs.GetString("keyMessage"));
+		}
+	}
+}
