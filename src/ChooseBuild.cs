@@ -405,9 +405,9 @@ public class ChooseBuild : MonoBehaviour
                     }
                     break;
 
-                // On page 20 the only accepted tap is on the object named "Mine". It starts the
-                // fade and loads a scene, and does not open a panel.
-                case 20:
+                // On page 10 (saved by the forest's tutorial exit) the only accepted tap is on the
+                // object named "Mine". It starts the fade and loads a scene, and does not open a panel.
+                case 10:
 
                     // This matches by GameObject name, not by a collider reference. Renaming that
                     // object breaks this path.

@@ -256,7 +256,9 @@ public class ControlUI_P : MonoBehaviour {
 
 				StatisticGame.SaveStatistic();
 
-				// Stored as "resources:experience" for the map scene to read.
+				// Stored as "resources:experience" for the map scene to read; the resources are this
+				// visit's corn and clay over the start total DATAPole.Awake took.
+				DATAPole.resCountResult = DATAPole.resCorn + DATAPole.resClay - DATAPole.resCountStart;
 				PlayerPrefs.SetString("Extract", "" + DATAPole.resCountResult + ":" + DATAPole.expCountResult + "");
 
 				PlayerPrefs.SetInt("Transition", 1);

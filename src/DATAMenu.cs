@@ -107,6 +107,9 @@ public class DATAMenu : MonoBehaviour {
 		FirstString("secondDate", string.Empty + DATA.DateTimeToUnixTimeStamp(System.DateTime.Now));
 		FirstString("secondDaily", "0");
 
+		//обучение начинается с первой страницы (Discription: 1 - стартовое окно)
+		FirstInt("completeDiscr", 1);
+
 		//уровень замка 1, опыт 0
 		FirstString("levelCastle", "1:0");
 		//инструменты: кирка, лопата, топор, коса - уровень 1 (таблицы ItemCore читают [уровень - 1])

@@ -379,6 +379,9 @@ namespace UnityEngine
 			return typeof(Component).IsAssignableFrom(concrete) && !concrete.IsAbstract && concrete != typeof(Transform);
 		}
 
+		/// <summary>The scene's one instance of a script that the scene table lists, or null.</summary>
+		internal static Component SceneScript(Type t) => sceneScripts.TryGetValue(t, out var mb) && !mb.destroyed ? mb : null;
+
 		internal static Component AddBlank(GameObject go, Type t)
 		{
 			bool was = loading;
@@ -430,7 +433,9 @@ namespace UnityEngine
 				if (shared && blankScripts.TryGetValue(t, out var blank)) return blank;
 				if (t == typeof(Transform)) return Placeholder(name, host);
 				if (!BlankFor(t, out Type concrete)) return null;
-				var c = Placeholder(name, host).gameObject.AddComponent(concrete);
+				// The placeholder's own collider is the one a collider field names.
+				GameObject ph = Placeholder(name, host).gameObject;
+				var c = ph.GetComponents<Component>().FirstOrDefault(x => x.GetType() == concrete) ?? ph.AddComponent(concrete);
 				if (c is MonoBehaviour mb)
 				{
 					// A script that the scene table doesn't list is a prefab or a part: one blank of it is shared,

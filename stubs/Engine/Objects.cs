@@ -100,12 +100,12 @@ namespace UnityEngine
 		}
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
-		/// <summary>As the scene would have carried it: a component that a scene object lacks is added blank.</summary>
+		/// <summary>As the scene would have carried it: a script that stands once in the scene is that one; any other missing component is added blank.</summary>
 		public Component GetComponent(Type t)
 		{
 			var c = components.FirstOrDefault(x => !x.destroyed && t.IsInstanceOfType(x));
 			if (c != null || !Engine.BlankFor(t, out Type concrete)) return c;
-			return Engine.AddBlank(this, concrete);
+			return Engine.SceneScript(concrete) ?? Engine.AddBlank(this, concrete);
 		}
 		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 		public T GetComponentInChildren<T>() => (T)(object)GetComponentsInChildren(typeof(T)).FirstOrDefault();
