@@ -47,6 +47,7 @@ namespace GameTests
 			Assert.Equal(1, DATA.build_lesopilka);
 			foreach (var e in new[] { "StartTutorial", "ForestGame_END", "MineGame_END", "BuildSawmill_END", "EndTutorial", "SawmillProduction_END" })
 				Assert.Contains(e, game.Output);
+			Assert.Empty(Engine.Errors);
 
 			game.Start();
 			game.Type("tap ControlMenu/buttonPlay", "wait 9");
