@@ -159,7 +159,9 @@ namespace UnityEngine
 
 	public static class SleepTimeout { public const int NeverSleep = -1; }
 
-	/// <summary>Hit tests against the bounds of the colliders of active objects; no simulation.</summary>
+	/// <summary>Hit tests the ray's point against the bounds of the colliders of active objects, nearest first; no simulation.
+	/// The stand-in's camera ray starts in front of everything (there is no scene depth), so a maxDistance, a depth
+	/// from the scene's own camera, isn't measured.</summary>
 	public static class Physics
 	{
 		public static bool Raycast(Ray ray, out RaycastHit hit) => Raycast(ray, out hit, float.PositiveInfinity);
@@ -173,7 +175,7 @@ namespace UnityEngine
 				Bounds b = c.bounds;
 				if (!b.Contains2D(ray.origin)) continue;
 				float d = b.min.z - ray.origin.z;
-				if (d < 0 || d > maxDistance || d >= best) continue;
+				if (d < 0 || d >= best) continue;
 				best = d;
 				hit = new RaycastHit { collider = c, point = new Vector3(ray.origin.x, ray.origin.y, b.min.z), distance = d };
 			}
