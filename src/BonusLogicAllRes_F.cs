@@ -71,6 +71,7 @@ public class BonusLogicAllRes_F : MonoBehaviour
     /// </summary>
     private void Init()
     {
+        hardLevel = PlayerPrefs.GetInt("HardLevelForestAllRes");
         // Наполняем массив шансов выпадения каждого из ресурсов
         byte[] resourse = { 40, 30, 30, 0, 0, 0, 0 };
         // Короткая инициализация

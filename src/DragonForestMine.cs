@@ -6,7 +6,7 @@ public class DragonForestMine : MonoBehaviour {
 	bool playTime;
 	
 	void Start () {
-		if(PlayerPrefs.GetInt("DragonShow")!=0){
+		if(System.Convert.ToByte(PlayerPrefs.GetString("DragonShow").Split(':')[0])!=0){
 			timer = PlayerPrefs.GetInt("TimeDragon");
 			playTime=true;
 			// A saved time of zero or less leaves the countdown stopped.

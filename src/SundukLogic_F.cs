@@ -148,7 +148,7 @@ public class SundukLogic_F : MonoBehaviour
             reWriteSundukKey = reWriteSundukKey + intRead[5] + ":";
             reWriteSundukKey = reWriteSundukKey + intRead[6] + ":";
             reWriteSundukKey = reWriteSundukKey + numCellCreateKey;
-
+            PlayerPrefs.SetString("SundukKeyF", reWriteSundukKey);
             numCellCreateSunduk = 0;
             gateNumSunduk = new[] { true, true, true };
             tempNumS = new[] { (int)newNChToKey.z, (int)newNChToKey.y, (int)newNChToKey.x };
@@ -193,7 +193,7 @@ public class SundukLogic_F : MonoBehaviour
             reWriteSundukKey = reWriteSundukKey + (int)newNChToKey.y + ":";
             reWriteSundukKey = reWriteSundukKey + (int)newNChToKey.x + ":";
             reWriteSundukKey = reWriteSundukKey + 0;
-
+            PlayerPrefs.SetString("SundukKeyF", reWriteSundukKey);
             numCellCreateKey = 0;
             gateNumKey = new[] { true, true, true };
             tempNumK = new[] { (int)newNChToKey.z, (int)newNChToKey.y, (int)newNChToKey.x };

@@ -371,6 +371,9 @@ namespace UnityEngine
 			foreach (var mb in behaviours.ToList()) if (!mb.awoken && mb.gameObject.activeInHierarchy) Wake(mb);
 		}
 
+		/// <summary>The scene's one instance of a script that its table lists, or null.</summary>
+		internal static Component SceneScript(Type t) => sceneScripts.TryGetValue(t, out var mb) ? mb : null;
+
 		/// <summary>A component that GetComponent finds missing is added blank, as the scene would have carried it.</summary>
 		internal static bool BlankFor(Type t, out Type concrete)
 		{

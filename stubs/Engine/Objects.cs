@@ -105,7 +105,8 @@ namespace UnityEngine
 		{
 			var c = components.FirstOrDefault(x => !x.destroyed && t.IsInstanceOfType(x));
 			if (c != null || !Engine.BlankFor(t, out Type concrete)) return c;
-			return Engine.AddBlank(this, concrete);
+			// A script that stands once in the scene is the one the scene carried: its instance, not a second one.
+			return Engine.SceneScript(concrete) ?? Engine.AddBlank(this, concrete);
 		}
 		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 		public T GetComponentInChildren<T>() => (T)(object)GetComponentsInChildren(typeof(T)).FirstOrDefault();
