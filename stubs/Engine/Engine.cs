@@ -400,9 +400,10 @@ namespace UnityEngine
 				object v = f.GetValue(owner);
 				if (v is Array a && !a.GetType().GetElementType().IsValueType)
 				{
-					// An array that the script sized holds the scene's elements.
+					// An array that the script sized holds the scene's elements; a scene script's are parts of the scene, live as it is.
+					bool part = owner is MonoBehaviour m && sceneScripts.TryGetValue(m.GetType(), out var s) && s == m;
 					for (int i = 0; i < a.Length; i++)
-						if (a.GetValue(i) == null) a.SetValue(Blank(a.GetType().GetElementType(), f.Name + i, host, chain, false), i);
+						if (a.GetValue(i) == null) a.SetValue(Blank(a.GetType().GetElementType(), f.Name + i, host, chain, false, part), i);
 					continue;
 				}
 				if (v != null && !(v is Object o && !o)) continue;
@@ -411,7 +412,7 @@ namespace UnityEngine
 			}
 		}
 
-		static object Blank(Type t, string name, GameObject host, List<object> chain, bool shared = true)
+		static object Blank(Type t, string name, GameObject host, List<object> chain, bool shared = true, bool part = false)
 		{
 			if (t == typeof(string)) return "";
 			if (t.IsArray)
@@ -430,12 +431,13 @@ namespace UnityEngine
 				if (shared && blankScripts.TryGetValue(t, out var blank)) return blank;
 				if (t == typeof(Transform)) return Placeholder(name, host);
 				if (!BlankFor(t, out Type concrete)) return null;
-				var c = Placeholder(name, host).gameObject.AddComponent(concrete);
+				// A particle emitter is an effect that the scripts move onto what was hit; Unity never hits it.
+				var c = Placeholder(name, host, concrete != typeof(ParticleEmitter)).gameObject.AddComponent(concrete);
 				if (c is MonoBehaviour mb)
 				{
 					// A script that the scene table doesn't list is a prefab or a part: one blank of it is shared,
-					// and it gets no messages until Instantiate makes a live copy of it.
-					mb.dormant = true;
+					// and a prefab gets no messages until Instantiate makes a live copy of it.
+					mb.dormant = !part;
 					if (shared) blankScripts[t] = mb;
 					Fill(mb, mb.gameObject, chain);
 				}
@@ -456,13 +458,13 @@ namespace UnityEngine
 		}
 
 		/// <summary>A new child object named after the field, at a position of its own, with a collider to hit-test.</summary>
-		static Transform Placeholder(string name, GameObject host)
+		static Transform Placeholder(string name, GameObject host, bool hit = true)
 		{
 			var go = new GameObject(name);
 			int k = placeholderSlot++;
 			go.transform.SetParent(host.transform, false);
 			go.transform.position = new Vector3(1000 + 3 * (k % 300), 1000 + 3 * (k / 300), 0);
-			go.AddComponent<BoxCollider>();
+			if (hit) go.AddComponent<BoxCollider>();
 			return go.transform;
 		}
 
