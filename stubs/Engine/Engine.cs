@@ -381,6 +381,8 @@ namespace UnityEngine
 
 		internal static Component AddBlank(GameObject go, Type t)
 		{
+			// A script that stands once in the scene is the scene's one instance, wherever it is asked for.
+			if (sceneScripts.TryGetValue(t, out var scene)) return scene;
 			bool was = loading;
 			loading = true;
 			var c = go.AddComponent(t);
