@@ -161,7 +161,8 @@ namespace UnityEngine
 
 	/// <summary>Hit tests the ray's point against the bounds of the colliders of active objects, nearest first; no simulation.
 	/// The stand-in's camera ray starts in front of everything (there is no scene depth), so a maxDistance, a depth
-	/// from the scene's own camera, isn't measured.</summary>
+	/// from the scene's own camera, isn't measured; of colliders at one depth the one made last (an object the
+	/// scripts placed over the scene's blanks) is hit.</summary>
 	public static class Physics
 	{
 		public static bool Raycast(Ray ray, out RaycastHit hit) => Raycast(ray, out hit, float.PositiveInfinity);
@@ -175,7 +176,7 @@ namespace UnityEngine
 				Bounds b = c.bounds;
 				if (!b.Contains2D(ray.origin)) continue;
 				float d = b.min.z - ray.origin.z;
-				if (d < 0 || d >= best) continue;
+				if (d < 0 || d > best) continue;
 				best = d;
 				hit = new RaycastHit { collider = c, point = new Vector3(ray.origin.x, ray.origin.y, b.min.z), distance = d };
 			}
