@@ -647,12 +647,12 @@ public class ItemCoreKosa_P : MonoBehaviour
 		}
 	
 		/// <summary>
-		/// Rebuilds the timer state from the saved state in DATAPole.prodUpgrTopor: 0 means idle, 1
+		/// Rebuilds the timer state from the saved state in DATAPole.prodUpgrKosa: 0 means idle, 1
 		/// means repairing, 2 means upgrading.
 		/// </summary>
 		void Init ()
 		{
-				switch (DATAPole.prodUpgrTopor) {
+				switch (DATAPole.prodUpgrKosa) {
 				case 0:	
 						startProduction = false;
 						startUpgrading = false;
@@ -666,9 +666,9 @@ public class ItemCoreKosa_P : MonoBehaviour
 						// In scene 7, DATAPole.secondWork_P is added to the saved elapsed time, so
 						// a timer that ran out meanwhile completes at once below.
 						if (DATAPole.CurrentSceneID == 7) {
-								timeNow = DATAPole.secondWork_P + DATAPole.timeItemTopor;
+								timeNow = DATAPole.secondWork_P + DATAPole.timeItemKosa;
 						} else {
-								timeNow = DATAPole.timeItemTopor;
+								timeNow = DATAPole.timeItemKosa;
 						}
 
 						if (timeNow >= workTime [DATAPole.itemKosa - 1]) {
@@ -682,9 +682,9 @@ public class ItemCoreKosa_P : MonoBehaviour
 						startUpgrading = true;
 			
 						if (DATAPole.CurrentSceneID == 7) {
-								timeNow = DATAPole.secondWork_P + DATAPole.timeItemTopor;
+								timeNow = DATAPole.secondWork_P + DATAPole.timeItemKosa;
 						} else {
-								timeNow = DATAPole.timeItemTopor;
+								timeNow = DATAPole.timeItemKosa;
 						}
 
 						if (timeNow >= updatingTime [DATAPole.itemKosa - 1]) {

@@ -250,7 +250,7 @@ public class Match3Logic_P : MonoBehaviour
 
 		calculateMatch3 = false;
 		startTime = 0.15f;
-		CalculatePauseGame_F.calculateTime = true;
+		CalculatePauseGame_P.calculateTime = true;
 
 	}
 

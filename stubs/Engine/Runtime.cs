@@ -159,7 +159,9 @@ namespace UnityEngine
 
 	public static class SleepTimeout { public const int NeverSleep = -1; }
 
-	/// <summary>Hit tests against the bounds of the colliders of active objects; no simulation.</summary>
+	/// <summary>Hit tests against the bounds of the colliders of active objects; no simulation. Screen points map
+	/// plainly and the camera has no depth, so a ray's distance limit is not measured; of colliders at one depth
+	/// the one made last (an object the scripts placed over the scene's blanks) is hit.</summary>
 	public static class Physics
 	{
 		public static bool Raycast(Ray ray, out RaycastHit hit) => Raycast(ray, out hit, float.PositiveInfinity);
@@ -173,7 +175,7 @@ namespace UnityEngine
 				Bounds b = c.bounds;
 				if (!b.Contains2D(ray.origin)) continue;
 				float d = b.min.z - ray.origin.z;
-				if (d < 0 || d > maxDistance || d >= best) continue;
+				if (d < 0 || d > best) continue;
 				best = d;
 				hit = new RaycastHit { collider = c, point = new Vector3(ray.origin.x, ray.origin.y, b.min.z), distance = d };
 			}

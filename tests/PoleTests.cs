@@ -1,0 +1,101 @@
+// The Pole (scene 4). The game reaches it from the Forest's or the Mine's exit when the quest helper's questLevel
+// is 4; these tests start it with the player's own scene loading, Engine.LoadScene("Pole"), after a boot that
+// wrote the first-run save, as that exit would.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace GameTests
+{
+	public class PoleTests
+	{
+		static T One<T>() where T : Object => Object.FindObjectOfType<T>();
+		static CellSystem_P[] Columns => One<CalculatePauseGame_P>().cellSystem;
+		static readonly HashSet<Vector2> tapped = new HashSet<Vector2>();
+
+		/// <summary>Boots, writes the save keys given, loads the Pole and waits out its start moves.</summary>
+		static GameRun Pole(params (string key, object value)[] save)
+		{
+			var game = new GameRun();
+			foreach (var (key, value) in save)
+				if (value is int i) PlayerPrefs.SetInt(key, i); else PlayerPrefs.SetString(key, (string)value);
+			Engine.LoadScene("Pole");
+			Board();
+			tapped.Clear();
+			game.Type("wait 5");
+			return game;
+		}
+
+		/// <summary>What the Pole's scene file held and no file here holds: six columns (IDline 0 to 5) under
+		/// GlobalCellSystem_P, shared by Match3Logic_P.cellLine and CalculatePauseGame_P.cellSystem, and one cell
+		/// prefab per GlobalCellSystem_P field with the tag that the taps compare, kept out of the scene as prefabs are.</summary>
+		static void Board()
+		{
+			var global = One<GlobalCellSystem_P>();
+			var prefabs = new GameObject("prefabs");
+			prefabs.SetActive(false);
+			foreach (var f in typeof(GlobalCellSystem_P).GetFields().Where(f => f.FieldType == typeof(CellCreature_P)))
+			{
+				var go = new GameObject(f.Name);
+				go.transform.SetParent(prefabs.transform);
+				go.AddComponent<BoxCollider>();
+				go.tag = f.Name.Split('_')[1] switch { "dirt" => "Cell_Sand", "corn" => "Cell_Corn", "trash" => "Cell_Trash", "clay" => "Cell_Clay", "key" => "Cell_Key", _ => "Cell_Sunduk" };
+				f.SetValue(global, go.AddComponent<CellCreature_P>());
+			}
+			var columns = new CellSystem_P[6];
+			for (int i = 0; i < 6; i++)
+			{
+				var go = new GameObject("column" + i);
+				go.transform.SetParent(global.transform);
+				go.transform.localPosition = new Vector3(20 + 1.4f * i, 20, 0);
+				columns[i] = go.AddComponent<CellSystem_P>();
+				columns[i].IDline = (byte)i;
+				columns[i].globalCell = global;
+			}
+			One<Match3Logic_P>().cellLine = columns;
+			One<CalculatePauseGame_P>().cellSystem = columns;
+		}
+
+		static string BoardIDs => string.Concat(Columns.Select(c => c.SaveIDCell()));
+
+		/// <summary>Taps a settled cell of that kind where no earlier tap moved an effect (a placeholder with a collider).</summary>
+		static CellCreature_P Tap(GameRun game, int id)
+		{
+			// The board takes no tap while it recounts; wait for the quiet time after a scan found no run.
+			for (int i = 0; i < 300 && (CalculatePauseGame_P.calculateTime || Match3Logic_P.calculateMatch3 || Match3Logic_P.startTime < 1f); i++) game.Type("wait 0.1");
+			var cell = Columns.SelectMany(c => c.cellSaveMassive).First(c => c != null && c.IDcell == id && !c.newBorn && !tapped.Contains(c.transform.position));
+			Vector3 p = cell.transform.position;
+			tapped.Add(p);
+			game.Type($"drag {p.x} {p.y} {p.x} {p.y}", "wait 0.5");
+			return cell;
+		}
+
+		[Fact]
+		public void TapOnCornHarvestsItWearsTheScytheAndShowsIt()
+		{
+			using var game = Pole();
+			Assert.Equal(ControlUI_P.Window.GameMode, ControlUI_P.WindowsNow);
+			int corn = DATAPole.resCorn;
+			var cell = Tap(game, 1);
+			Assert.True(cell == null);
+			Assert.Equal(624, DATAPole.itemKosaStrenght);
+			Assert.True(DATAPole.resCorn >= corn + 1);
+			game.Type("show ControlUI_P/resCornNum", "show ControlUI_P/perKosaNum");
+			Assert.Contains($"resCornNum: active=True text=\"{DATAPole.resCorn}\"", game.Output);
+			Assert.Contains("perKosaNum: active=True text=\"99%\"", game.Output);
+			Assert.DoesNotContain(BoardIDs.Split(':').SkipLast(1), s => s == "");
+			Assert.Empty(Engine.Errors);
+		}
+
+		[Fact]
+		public void WornOutScytheIsRefused()
+		{
+			using var game = Pole(("stabilityScythe", 0));
+			Assert.True(Tap(game, 1) != null);
+			Assert.Equal(0, DATAPole.itemKosaStrenght);
+			Assert.True(Tap(game, 0) == null);
+			Assert.Equal(1099, DATAPole.itemLopataStrenght);
+		}
+	}
+}
