@@ -57,6 +57,7 @@ namespace GameTests
 			One<CalculatePauseGame_P>().cellSystem = columns;
 		}
 
+		static int Wealth => typeof(DATAPole).GetFields().Where(f => f.Name.StartsWith("res") && f.FieldType == typeof(int) && !f.Name.StartsWith("resCount")).Sum(f => (int)f.GetValue(null));
 		static string BoardIDs => string.Concat(Columns.Select(c => c.SaveIDCell()));
 
 		/// <summary>Taps a settled cell of that kind where no earlier tap moved an effect (a placeholder with a collider).</summary>
@@ -96,6 +97,41 @@ namespace GameTests
 			Assert.Equal(0, DATAPole.itemKosaStrenght);
 			Assert.True(Tap(game, 0) == null);
 			Assert.Equal(1099, DATAPole.itemLopataStrenght);
+		}
+	
+
+		[Fact]
+		public void ChestOpensWithAKeyThenWithoutOneForARewardedVideo()
+		{
+			// The treasure hunter is built (buildAccess slot 6) and its thresholds put three chests and three keys
+			// among the first 36 cells, as SundukLogic_P would have drawn them.
+			using var game = Pole(("buildAccess", "0:0:0:0:0:0:1" + string.Concat(Enumerable.Repeat(":0", 19))), ("SundukKeyP", "30:20:10:0:35:25:15:0"));
+			// The chest window held an icon and a number for each of the 17 prize resources (the engine sizes a blank array 10).
+			var window = One<SundukControl_P>();
+			window.iconRes = Enumerable.Range(0, 17).Select(i => new GameObject("iconRes" + i)).ToArray();
+			window.textRes = window.iconRes.Select(o => o.AddComponent<TextMesh>()).ToArray();
+			Tap(game, 5);
+			Assert.Equal(1, DATAPole.totalKey);
+			var chest = Tap(game, 4);
+			Assert.Equal(ControlUI_P.Window.SundukMode, ControlUI_P.WindowsNow);
+			int wealth = Wealth;
+			game.Type("tap SundukControl_P/butOpenSundukM", "tap SundukControl_P/butGetTreasureP", "wait 0.5");
+			Assert.Equal(0, DATAPole.totalKey);
+			Assert.True(chest == null);
+			Assert.True(Wealth > wealth);
+			Assert.Equal(ControlUI_P.Window.GameMode, ControlUI_P.WindowsNow);
+
+			// No key left: the chest asks for coins or a video; the video (ad ID 6) pays the prize.
+			Tap(game, 4);
+			game.Type("tap SundukControl_P/butOpenSundukM");
+			Assert.True(window.keyLog.activeSelf);
+			Assert.False(window.priseLog.activeSelf);
+			game.Type("tap SundukControl_P/butMovieNK", "wait 1");
+			Assert.True(window.priseLog.activeSelf);
+			wealth = Wealth;
+			game.Type("tap SundukControl_P/butGetTreasureP");
+			Assert.True(Wealth > wealth);
+			Assert.Empty(Engine.Errors);
 		}
 	}
 }
