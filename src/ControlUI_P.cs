@@ -291,6 +291,7 @@ public class ControlUI_P : MonoBehaviour {
 			starFlashC.Emit(20);
 			glowFlashC.Emit(5);
 		}
+		DATAPole.resCountResult = DATAPole.resCorn + DATAPole.resClay - DATAPole.resCountStart;
 	}
 
 	public void ItemStability()

@@ -133,5 +133,28 @@ namespace GameTests
 			Assert.True(Wealth > wealth);
 			Assert.Empty(Engine.Errors);
 		}
+	
+
+		[Fact]
+		public void ExitSavesTheBoardAndHarvestGoesToTheMapAndTheBoardComesBack()
+		{
+			using var game = Pole();
+			Tap(game, 1);
+			string board = BoardIDs;
+			int corn = DATAPole.resCorn, clay = DATAPole.resClay;
+			game.Type("tap ControlUI_P/exitButton", "wait 1");
+			Assert.Equal("MainMap", Application.loadedLevelName);
+			Assert.Equal(board, PlayerPrefs.GetString("SceneMassiveCellPole"));
+			Assert.Equal($"{corn + clay}:0", PlayerPrefs.GetString("Extract"));
+			Assert.Equal(corn, int.Parse(PlayerPrefs.GetString("resourseAAccess").Split(':')[6]));
+			Assert.Equal(624, PlayerPrefs.GetInt("stabilityScythe"));
+			Assert.DoesNotContain(Engine.Errors, e => e.StackTrace.Contains("_P."));
+
+			Engine.LoadScene("Pole");
+			Board();
+			game.Type("wait 0.1");
+			Assert.Equal(board, BoardIDs);
+			Assert.Equal(corn, DATAPole.resCorn);
+		}
 	}
 }
