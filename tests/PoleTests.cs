@@ -156,5 +156,43 @@ namespace GameTests
 			Assert.Equal(board, BoardIDs);
 			Assert.Equal(corn, DATAPole.resCorn);
 		}
+	
+
+		[Fact]
+		public void ForgeRepairsTheScytheAndSpeedUpWithoutCoinsIsRefused()
+		{
+			using var game = Pole(("stabilityScythe", 600));
+			game.Type("tap PoleKuznica_P/regionScytheShovel");
+			Assert.Equal(ControlUI_P.Window.KuznicaMode, ControlUI_P.WindowsNow);
+			game.Type("tap ItemKuznica_P/butRepear", "tap PoleKuznica_P/butRepear");
+			var kosa = One<ItemCoreKosa_P>();
+			Assert.True(kosa.startProduction);
+			Assert.False(ControlUI_P.kosaEquip);
+			game.Type("tap ItemKuznica_P/butSpeed");
+			Assert.Contains("go to shop", game.Output);
+			Assert.True(kosa.startProduction);
+			game.Type("wait 8");
+			Assert.False(kosa.startProduction);
+			Assert.Equal(625, DATAPole.itemKosaStrenght);
+			Assert.True(ControlUI_P.kosaEquip);
+			Assert.Empty(Engine.Errors);
+		}
+
+		[Fact]
+		public void PauseAndResumeKeepTheScytheRepairGoing()
+		{
+			// A scythe left at the forge on the way out: 150 s of its 180 s repair done (itemTime slots 6 and 7).
+			using var game = Pole(("stabilityScythe", 300), ("itemTime", "0:0:0:0:0:0:1500:1"));
+			var kosa = One<ItemCoreKosa_P>();
+			Assert.True(kosa.startProduction);
+			game.Type("pause");
+			Assert.Equal(7, PlayerPrefs.GetInt("CurrentSceneID"));
+			Assert.EndsWith(":1", PlayerPrefs.GetString("itemTime"));
+			game.Type("resume", "wait 1");
+			Assert.True(kosa.startProduction);
+			game.Type("wait 30");
+			Assert.Equal(625, DATAPole.itemKosaStrenght);
+			Assert.Empty(Engine.Errors);
+		}
 	}
 }
