@@ -12,7 +12,6 @@ namespace GameTests
 	{
 		static T One<T>() where T : Object => Object.FindObjectOfType<T>();
 		static CellSystem_P[] Columns => One<CalculatePauseGame_P>().cellSystem;
-		static readonly HashSet<Vector2> tapped = new HashSet<Vector2>();
 
 		/// <summary>Boots, writes the save keys given, loads the Pole and waits out its start moves.</summary>
 		static GameRun Pole(params (string key, object value)[] save)
@@ -22,7 +21,6 @@ namespace GameTests
 				if (value is int i) PlayerPrefs.SetInt(key, i); else PlayerPrefs.SetString(key, (string)value);
 			Engine.LoadScene("Pole");
 			Board();
-			tapped.Clear();
 			game.Type("wait 5");
 			return game;
 		}
@@ -60,14 +58,14 @@ namespace GameTests
 		static int Wealth => typeof(DATAPole).GetFields().Where(f => f.Name.StartsWith("res") && f.FieldType == typeof(int) && !f.Name.StartsWith("resCount")).Sum(f => (int)f.GetValue(null));
 		static string BoardIDs => string.Concat(Columns.Select(c => c.SaveIDCell()));
 
-		/// <summary>Taps a settled cell of that kind where no earlier tap moved an effect (a placeholder with a collider).</summary>
-		static CellCreature_P Tap(GameRun game, int id)
+		/// <summary>Taps a settled cell of that kind that no effect covers (an effect moved to an earlier tap is a placeholder with a collider).</summary>
+		static CellCreature_P Tap(GameRun game, params int[] ids)
 		{
 			// The board takes no tap while it recounts; wait for the quiet time after a scan found no run.
 			for (int i = 0; i < 300 && (CalculatePauseGame_P.calculateTime || Match3Logic_P.calculateMatch3 || Match3Logic_P.startTime < 1f); i++) game.Type("wait 0.1");
-			var cell = Columns.SelectMany(c => c.cellSaveMassive).First(c => c != null && c.IDcell == id && !c.newBorn && !tapped.Contains(c.transform.position));
+			var cell = Columns.SelectMany(c => c.cellSaveMassive).First(c => c != null && ids.Contains(c.IDcell) && !c.newBorn
+				&& Physics.Raycast(Camera.main.ScreenPointToRay(c.transform.position), out var hit) && hit.collider.gameObject == c.gameObject);
 			Vector3 p = cell.transform.position;
-			tapped.Add(p);
 			game.Type($"drag {p.x} {p.y} {p.x} {p.y}", "wait 0.5");
 			return cell;
 		}
@@ -192,6 +190,29 @@ namespace GameTests
 			Assert.True(kosa.startProduction);
 			game.Type("wait 30");
 			Assert.Equal(625, DATAPole.itemKosaStrenght);
+			Assert.Empty(Engine.Errors);
+		}
+	
+
+		[Fact]
+		public void BonusStartsAfterTheIntroCountsTheCellsAndPaysItsPrize()
+		{
+			using var game = Pole();
+			var bonus = One<BonusControl_P>();
+			Assert.False(BonusControl_P.BonusGame);
+			game.Type("wait 2");
+			Assert.True(BonusControl_P.BonusGame);
+			var cell = bonus.bonusLogicCell;
+			Assert.Equal(BonusControl_P.Flag.Cell, bonus.CurrentBonus);
+			int left = cell.resCellNumOst;
+			Tap(game, 0, 1, 3);
+			Assert.True(cell.resCellNumOst < left);
+			for (int i = 0; i < 80 && BonusControl_P.BonusGame; i++) Tap(game, 0, 1, 3);
+			Assert.Equal(0, cell.resTotal);
+			Assert.Equal(10, PlayerPrefs.GetInt("HardLevelPoleCell"));
+			game.Type("wait 5");
+			Assert.Equal(PriseCreated_P.Flag.Flour, PriseCreated_P.NeedRes);
+			Assert.Equal(One<PriseCreated_P>().cost, DATAPole.resFlour);
 			Assert.Empty(Engine.Errors);
 		}
 	}
