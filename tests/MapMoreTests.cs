@@ -45,10 +45,9 @@ namespace GameTests
 		{
 			using var game = OnMap();
 			OpenBuilding(c => { c.kuznicaProduction.OpenWindowsMenu(); return Control.Window.KuznicaMode; });
-			// The four tools' views are one shared blank here, so its buttons are the pick's (tested first).
-			game.Type("tap KuznicaProduction/itemAxe/butUpgrade", "tap KuznicaProduction/butUpgradeUpgrade", "wait 1");
+			game.Type("tap KuznicaProduction/itemKirka/butUpgrade", "tap KuznicaProduction/butUpgradeUpgrade", "wait 1");
 			Assert.True(ItemCoreKirka.startUpgrading);
-			game.Type("tap KuznicaProduction/itemAxe/butSpeed", "wait 1");
+			game.Type("tap KuznicaProduction/itemKirka/butSpeed", "wait 1");
 			Assert.Equal("2:1:1:1", PlayerPrefs.GetString("itemAccess"));
 			Assert.True(DATA.resCoins < 1000);
 		}

@@ -406,10 +406,9 @@ namespace UnityEngine
 				object v = f.GetValue(owner);
 				if (v is Array a && !a.GetType().GetElementType().IsValueType)
 				{
-					// An array that the script sized holds the scene's elements; a scene script's are parts of the scene, live as it is.
-					bool part = owner is MonoBehaviour m && sceneScripts.TryGetValue(m.GetType(), out var s) && s == m;
+					// An array that the script sized holds the scene's elements.
 					for (int i = 0; i < a.Length; i++)
-						if (a.GetValue(i) == null) a.SetValue(Blank(a.GetType().GetElementType(), f.Name + i, host, chain, false, part: part), i);
+						if (a.GetValue(i) == null) a.SetValue(Blank(a.GetType().GetElementType(), f.Name + i, host, chain, false), i);
 					continue;
 				}
 				if (v != null && !(v is Object o && !o)) continue;
@@ -419,7 +418,7 @@ namespace UnityEngine
 			}
 		}
 
-		static object Blank(Type t, string name, GameObject host, List<object> chain, bool shared = true, int n = 0, bool part = false)
+		static object Blank(Type t, string name, GameObject host, List<object> chain, bool shared = true, int n = 0)
 		{
 			if (t == typeof(string)) return "";
 			if (t.IsArray)
@@ -445,8 +444,8 @@ namespace UnityEngine
 				if (c is MonoBehaviour mb)
 				{
 					// A script that the scene table doesn't list is a prefab or a part: one blank of it is shared,
-					// and a prefab gets no messages until Instantiate makes a live copy of it.
-					mb.dormant = !part;
+					// and it gets no messages until Instantiate makes a live copy of it.
+					mb.dormant = true;
 					if (shared) blankScripts[(t, n)] = mb;
 					Fill(mb, mb.gameObject, chain);
 				}
