@@ -28,7 +28,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		static readonly Dictionary<Type, MonoBehaviour> sceneScripts = new Dictionary<Type, MonoBehaviour>();
-		static readonly Dictionary<Type, MonoBehaviour> blankScripts = new Dictionary<Type, MonoBehaviour>();
+		static readonly Dictionary<(Type, string), MonoBehaviour> blankScripts = new Dictionary<(Type, string), MonoBehaviour>();
 		static readonly List<(MonoBehaviour mb, string method, float at, float repeat)> invokes = new List<(MonoBehaviour, string, float, float)>();
 		static readonly List<(Action action, float at)> later = new List<(Action, float)>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
@@ -430,17 +430,18 @@ namespace UnityEngine
 			if (typeof(Component).IsAssignableFrom(t))
 			{
 				if (sceneScripts.TryGetValue(t, out var scene)) return scene;
-				if (shared && blankScripts.TryGetValue(t, out var blank)) return blank;
+				if (shared && blankScripts.TryGetValue((t, name), out var blank)) return blank;
 				if (t == typeof(Transform)) return Placeholder(name, host);
 				if (!BlankFor(t, out Type concrete)) return null;
 				// A particle emitter is an effect that the scripts move onto what was hit; Unity never hits it.
 				var c = Placeholder(name, host, concrete != typeof(ParticleEmitter)).gameObject.AddComponent(concrete);
 				if (c is MonoBehaviour mb)
 				{
-					// A script that the scene table doesn't list is a prefab or a part: one blank of it is shared,
-					// and a prefab gets no messages until Instantiate makes a live copy of it.
+					// A script that the scene table doesn't list is a prefab or a part: one blank of it stands for each
+					// field name, shared by the fields so named, and a prefab gets no messages until Instantiate makes
+					// a live copy of it.
 					mb.dormant = !part;
-					if (shared) blankScripts[t] = mb;
+					if (shared) blankScripts[(t, name)] = mb;
 					Fill(mb, mb.gameObject, chain);
 				}
 				return c;
