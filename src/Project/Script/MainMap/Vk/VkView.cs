@@ -51,9 +51,12 @@ namespace Project.Script.MainMap.Vk
             }
 
         /// <summary>
-        /// Cancels a pending avatar load so SetAvatar is not called on a destroyed panel.
+        /// Cancels a pending avatar load so SetAvatar is not called on a destroyed panel, and leaves
+        /// the plug-in's events, which outlive this object when the menu is loaded again.
         /// </summary>
         private void OnDestroy() {
+            VkApi.VkApiInstance.LoggedOut -= OnVkLogout;
+            VkApi.VkApiInstance.LoggedIn -= OnVkLogin;
             if (_loadTextureTask != null) {
                 _loadTextureTask.Cancel(SetAvatar);
             }
