@@ -405,6 +405,12 @@ public class SystemBuild : MonoBehaviour {
 					SetBuild(18, monetniyDvor, 21, DATA.build_monetniyDvor, Build_monetniyDvor.startUpgrading, Build_monetniyDvor.compliteUpgrading, build_monetniyDvor.CalculateAccess(build_monetniyDvor.GetResourseForUpgrade()));
 					SetBuild(20, ferma, 3, DATA.build_ferma, Build_ferma.startUpgrading, Build_ferma.compliteUpgrading, build_ferma.CalculateAccess(build_ferma.GetResourseForUpgrade()));
 				}
+			} else if (!Build_kuznica.startUpgrading && !Build_kuznica.compliteUpgrading) {
+				kuznica.ShowHideMeshes(false, true, true);
+				kuznica.ShowHideZnak(true, build_Kuznica.CalculateAccess(build_Kuznica.GetResourseForUpgrade()));
+			} else {
+				kuznica.ShowHideMeshes(true, true, false);
+				massiveForLandscape[14] = 1;
 			}
 		}//Kuznica
 		// The dragon attack state is evaluated after all sites are placed, so fire can only be
