@@ -64,6 +64,12 @@ public partial class Control : MonoBehaviour
 					this.questionsMenu.ComparisonHelper(33, -1);
 					SoundSystem_Map.mainChoiceSource.Play();
 				}
+				else if (this.optionsDwPlane.butExit.GetComponent<Collider2D>().OverlapPoint(vector2))
+				{
+					this.IDMainInterface = 7;
+					this.optionsDwPlane.butExit.color = new Color(1f, 1f, 1f, 0.5f);
+					SoundSystem_Map.mainChoiceSource.Play();
+				}
 				else if (this.optionsUpPlane.messageSys.buttonMessage.GetComponent<Collider2D>().OverlapPoint(vector2) && PanelNow == Control.Window.GameMode)
 				{
 					this.IDMainInterface = 10;
