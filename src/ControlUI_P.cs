@@ -256,9 +256,7 @@ public class ControlUI_P : MonoBehaviour {
 
 				StatisticGame.SaveStatistic();
 
-				// Stored as "resources:experience" for the map scene to read; the resources are this
-				// visit's corn and clay over the start total DATAPole.Awake took.
-				DATAPole.resCountResult = DATAPole.resCorn + DATAPole.resClay - DATAPole.resCountStart;
+				// Stored as "resources:experience" for the map scene to read.
 				PlayerPrefs.SetString("Extract", "" + DATAPole.resCountResult + ":" + DATAPole.expCountResult + "");
 
 				PlayerPrefs.SetInt("Transition", 1);
