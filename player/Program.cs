@@ -20,7 +20,7 @@ namespace GamePlayer
 			("MainMap", new[] {
 				"Control", "ChooseBuild", "DATA", "SoundSystem_Map", "SystemBuild", "BuildCore", "BuildUpgradeProduction",
 				"BuildMiniMenu", "ProductionCore", "RepearCore", "KuznicaProduction", "CompleteResourceUpgrade", "AltarProduction",
-				"Discription", "DiscriptionStart", "Kazino", "GameSunduchki", "QuestionsMenu", "QuestControl", "QuestHelper",
+				"Discription", "DiscriptionStart", "Kazino", "GameSunduchki", "QuestionsMenu", "QuestHelper",
 				"QuestLibrary", "KladoiskatelPanel", "ArrowHelperBuild", "ShowingSuperBuild", "SundukPanel", "SundukDaily",
 				"SpritePackage", "FontBuilding", "FontMainMap", "UpPanelOptions", "DwPanelOptions", "Market", "TransitionLevel",
 				"DragonSystem", "FireBuilding", "MessageSystem", "MessageHelper", "LevelCastlePanel", "LevelCastlePrise",
@@ -46,7 +46,7 @@ namespace GamePlayer
 			"BonusLogicLine_", "BonusLogicRes_", "BonusLogicAllRes_", "SundukLogic_", "SundukControl_", "PriseCreated_",
 			"ItemKuznica_", "HelperDiscriptions_", "ZoomCalcFromProp_", "CameraStartMove_", "CameraUIStartMove_",
 			"MapStartMove_", "TransitionLevel_", "CalculatePauseGame_" }.Select(n => n + s))
-			.Concat(new[] { "ComboLogic", "PulseComboX", "DragonForestMine", "QuestionsMenu", "QuestHelper", "QuestLibrary",
+			.Concat(new[] { "ComboLogic", "PulseComboX", "DragonForestMine", "QuestionsMenu", "QuestControl", "QuestHelper", "QuestLibrary",
 				"StatisticGame", "AppodealStartAds", "AdsController" }).ToArray();
 
 		/// <summary>Starts the game as the Unity player would: the first scene, then a second of frames.</summary>

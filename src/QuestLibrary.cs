@@ -5005,7 +5005,8 @@ public class QuestLibrary : MonoBehaviour
         LC.logoID2 = 17;
         LC.discrQuest = fontMainMap.forMenuQuestTXT[39] + cost + "\n" + getStringRes(IDres) + ".";
         LC.discrQPC = fontMainMap.forMenuQuestTXT[39] + cost + " " + getStringRes(IDres);
-        LC.discrID1 = IDresDiscr;
+        // The market reports a purchase as 100 + resource id (Market.ResExchange).
+        LC.discrID1 = (byte)(100 + IDresDiscr);
         LC.discrNum1 = cost;
     }
 
@@ -5017,7 +5018,8 @@ public class QuestLibrary : MonoBehaviour
         LC.logoID2 = 17;
         LC.discrQuest = fontMainMap.forMenuQuestTXT[40] + cost + "\n" + getStringRes(IDres) + ".";
         LC.discrQPC = fontMainMap.forMenuQuestTXT[40] + cost + " " + getStringRes(IDres);
-        LC.discrID1 = IDresDiscr;
+        // The market reports a sale as 120 + resource id.
+        LC.discrID1 = (byte)(120 + IDresDiscr);
         LC.discrNum1 = cost;
     }
 

@@ -36,7 +36,7 @@ namespace GameTests
 
 		/// <summary>
 		/// Opens a building's panel as the mini menu's info item does (Control.2.cs, IDbutBuildUpgrProd 31): the tap on the
-		/// building itself is ChooseBuild's (issue 6), and the stand-in shares one blank ObjectCore among the buildings.
+		/// building itself is ChooseBuild's (issue 6), whose hit band rests on contour positions that only the scene held.
 		/// </summary>
 		static void OpenBuilding(Func<Control, Control.Window> open) => Control.PanelNow = open(UnityEngine.Object.FindObjectOfType<Control>());
 
@@ -45,10 +45,9 @@ namespace GameTests
 		{
 			using var game = OnMap();
 			OpenBuilding(c => { c.kuznicaProduction.OpenWindowsMenu(); return Control.Window.KuznicaMode; });
-			// The four tools' views are one shared blank here, so its buttons are the pick's (tested first).
-			game.Type("tap KuznicaProduction/itemAxe/butUpgrade", "tap KuznicaProduction/butUpgradeUpgrade", "wait 1");
+			game.Type("tap KuznicaProduction/itemKirka/butUpgrade", "tap KuznicaProduction/butUpgradeUpgrade", "wait 1");
 			Assert.True(ItemCoreKirka.startUpgrading);
-			game.Type("tap KuznicaProduction/itemAxe/butSpeed", "wait 1");
+			game.Type("tap KuznicaProduction/itemKirka/butSpeed", "wait 1");
 			Assert.Equal("2:1:1:1", PlayerPrefs.GetString("itemAccess"));
 			Assert.True(DATA.resCoins < 1000);
 		}
@@ -65,6 +64,23 @@ namespace GameTests
 			game.Type("tap Market/butPlus", "tap Market/butExchange");
 			Assert.Equal(5, DATA.resLog);
 			Assert.Equal(1002, DATA.resStone);
+		}
+
+		[Fact]
+		public void MarketSaleCompletesASaleQuestWhosePrizeIsCollectedOnce()
+		{
+			// Quest 297: sell 1000 logs at the market (prize 100 coal, 75 experience); 990 sold so far.
+			using var game = OnMap(prefs: ("Quest1Panel", "297:0:990:0:0"));
+			OpenBuilding(c => { c.marketProduction.OpenMenu(); return Control.Window.MarketMode; });
+			game.Type("tap Market/textSale", "tap Market/butWood", "tap Market/textBuy", "tap Market/butStone",
+				"tap Market/butPlus", "tap Market/butPlus", "tap Market/butExchange", "tap Market/butCancel");
+			Assert.Equal("297:0:1002:0:1", PlayerPrefs.GetString("Quest1Panel"));
+			game.Type("tap DwPanelOptions/butQuest", "tap QuestionsMenu/questPlane1/butGetPrise", "wait 1");
+			Assert.Equal(1100, DATA.resCoal);
+			Assert.Equal(75, DATA.exp);
+			game.Type("tap QuestionsMenu/questPlane1/butGetPrise", "wait 4");
+			Assert.Equal(1100, DATA.resCoal);
+			Assert.NotEqual("297", PlayerPrefs.GetString("Quest1Panel").Split(':')[0]);
 		}
 
 		[Fact]

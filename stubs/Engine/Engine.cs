@@ -393,6 +393,9 @@ namespace UnityEngine
 		/// <summary>Fills each serialized field that is still null with a blank placeholder, the same way for every script.</summary>
 		static void Fill(object owner, GameObject host, List<object> chain)
 		{
+			// A scene script's own fields of one part type held that many distinct objects in the scene.
+			bool sceneOwner = owner is MonoBehaviour m && sceneScripts.TryGetValue(m.GetType(), out var s) && s == m;
+			var given = new HashSet<Type>();
 			foreach (var f in Fields(owner.GetType(), typeof(Component)))
 			{
 				if (f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute))) continue;
@@ -406,8 +409,8 @@ namespace UnityEngine
 					continue;
 				}
 				if (v != null && !(v is Object o && !o)) continue;
-				object made = Blank(f.FieldType, f.Name, host, chain);
-				if (made != null) f.SetValue(owner, made);
+				object made = Blank(f.FieldType, f.Name, host, chain, !(sceneOwner && given.Contains(f.FieldType)));
+				if (made != null) { f.SetValue(owner, made); given.Add(f.FieldType); }
 			}
 		}
 
