@@ -13,14 +13,14 @@ namespace GameTests
 		const string AllBuilt = "1:1:1:1:1:1:1:1:2:1:1:1:1:1:1:1:1:1:1:1:1:1:1:1:1:1";
 
 		/// <summary>A save past the tutorial (completeDiscr 150, as Discription writes at its end), on the map.</summary>
-		static GameRun OnMap(string resP = "1000:1000:1000:1000:1000:1000:1000:1000:1000", params (string key, string value)[] prefs)
+		static GameRun OnMap(string resP = "1000:1000:1000:1000:1000:1000:1000:1000:1000", params (string key, object value)[] prefs)
 		{
 			var game = new GameRun();
 			PlayerPrefs.SetInt("completeDiscr", 150);
 			PlayerPrefs.SetString("buildAccess", AllBuilt);
 			PlayerPrefs.SetString("resourseAAccess", "1000:1000:1000:1000:1000:1000:1000:1000");
 			PlayerPrefs.SetString("resoursePAccess", resP);
-			foreach (var p in prefs) PlayerPrefs.SetString(p.key, p.value);
+			foreach (var p in prefs) if (p.value is int i) PlayerPrefs.SetInt(p.key, i); else PlayerPrefs.SetString(p.key, (string)p.value);
 			PlayerPrefs.Save();
 			game.Start();
 			game.Type("tap ControlMenu/buttonPlay", "wait 10");
@@ -50,6 +50,19 @@ namespace GameTests
 			game.Type("tap KuznicaProduction/itemKirka/butSpeed", "wait 1");
 			Assert.Equal("2:1:1:1", PlayerPrefs.GetString("itemAccess"));
 			Assert.True(DATA.resCoins < 1000);
+		}
+
+		[Fact]
+		public void ScytheRepairTakesTheTimeOfTheScythesOwnWear()
+		{
+			// 500 of 625 strength left: 80% of the 180 s repair is done, 36 s remain.
+			using var game = OnMap(prefs: ("stabilityScythe", 500));
+			OpenBuilding(c => { c.kuznicaProduction.OpenWindowsMenu(); return Control.Window.KuznicaMode; });
+			game.Type("tap KuznicaProduction/itemKosa/butRepear", "tap KuznicaProduction/butRepearW", "wait 20");
+			Assert.True(ItemCoreKosa.startProduction);
+			game.Type("wait 20");
+			Assert.False(ItemCoreKosa.startProduction);
+			Assert.Equal(625, PlayerPrefs.GetInt("stabilityScythe"));
 		}
 
 		[Fact]
@@ -148,6 +161,7 @@ namespace GameTests
 			finally { StandInStoreController.StandInAnswersPaid = false; }
 			Assert.Equal(29500, DATA.resCoins);
 			game.Type("quit");
+			DATA.adsAccess = 0; // a new start of the app has fresh statics
 			game.Start();
 			game.Type("tap ControlMenu/buttonPlay", "wait 3");
 			Assert.Equal(1, DATA.adsAccess);
@@ -165,7 +179,7 @@ namespace GameTests
 		[Fact]
 		public void OpeningTheInboxReadsTheNextMessage()
 		{
-			using var game = OnMap(prefs: new[] { ("keyMessage", "0:1"), ("massiveMessage", "0:11") });
+			using var game = OnMap(prefs: new (string, object)[] { ("keyMessage", "0:1"), ("massiveMessage", "0:11") });
 			game.Type("tap MessageSystem/buttonMessage", "show MessageSystem/counter");
 			Assert.Contains("text=\"1 / 1\"", game.Output);
 			Assert.Equal("1:1", PlayerPrefs.GetString("keyMessage"));
