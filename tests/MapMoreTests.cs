@@ -50,6 +50,13 @@ namespace GameTests
 			game.Type("tap KuznicaProduction/itemKirka/butSpeed", "wait 1");
 			Assert.Equal("2:1:1:1", PlayerPrefs.GetString("itemAccess"));
 			Assert.True(DATA.resCoins < 1000);
+			// Without the axe's resources the coin price is offered, and without the coins the coin shop opens.
+			DATA.resLog = DATA.resStone = DATA.resClay = DATA.resMetalOre = DATA.resLumber = DATA.resBlock = DATA.resCoins = 0;
+			game.Type("tap KuznicaProduction/itemAxe/butUpgrade", "tap KuznicaProduction/butUpgradeUpgrade", "show KuznicaProduction/upgradeLogNoRes",
+				"tap KuznicaProduction/butUpgradeUpgradeNR");
+			Assert.Contains("KuznicaProduction/upgradeLogNoRes: active=True", game.Output);
+			Assert.False(ItemCoreTopor.startUpgrading);
+			Assert.Equal(Control.Window.CoinAddMode, Control.PanelNow);
 		}
 
 		[Fact]
@@ -171,9 +178,14 @@ namespace GameTests
 		public void ExperienceRaisesTheCastleLevel()
 		{
 			using var game = OnMap();
+			game.Type("tap UpPanelOptions/levelButton", "tap LevelCastlePanel/butExit");
+			Assert.Equal(Control.Window.GameMode, Control.PanelNow);
 			game.Type("key L", "wait 2");
 			Assert.Equal("2:0", PlayerPrefs.GetString("levelCastle"));
 			Assert.Contains("GameAnalytics: design Level:LevelNow:2_LVL_2", game.Output);
+			Assert.Equal(1600, DATA.resLog); // the level-2 prize
+			game.Type("tap LevelCastlePanel/butExitNL");
+			Assert.Equal(Control.Window.GameMode, Control.PanelNow);
 		}
 
 		[Fact]
