@@ -283,7 +283,7 @@ namespace Project.Script.Ads.Excemple
                     break;
                 case 5:
                     DATAMine.totalSunduk--;
-                    SundukControl_F.getPrise = true;
+                    SundukControl_M.getPrise = true;
                     ControlUI_M.WindowsNow = ControlUI_M.Window.SundukMode;
                     break;
                 case 6:
