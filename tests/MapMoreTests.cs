@@ -12,7 +12,7 @@ namespace GameTests
 		static readonly string[] SellTwelveLogsForTwoStone = { "tap Market/textSale", "tap Market/butWood", "tap Market/textBuy",
 			"tap Market/butStone", "tap Market/butPlus", "tap Market/butPlus", "tap Market/butExchange" };
 
-		/// <summary>A save past the tutorial (completeDiscr 150, as Discription writes at its end), every building built, on the map.</summary>
+		/// <summary>A save past the tutorial (completeDiscr 150, as Discription writes at its end), all built, on the map.</summary>
 		static GameRun OnMap(params (string key, object value)[] prefs)
 		{
 			var game = new GameRun();
@@ -20,6 +20,7 @@ namespace GameTests
 			PlayerPrefs.SetString("buildAccess", "1:1:1:1:1:1:1:1:2:1:1:1:1:1:1:1:1:1:1:1:1:1:1:1:1:1");
 			PlayerPrefs.SetString("resourseAAccess", "1000:1000:1000:1000:1000:1000:1000:1000");
 			PlayerPrefs.SetString("resoursePAccess", "1000:1000:1000:1000:1000:1000:1000:1000:1000");
+			PlayerPrefs.SetString("levelCastle", "10:0"); // castle level 10 unlocks the treasure hunter and the casino
 			foreach (var p in prefs) if (p.value is int i) PlayerPrefs.SetInt(p.key, i); else PlayerPrefs.SetString(p.key, (string)p.value);
 			PlayerPrefs.Save();
 			game.Start();
@@ -34,15 +35,14 @@ namespace GameTests
 			return game;
 		}
 
-		/// <summary>Opens a building's panel as the mini menu's info item does (Control.2.cs, IDbutBuildUpgrProd 31); the tap
-		/// on the building is ChooseBuild's (issue 6).</summary>
-		static void OpenBuilding(Func<Control, Control.Window> open) => Control.PanelNow = open(UnityEngine.Object.FindObjectOfType<Control>());
+		/// <summary>A tap on the building, then on its mini menu's info item, which opens the building's own panel.</summary>
+		static string[] Open(string building) => new[] { $"tap SystemBuild/{building}/ObjCollider", "tap BuildMiniMenu/plane2itemInfo" };
 
 		[Fact]
 		public void ForgeUpgradesThePickAndSpeedsItUpWithCoins()
 		{
 			using var game = OnMap();
-			OpenBuilding(c => { c.kuznicaProduction.OpenWindowsMenu(); return Control.Window.KuznicaMode; });
+			game.Type(Open("kuznica"));
 			game.Type("tap KuznicaProduction/itemKirka/butUpgrade", "tap KuznicaProduction/butUpgradeUpgrade", "wait 1");
 			Assert.True(ItemCoreKirka.startUpgrading);
 			game.Type("tap KuznicaProduction/itemKirka/butSpeed", "wait 1");
@@ -61,7 +61,7 @@ namespace GameTests
 		{
 			// 500 of 625 strength left: 80% of the 180 s repair is done, 36 s remain.
 			using var game = OnMap(("stabilityScythe", 500));
-			OpenBuilding(c => { c.kuznicaProduction.OpenWindowsMenu(); return Control.Window.KuznicaMode; });
+			game.Type(Open("kuznica"));
 			game.Type("tap KuznicaProduction/itemKosa/butRepear", "tap KuznicaProduction/butRepearW", "wait 20");
 			Assert.True(ItemCoreKosa.startProduction);
 			game.Type("wait 20");
@@ -73,7 +73,7 @@ namespace GameTests
 		public void MarketTradesLogsForStoneAndRefusesWhatIsNotThere()
 		{
 			using var game = OnMap();
-			OpenBuilding(c => { c.marketProduction.OpenMenu(); return Control.Window.MarketMode; });
+			game.Type(Open("rinok"));
 			game.Type(SellTwelveLogsForTwoStone);
 			Assert.Equal("988:1002:1000:1000:1000:1000:1000:1000", PlayerPrefs.GetString("resourseAAccess"));
 			DATA.resLog = 5;
@@ -86,7 +86,7 @@ namespace GameTests
 		{
 			// Quest 297: sell 1000 logs (prize 100 coal, 75 experience); 990 sold so far.
 			using var game = OnMap(("Quest1Panel", "297:0:990:0:0"));
-			OpenBuilding(c => { c.marketProduction.OpenMenu(); return Control.Window.MarketMode; });
+			game.Type(Open("rinok"));
 			game.Type(SellTwelveLogsForTwoStone);
 			game.Type("tap Market/butCancel");
 			Assert.Equal("297:0:1002:0:1", PlayerPrefs.GetString("Quest1Panel"));
@@ -102,21 +102,21 @@ namespace GameTests
 		{
 			using var game = OnMap();
 			string[] play = { "tap Kazino/butGamePlayM", "wait 8", "tap GameSunduchki/sundukObject0", "wait 8", "tap GameSunduchki/butStartGameSunduchki", "wait 1" };
-			Action open = () => OpenBuilding(c => { c.kazinoProduction.OpenKazino(); return Control.Window.KazinoMode; });
-			open();
+			game.Type(Open("kazino"));
 			game.Type(play);
-			Assert.Equal("1:30", PlayerPrefs.GetString("levelCastle"));
-			open();
+			Assert.Equal("10:30", PlayerPrefs.GetString("levelCastle"));
+			game.Type(Open("kazino"));
 			game.Type("wait 1", "show Kazino/time", "tap Kazino/butCoinsPlay");
 			Assert.Contains("Kazino/time: active=True text=\"2:59:5", game.Output);
 			Assert.Equal(825, DATA.resCoins);
 			Assert.False(Build_kazino.accessNoGame);
 			game.Type(play);
-			open();
+			game.Type(Open("kazino"));
 			DATA.resCoins = 100;
 			game.Type("tap Kazino/butCoinsPlay");
 			Assert.Equal(Control.Window.CoinAddMode, Control.PanelNow);
-			open();
+			game.Type("tap UpPanelOptions/butExit");
+			game.Type(Open("kazino"));
 			game.Type("tap Kazino/butMoviePlay", "wait 1");
 			Assert.False(Build_kazino.accessNoGame);
 		}
@@ -125,7 +125,7 @@ namespace GameTests
 		public void TreasureChestsOpenWithAKeyCoinsOrAnAd()
 		{
 			using var game = OnMap(("NumSundukKey", "3:1"));
-			OpenBuilding(c => { c.kladoiskatelPanel.OpenWindows(); return Control.Window.KladoiskatelMode; });
+			game.Type(Open("kladoiskatel"));
 			game.Type("tap KladoiskatelPanel/butOpenSundukM", "tap KladoiskatelPanel/butGetTreasureP");
 			Assert.Equal("2:0", PlayerPrefs.GetString("NumSundukKey"));
 			game.Type("tap KladoiskatelPanel/butOpenSundukM", "tap KladoiskatelPanel/butCoinNK", "tap KladoiskatelPanel/butGetTreasureP");
@@ -165,7 +165,7 @@ namespace GameTests
 		[Fact]
 		public void ExperienceRaisesTheCastleLevel()
 		{
-			using var game = OnMap();
+			using var game = OnMap(("levelCastle", "1:0"));
 			game.Type("tap UpPanelOptions/levelButton", "tap LevelCastlePanel/butExit", "key L", "wait 2");
 			Assert.Equal("2:0", PlayerPrefs.GetString("levelCastle"));
 			Assert.Contains("GameAnalytics: design Level:LevelNow:2_LVL_2", game.Output);

@@ -433,7 +433,9 @@ namespace UnityEngine
 				if (shared && blankScripts.TryGetValue(t, out var blank)) return blank;
 				if (t == typeof(Transform)) return Placeholder(name, host);
 				if (!BlankFor(t, out Type concrete)) return null;
-				var c = Placeholder(name, host).gameObject.AddComponent(concrete);
+				var go = Placeholder(name, host).gameObject;
+				// A collider field is the placeholder's own collider, the one that hit tests find.
+				var c = go.GetComponents<Component>().FirstOrDefault(x => x.GetType() == concrete) ?? go.AddComponent(concrete);
 				if (c is MonoBehaviour mb)
 				{
 					// A script that the scene table doesn't list is a prefab or a part: one blank of it is shared,
