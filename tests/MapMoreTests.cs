@@ -175,12 +175,16 @@ namespace GameTests
 		}
 
 		[Fact]
-		public void OpeningTheInboxReadsTheNextMessage()
+		public void TheInboxReadsTheNextMessageAndALandmarkShowsItsWindow()
 		{
 			using var game = OnMap( ("keyMessage", "0:1"), ("massiveMessage", "0:11"));
 			game.Type("tap MessageSystem/buttonMessage", "show MessageSystem/counter");
 			Assert.Contains("text=\"1 / 1\"", game.Output);
 			Assert.Equal("1:1", PlayerPrefs.GetString("keyMessage"));
+			game.Type("tap MessageSystem/buttonCancel", "tap ChooseBuild/magicTower", "show ShowingSuperBuild/window");
+			Assert.Contains("ShowingSuperBuild/window: active=True", game.Output);
+			game.Type("tap ShowingSuperBuild/buttonOk");
+			Assert.Equal(Control.Window.GameMode, Control.PanelNow);
 		}
 	}
 }
