@@ -277,7 +277,6 @@ namespace Project.Script.Ads.Excemple
                     Control.PanelNow = Control.Window.KladoiskatelMode; //Управление призом
                     break;
                 case 4:
-                    DATAForest.totalSunduk--;
                     SundukControl_F.getPrise = true;
                     ControlUI_F.WindowsNow = ControlUI_F.Window.SundukMode;
                     break;
