@@ -129,6 +129,8 @@ namespace GameTests
 			wealth = Wealth;
 			game.Type("tap SundukControl_P/butGetTreasureP");
 			Assert.True(Wealth > wealth);
+			// A chest opened on the board takes none of the chests sent home.
+			Assert.Equal(0, DATAPole.totalSunduk);
 			Assert.Empty(Engine.Errors);
 		}
 	

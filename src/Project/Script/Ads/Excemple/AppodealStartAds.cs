@@ -281,12 +281,10 @@ namespace Project.Script.Ads.Excemple
                     ControlUI_F.WindowsNow = ControlUI_F.Window.SundukMode;
                     break;
                 case 5:
-                    DATAMine.totalSunduk--;
                     SundukControl_M.getPrise = true;
                     ControlUI_M.WindowsNow = ControlUI_M.Window.SundukMode;
                     break;
                 case 6:
-                    DATAPole.totalSunduk--;
                     SundukControl_P.getPrise = true;
                     ControlUI_P.WindowsNow = ControlUI_P.Window.SundukMode;
                     break;
