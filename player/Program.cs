@@ -44,7 +44,7 @@ namespace GamePlayer
 		static string[] Location(string s, params string[] own) => own.Concat(new[] {
 			"ControlUI_", "GameControl_", "Match3Logic_", "GlobalCellSystem_", "BonusControl_", "BonusLogicCell_",
 			"BonusLogicLine_", "BonusLogicRes_", "BonusLogicAllRes_", "SundukLogic_", "SundukControl_", "PriseCreated_",
-			"ItemKuznica_", "HelperDiscriptions_", "ZoomCalcFromProp_", "CameraStartMove_", "CameraUIStartMove_",
+			"HelperDiscriptions_", "ZoomCalcFromProp_", "CameraStartMove_", "CameraUIStartMove_",
 			"MapStartMove_", "TransitionLevel_", "CalculatePauseGame_" }.Select(n => n + s))
 			.Concat(new[] { "ComboLogic", "PulseComboX", "DragonForestMine", "QuestionsMenu", "QuestControl", "QuestHelper", "QuestLibrary",
 				"StatisticGame", "AppodealStartAds", "AdsController" }).ToArray();

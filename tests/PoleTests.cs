@@ -164,11 +164,11 @@ namespace GameTests
 			using var game = Pole(("stabilityScythe", 600));
 			game.Type("tap PoleKuznica_P/regionScytheShovel");
 			Assert.Equal(ControlUI_P.Window.KuznicaMode, ControlUI_P.WindowsNow);
-			game.Type("tap ItemKuznica_P/butRepear", "tap PoleKuznica_P/butRepear");
+			game.Type("tap PoleKuznica_P/itemScythe/butRepear", "tap PoleKuznica_P/butRepear");
 			var kosa = One<ItemCoreKosa_P>();
 			Assert.True(kosa.startProduction);
 			Assert.False(ControlUI_P.kosaEquip);
-			game.Type("tap ItemKuznica_P/butSpeed");
+			game.Type("tap PoleKuznica_P/itemScythe/butSpeed");
 			Assert.Contains("go to shop", game.Output);
 			Assert.True(kosa.startProduction);
 			game.Type("wait 8");
