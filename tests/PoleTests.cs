@@ -215,5 +215,25 @@ namespace GameTests
 			Assert.Equal(One<PriseCreated_P>().cost, DATAPole.resFlour);
 			Assert.Empty(Engine.Errors);
 		}
+	
+
+		[Fact]
+		public void StartMovesEndInGameModeAndTheBonusHelpOpensAndCloses()
+		{
+			using var game = Pole();
+			var camera = One<CameraStartMove_P>();
+			Assert.Equal(2f, camera.timer);
+			Assert.Equal(0f, camera.vualeWindow.color.a);
+			Assert.Equal(0f, camera.picLoading.color.a);
+			Assert.Equal(ControlUI_P.Window.GameMode, ControlUI_P.WindowsNow);
+			game.Type("wait 2", "tap BonusControl_P/pictureForHelp");
+			Assert.Equal(ControlUI_P.Window.BonusMode, ControlUI_P.WindowsNow);
+			Assert.True(DATAPole.GLOBAL_PAUSE);
+			game.Type("show HelperDiscriptions_P/discr", "tap HelperDiscriptions_P/butNext");
+			Assert.Contains("discr: active=True text=\"" + One<FontPole>().forBonusTXT[4] + One<BonusControl_P>().bonusLogicCell.resTotal, game.Output);
+			Assert.Equal(ControlUI_P.Window.GameMode, ControlUI_P.WindowsNow);
+			Assert.False(DATAPole.GLOBAL_PAUSE);
+			Assert.Empty(Engine.Errors);
+		}
 	}
 }
