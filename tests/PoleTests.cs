@@ -38,6 +38,7 @@ namespace GameTests
 				go.tag = f.Name.Split('_')[1] switch { "dirt" => "Cell_Sand", "corn" => "Cell_Corn", "trash" => "Cell_Trash", "clay" => "Cell_Clay", "key" => "Cell_Key", _ => "Cell_Sunduk" };
 				f.SetValue(global, go.AddComponent<CellCreature_P>());
 			}
+			foreach (var blank in Columns) Object.DestroyImmediate(blank.gameObject); // the blanks standing for them
 			var columns = new CellSystem_P[6];
 			for (int i = 0; i < 6; i++)
 			{
