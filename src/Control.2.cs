@@ -70,6 +70,18 @@ public partial class Control : MonoBehaviour
 					this.optionsDwPlane.butExit.color = new Color(1f, 1f, 1f, 0.5f);
 					SoundSystem_Map.mainChoiceSource.Play();
 				}
+				else if (this.optionsDwPlane.butMarket.GetComponent<Collider2D>().OverlapPoint(vector2))
+				{
+					this.IDMainInterface = 8;
+					this.optionsDwPlane.butMarket.color = new Color(1f, 1f, 1f, 0.5f);
+					SoundSystem_Map.mainChoiceSource.Play();
+				}
+				else if (this.optionsDwPlane.butCoinFree.GetComponent<Collider2D>().OverlapPoint(vector2))
+				{
+					this.IDMainInterface = 9;
+					this.optionsDwPlane.butCoinFree.color = new Color(1f, 1f, 1f, 0.5f);
+					SoundSystem_Map.mainChoiceSource.Play();
+				}
 				else if (this.optionsUpPlane.messageSys.buttonMessage.GetComponent<Collider2D>().OverlapPoint(vector2) && PanelNow == Control.Window.GameMode)
 				{
 					this.IDMainInterface = 10;

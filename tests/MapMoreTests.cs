@@ -73,7 +73,7 @@ namespace GameTests
 		public void MarketTradesLogsForStoneAndRefusesWhatIsNotThere()
 		{
 			using var game = OnMap();
-			game.Type(Open("rinok"));
+			game.Type("tap DwPanelOptions/butMarket");
 			game.Type(SellTwelveLogsForTwoStone);
 			Assert.Equal("988:1002:1000:1000:1000:1000:1000:1000", PlayerPrefs.GetString("resourseAAccess"));
 			DATA.resLog = 5;
