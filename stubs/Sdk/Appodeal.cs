@@ -94,14 +94,6 @@ namespace AppodealAds.Unity.Api
 
 		public static void hide(int adTypes) { }
 
-		/// <summary>Tests only: as at a fresh start of the app, not initialized and with no listeners.</summary>
-		public static void StandInReset()
-		{
-			initialized = false;
-			initializedTypes = 0;
-			rewardedVideoListener = interstitialListener = bannerListener = null;
-		}
-
 		/// <summary>The banner positions stand for the banner type.</summary>
 		static int Kinds(int adTypes)
 		{

@@ -61,16 +61,6 @@ namespace SA.Android.Utilities
 				ActionPlayerConnected?.Invoke();
 			});
 		}
-
-		/// <summary>Tests only: as at a fresh start of the app, disconnected and with no listeners.</summary>
-		public static void StandInReset()
-		{
-			State = GPConnectionState.STATE_DISCONNECTED;
-			ActionPlayerConnected = null;
-			ActionPlayerDisconnected = null;
-			ActionConnectionResultReceived = null;
-			GooglePlaySavedGamesManager.ResetListeners();
-		}
 	}
 
 	public class GooglePlayResult
@@ -156,16 +146,6 @@ namespace SA.Android.Utilities
 		static readonly Dictionary<string, GP_Snapshot> known = new Dictionary<string, GP_Snapshot>();
 
 		public List<GP_SnapshotMeta> AvailableGameSaves { get; private set; } = new List<GP_SnapshotMeta>();
-
-		internal static void ResetListeners()
-		{
-			ActionAvailableGameSavesLoaded = null;
-			ActionGameSaveLoaded = null;
-			ActionGameSaveResult = null;
-			ActionNewGameSaveRequest = null;
-			ActionConflict = null;
-			Instance.AvailableGameSaves = new List<GP_SnapshotMeta>();
-		}
 
 		static string Folder
 		{

@@ -72,31 +72,13 @@ namespace com.calroRix.VkUnityPlugin
 		}
 
 		protected QueueElement _current;
-		QueueElement _last;
-
-		public void Enqueue(T element)
-		{
-			var node = new QueueElement { Element = element };
-			if (_current == null)
-			{
-				_current = _last = node;
-				StartProcessing();
-			}
-			else
-			{
-				_last.NextElement = node;
-				_last = node;
-			}
-		}
 
 		protected abstract void StartProcessing();
 
 		protected void ProccessNext()
 		{
 			_current = _current?.NextElement;
-			if (_current == null)
-				_last = null;
-			else
+			if (_current != null)
 				StartProcessing();
 		}
 	}
