@@ -47,7 +47,6 @@ namespace UnityEngine
 	public class AudioClip : Object { public float length => 1f; }
 	public class Font : Object { }
 	public class Mesh : Object { }
-	public class Shader : Object { public static Shader Find(string n) => new Shader(); }
 
 	public struct Keyframe
 	{
@@ -94,11 +93,8 @@ namespace UnityEngine
 	}
 	public class MeshRenderer : Renderer { }
 	public class MeshFilter : Component { public Mesh mesh { get; set; } = new Mesh(); public Mesh sharedMesh { get => mesh; set => mesh = value; } }
-	public class ParticleRenderer : Renderer { }
 
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum TextAlignment { Left, Center, Right }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 
 	public class TextMesh : Component
 	{
@@ -107,9 +103,7 @@ namespace UnityEngine
 		public int fontSize { get; set; }
 		public float characterSize { get; set; } = 1f;
 		public TextAnchor anchor { get; set; }
-		public TextAlignment alignment { get; set; }
 		public Font font { get; set; }
-		public FontStyle fontStyle { get; set; }
 	}
 
 	public class AudioSource : Behaviour
@@ -157,8 +151,6 @@ namespace UnityEngine
 		public Bounds bounds => new Bounds(transform.position, Vector3.Scale(transform.lossyScale, size));
 	}
 	public class BoxCollider : Collider { }
-	public class SphereCollider : Collider { }
-	public class MeshCollider : Collider { }
 
 	public class Collider2D : Behaviour
 	{
@@ -169,8 +161,6 @@ namespace UnityEngine
 		public bool OverlapPoint(Vector2 p) => enabled && gameObject.activeInHierarchy && bounds.Contains2D(p);
 	}
 	public class BoxCollider2D : Collider2D { }
-	public class CircleCollider2D : Collider2D { }
-	public class PolygonCollider2D : Collider2D { }
 
 	/// <summary>The legacy particle emitter: emission is counted, nothing is simulated.</summary>
 	public class ParticleEmitter : Component
@@ -188,7 +178,6 @@ namespace UnityEngine
 		public void ClearParticles() => particleCount = 0;
 	}
 
-	public enum LightType { Spot, Directional, Point }
 	public class Light : Behaviour
 	{
 		public float intensity { get; set; } = 1f;
@@ -211,15 +200,5 @@ namespace UnityEngine
 		public bool Play(string n) => true;
 		public void Stop() { }
 		public bool isPlaying => false;
-	}
-	public class Rigidbody : Component
-	{
-		public Vector3 velocity { get; set; }
-		public bool isKinematic { get; set; }
-		public bool useGravity { get; set; }
-	}
-	public class Rigidbody2D : Component
-	{
-		public Vector2 velocity { get; set; }
 	}
 }

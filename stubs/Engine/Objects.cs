@@ -245,7 +245,6 @@ namespace UnityEngine
 		public void LookAt(Transform target) => LookAt(target.position);
 		/// <summary>Turns the forward axis toward the point in the plane of the map (about z), as a 2D game needs.</summary>
 		public void LookAt(Vector3 p) { Vector3 d = p - position; if (d.magnitude > 0) rotation = Quaternion.Euler(0, 0, Mathf.Atan2(d.y, d.x) * Mathf.Rad2Deg); }
-		public void DetachChildren() { foreach (var c in children.ToList()) c.parent = null; }
 
 		/// <summary>The object's path from its root, as the player names it.</summary>
 		public string Path => parentT == null ? gameObject.name : parentT.Path + "/" + gameObject.name;

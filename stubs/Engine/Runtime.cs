@@ -24,7 +24,6 @@ namespace UnityEngine
 		public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
 		public static bool isEditor => false;
 		public static string persistentDataPath => Directory.GetCurrentDirectory();
-		public static int targetFrameRate { get; set; }
 	}
 
 	public static class Time
@@ -71,8 +70,6 @@ namespace UnityEngine
 		public static bool GetKeyDown(string k) => false;
 		public static bool GetKeyUp(string k) => false;
 		public static bool GetKey(string k) => false;
-		public static float GetAxis(string axis) => 0f;
-		public static bool multiTouchEnabled { get; set; }
 		public static int touchCount => held || down || up ? 1 : 0;
 		public static Touch GetTouch(int i) => new Touch
 		{
@@ -154,10 +151,7 @@ namespace UnityEngine
 		public static int width => 1280;
 		public static int height => 720;
 		public static float dpi => 160f;
-		public static int sleepTimeout { get; set; }
 	}
-
-	public static class SleepTimeout { public const int NeverSleep = -1; }
 
 	/// <summary>Hit tests the ray's point against the bounds of the colliders of active objects, nearest first; no simulation.
 	/// The stand-in's camera ray starts in front of everything (there is no scene depth), so a maxDistance, a depth
@@ -190,11 +184,6 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
 	[AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int a, int b) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class SpaceAttribute : Attribute { public SpaceAttribute(float h = 8) { } }
-	[AttributeUsage(AttributeTargets.Class)] public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
-	[AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string m) { } }
 
 	/// <summary>WWW on a local file (file:// or a path) reads it; any other address can't be reached here and ends in an error.</summary>
 	public sealed class WWW : IDisposable

@@ -18,7 +18,6 @@ namespace UnityEngine.UI
 	public class Graphic : Behaviour { public Color color { get; set; } = Color.white; }
 	public class Text : Graphic { public string text { get; set; } = ""; }
 	public class Image : Graphic { public Sprite sprite { get; set; } public float fillAmount { get; set; } = 1f; }
-	public class RawImage : Graphic { public Texture texture { get; set; } }
 	public class Button : Behaviour
 	{
 		public bool interactable { get; set; } = true;
