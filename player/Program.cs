@@ -16,7 +16,7 @@ namespace GamePlayer
 			("Menu", new[] {
 				"ControlMenu", "DATAMenu", "SoundSystem_Menu", "MapLogicMenu", "TabPlayGamesCloud", "SavedGamesGPG",
 				"StatisticPanel", "AboutPanel", "VKpanelControl", "VkView", "SundukPanelFriend", "SundukPanelFriendPrize",
-				"TransitionLevel_Menu", "ZoomCalcFromProp_Menu", "FontMenu" }),
+				"TransitionLevel_Menu", "ZoomCalcFromProp_Menu", "FontMenu", "InviteFriendsView" }),
 			("MainMap", new[] {
 				"Control", "ChooseBuild", "DATA", "SoundSystem_Map", "SystemBuild", "BuildCore", "BuildUpgradeProduction",
 				"BuildMiniMenu", "ProductionCore", "RepearCore", "KuznicaProduction", "CompleteResourceUpgrade", "AltarProduction",
@@ -56,9 +56,76 @@ namespace GamePlayer
 			PlayerPrefs.Reload();
 			Engine.Output = output;
 			Engine.Scenes = SceneTable.ToList();
+			// The scene sized these prize arrays for the 17 resource ids (a blank array holds 10).
+			Engine.ArraySizes = new[] { "SundukPanel.coreSundukDaily", "SundukPanelFriendPrize.coreSundukDaily", "KladoiskatelPanel.iconRes",
+				"KladoiskatelPanel.textRes", "SundukControl_F.iconRes", "SundukControl_F.textRes", "SundukControl_M.iconRes",
+				"SundukControl_M.textRes", "SundukControl_P.iconRes", "SundukControl_P.textRes" }.ToDictionary(k => k, k => 17);
+			Engine.SceneLoaded = SceneValues;
 			Engine.ScriptAssembly = typeof(Control).Assembly;
 			Engine.LoadScene("Menu");
 			Engine.Run(1f);
+		}
+
+		/// <summary>What the scene files held that the jobs need, set once a scene is loaded, before its scripts wake.</summary>
+		static void SceneValues(string scene)
+		{
+			var quests = UnityEngine.Object.FindObjectOfType<QuestionsMenu>();
+			// Each quest's prize button was hidden until QuestionCore.ShowButPrize shows it.
+			foreach (var plane in new[] { quests?.questPlane1, quests?.questPlane2, quests?.questPlane3 }.Where(p => p != null))
+				plane.butGetPrise.gameObject.SetActive(false);
+			if (scene == "MainMap")
+			{
+				// The tutorial's mine entrance, found by its name (ChooseBuild, page 10).
+				new GameObject("Mine", typeof(BoxCollider)).transform.position = new Vector3(-20, -20, 0);
+				// SwipeControl's collider covered the screen; the camera pivot stood inside the scroll limits.
+				var swipe = UnityEngine.Object.FindObjectOfType<SwipeControl>();
+				swipe.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(10000, 10000);
+				swipe.camControlPivot.transform.localPosition = new Vector3(0f, 4.75f, -7.5f);
+				// The casino's three chests stood each on its own arm of the ring.
+				var casino = UnityEngine.Object.FindObjectOfType<GameSunduchki>();
+				for (int i = 0; i < 3; i++) casino.sundukObject[i].transform.SetParent(casino.sundukCRotation[i], false);
+				// The coins that an ad watched for free coins pays, an inspector amount (a plain one: the scene's is unknown).
+				UnityEngine.Object.FindObjectOfType<AddCoinPanel>().coinCostFree = 100;
+			}
+			else if (scene is "Forest" or "Mine" or "Pole")
+			{
+				quests.LocationNow = Enum.Parse<QuestionsMenu.Location>(scene);
+				Board(scene[0].ToString());
+			}
+		}
+
+		/// <summary>A location's board as its scene held it: six columns (IDline 0..5) a column apart under GlobalCellSystem_*,
+		/// shared by Match3Logic_*.cellLine and CalculatePauseGame_*.cellSystem; the curves that a new cell grows and the
+		/// start moves run along (0 to 1); and each cell prefab's tag, the one GameControl_* compares (cell_tree_1 is
+		/// "Cell_Tree", the Pole's dirt is "Cell_Sand").</summary>
+		static void Board(string s)
+		{
+			Component One(string name) => (Component)UnityEngine.Object.FindObjectOfType(typeof(Control).Assembly.GetType(name + "_" + s));
+			void Set(object o, string field, object value) => o.GetType().GetField(field).SetValue(o, value);
+			Component global = One("GlobalCellSystem");
+			Type column = typeof(Control).Assembly.GetType("CellSystem_" + s);
+			var columns = Array.CreateInstance(column, 6);
+			for (int i = 0; i < 6; i++)
+			{
+				var go = new GameObject("column" + i);
+				go.transform.SetParent(global.transform);
+				go.transform.localPosition = new Vector3(1.4f * i - 3.5f, -3.5f, 0);
+				var c = go.AddComponent(column);
+				Set(c, "IDline", (byte)i);
+				Set(c, "globalCell", global);
+				columns.SetValue(c, i);
+			}
+			Set(One("Match3Logic"), "cellLine", columns);
+			Set(One("CalculatePauseGame"), "cellSystem", columns);
+			var curve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1));
+			Set(global, "birthAnim", curve);
+			Set(One("CameraStartMove"), "softMove", curve);
+			Set(One("CameraUIStartMove"), "softMove", curve);
+			foreach (var f in global.GetType().GetFields().Where(f => f.Name.StartsWith("cell_")))
+			{
+				string kind = f.Name.Split('_')[1];
+				((Component)f.GetValue(global)).tag = "Cell_" + (kind == "dirt" ? "Sand" : char.ToUpper(kind[0]) + kind.Substring(1));
+			}
 		}
 
 		/// <summary>Carries out one typed command; false once the player quits.</summary>
@@ -102,6 +169,8 @@ namespace GamePlayer
 						Engine.Broadcast("OnApplicationPause", a[0] == "pause"); Engine.Step();
 						break;
 					case "quit":
+						// A phone pauses an app before it closes it.
+						Engine.Broadcast("OnApplicationPause", true);
 						Engine.Broadcast("OnApplicationQuit");
 						PlayerPrefs.Save();
 						return false;
@@ -126,11 +195,14 @@ namespace GamePlayer
 
 		static string Describe(GameObject go)
 		{
-			string s = $"{go.transform.Path}: active={go.activeInHierarchy}";
+			string s = $"{go.transform.Path}: active={go.activeInHierarchy} position={go.transform.position}";
 			var text = go.GetComponents<TextMesh>().FirstOrDefault();
 			if (text != null) s += $" text=\"{text.text}\" color={text.color}";
 			var sprite = go.GetComponents<SpriteRenderer>().FirstOrDefault();
 			if (sprite != null) s += $" color={sprite.color}";
+			// The tagged children, such as a board column's cells.
+			foreach (Transform child in go.transform)
+				if (child.gameObject.tag != "Untagged") s += $"\n  {child.Path} tag={child.gameObject.tag} position={child.position}";
 			return s;
 		}
 

@@ -59,6 +59,17 @@ public class AddCoinPanel : MonoBehaviour
 
     public DwPanelOptions dwPanelOptions;
 
+    public static bool getPrise;//the free-coin ad was watched: Update opens windowGetCoin
+
+    void Update()
+    {
+        if (getPrise)
+        {
+            getPrise = false;
+            OpenWindowGetCoin(coinCostFree);
+        }
+    }
+
     public void OpenWindow()
     {
 

@@ -2797,7 +2797,15 @@ public partial class Control : MonoBehaviour
 				this.optionsUpPlane.addCoinPanel.textButFC.color = new Color(1f, 0.89f, 0.58f, 1f);
 				this.optionsUpPlane.addCoinPanel.butYesFC.sprite = this.spritePackage.butGreenSmall;
 				this.optionsUpPlane.addCoinPanel.iconMovie.color = new Color(1f, 1f, 1f, 1f);
-				PanelNow = Control.Window.None;
+				// The ad's finish (ID 7) opens the get-coin window; PanelNow stays CoinAddMode.
+				if (this.adsController.AdsRewardedIsReady())
+				{
+					this.adsController.ShowVideoRewardedAds(7);
+				}
+				else
+				{
+					this.optionsUpPlane.addCoinPanel.OpenWindowFail();
+				}
 				break;
 			case 6:
 				this.optionsUpPlane.addCoinPanel.butExitFC.color = new Color(1f, 1f, 1f, 1f);

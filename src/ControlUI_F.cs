@@ -386,9 +386,9 @@ public class ControlUI_F : MonoBehaviour {
 					// on ':'.
 					PlayerPrefs.SetString("Extract", ""+DATAForest.resCountResult+":"+DATAForest.expCountResult);
 					
-					// For questLevel 2 or any level above 4 no scene is loaded, so the fade stays
-					// complete and the screen stays black.
-					if(questionsMenu.questHelper.questLevel == 0 || questionsMenu.questHelper.questLevel == 1)
+					// For any questLevel above 4 no scene is loaded, so the fade stays complete and
+					// the screen stays black.
+					if(questionsMenu.questHelper.questLevel == 0 || questionsMenu.questHelper.questLevel == 1 || questionsMenu.questHelper.questLevel == 2)
 					{
 						PlayerPrefs.SetInt("Transition", 1);
 						PlayerPrefs.SetInt("QuestHelper", (int)questionsMenu.questHelper.IDcoreHelp);

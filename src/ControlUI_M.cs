@@ -379,12 +379,13 @@ public class ControlUI_M : MonoBehaviour
 						":",
 						DATAMine.expCountResult
 					}));
-					// Only quest levels 0, 1, 2 and 4 load a scene. Any other level saves
-					// everything but stays in the mine with the screen faded.
+					// Only quest levels 0 to 4 load a scene. Any other level saves everything but
+					// stays in the mine with the screen faded.
 					switch (this.questionsMenu.questHelper.questLevel)
 					{
 					case 0:
 					case 1:
+					case 3:
 						PlayerPrefs.SetInt("Transition", 1);
 						PlayerPrefs.SetInt("QuestHelper", (int)this.questionsMenu.questHelper.IDcoreHelp);
 						Application.LoadLevel("MainMap");

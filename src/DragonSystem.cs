@@ -261,7 +261,7 @@ public class DragonSystem : MonoBehaviour
 	
 	public FireBuilding fireBuilding;  // Огонь на зданиях
 	
-	public enum Stage_Burn : byte { UnBurn = 0, Repearing = 1, Burn = 2 }
+	public enum Stage_Burn : byte { UnBurn = 0, Repearing = 1 }
 
 	public static byte build_burn_kirpZavod = 0;
 	public static byte build_burn_ribak = 0;

@@ -38,8 +38,6 @@ public class FontMenu : MonoBehaviour
 			//VKpanelControl: окна входа, профиля и приглашения друзей
 			forMenuAboutTXT[8] = "ВКонтакте";
 			forMenuAboutTXT[9] = "Войди через ВКонтакте\nи получи 200 монет!";
-			// No caller reads slot 10.
-			forMenuAboutTXT[10] = string.Empty;
 			forMenuAboutTXT[11] = "Отмена";
 			forMenuAboutTXT[12] = "Войти";
 			forMenuAboutTXT[13] = "Выйти";
@@ -76,7 +74,6 @@ public class FontMenu : MonoBehaviour
 
 			forMenuAboutTXT[8] = "VKontakte";
 			forMenuAboutTXT[9] = "Log in with VKontakte\nand get 200 coins!";
-			forMenuAboutTXT[10] = string.Empty;
 			forMenuAboutTXT[11] = "Cancel";
 			forMenuAboutTXT[12] = "Log in";
 			forMenuAboutTXT[13] = "Log out";

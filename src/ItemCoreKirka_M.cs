@@ -345,6 +345,7 @@ public class ItemCoreKirka_M : MonoBehaviour {
 		timeNow					= 0f;
 		
 		DATAMine.itemKirkaStrenght	= numberClick[DATAMine.itemKirka - 1];
+		ControlUI_M.upgradePersent = true;
 		
 		/// Сохраняем изменения со сбросом времени
 		DATAMine.SaveItem ();
@@ -363,6 +364,7 @@ public class ItemCoreKirka_M : MonoBehaviour {
 		
 		/// Новое количество кликов
 		DATAMine.itemKirkaStrenght	= numberClick[DATAMine.itemKirka - 1];
+		ControlUI_M.upgradePersent = true;
 
 		/// Активация кнопки покупки
 		///  30 - максимальная отметка предмета

@@ -883,6 +883,7 @@ public class ItemCoreLopata_M : MonoBehaviour
         // A finished repair restores the full click count for the current level, whatever was left
         // before.
         DATAMine.itemLopataStrenght = numberClick[DATAMine.itemLopata - 1];
+        ControlUI_M.upgradePersent = true;
         // The change is saved right away so a restart does not repeat the repair.
         DATAMine.SaveItem();
     }
@@ -899,6 +900,7 @@ public class ItemCoreLopata_M : MonoBehaviour
         DATAMine.itemLopata++;
         // Strength is reset to the full click count of the new level, not added on.
         DATAMine.itemLopataStrenght = numberClick[DATAMine.itemLopata - 1];
+        ControlUI_M.upgradePersent = true;
 
         // After the last level the upgrade button must stay disabled.
         if (DATAMine.itemLopata == 30)

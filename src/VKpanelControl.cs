@@ -422,7 +422,6 @@ public class VKpanelControl : MonoBehaviour {
 		nameWindowsIn.text = fontMenu.forMenuAboutTXT[17];
 		buttonInInviteTx.text = fontMenu.forMenuAboutTXT[19];
 
-		inviteFriendsView.Start();
 		CalculateStrVisible();
 	}
 

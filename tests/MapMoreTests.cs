@@ -4,6 +4,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
+using static GameTests.GameRun;
 
 namespace GameTests
 {
@@ -12,28 +13,13 @@ namespace GameTests
 		static readonly string[] SellTwelveLogsForTwoStone = { "tap Market/textSale", "tap Market/butWood", "tap Market/textBuy",
 			"tap Market/butStone", "tap Market/butPlus", "tap Market/butPlus", "tap Market/butExchange" };
 
-		/// <summary>A save past the tutorial (completeDiscr 150, as Discription writes at its end), all built, on the map.</summary>
-		static GameRun OnMap(params (string key, object value)[] prefs)
-		{
-			var game = new GameRun();
-			PlayerPrefs.SetInt("completeDiscr", 150);
-			PlayerPrefs.SetString("buildAccess", "1:1:1:1:1:1:1:1:2:1:1:1:1:1:1:1:1:1:1:1:1:1:1:1:1:1");
-			PlayerPrefs.SetString("resourseAAccess", "1000:1000:1000:1000:1000:1000:1000:1000");
-			PlayerPrefs.SetString("resoursePAccess", "1000:1000:1000:1000:1000:1000:1000:1000:1000");
-			PlayerPrefs.SetString("levelCastle", "10:0"); // castle level 10 unlocks the treasure hunter and the casino
-			foreach (var p in prefs) if (p.value is int i) PlayerPrefs.SetInt(p.key, i); else PlayerPrefs.SetString(p.key, (string)p.value);
-			PlayerPrefs.Save();
-			game.Start();
-			game.Type("tap ControlMenu/buttonPlay", "wait 10");
-			// Arrays that the scene sized for its 17 resources (the stand-in gives an unsized array ten blanks).
-			var sp = UnityEngine.Object.FindObjectOfType<SundukPanel>();
-			sp.coreSundukDaily = Enumerable.Range(0, 17).Select(i => new GameObject("d" + i).GetComponent<CoreSundukDaily>()).ToArray();
-			var kp = UnityEngine.Object.FindObjectOfType<KladoiskatelPanel>();
-			kp.iconRes = Enumerable.Range(0, 17).Select(i => new GameObject("i" + i)).ToArray();
-			kp.textRes = Enumerable.Range(0, 17).Select(i => new GameObject("t" + i).GetComponent<TextMesh>()).ToArray();
-			Assert.Equal(Control.Window.GameMode, Control.PanelNow);
-			return game;
-		}
+		const string Built = "1:1:1:1:1:1:1:1:2:1:1:1:1:1:1:1:1:1:1:1:1:1:1:1:1:1";
+
+		/// <summary>The map on a save with all built, castle level 10 (it unlocks the treasure hunter and the casino),
+		/// 1000 of each resource and coin, and then the given keys.</summary>
+		static GameRun OnMap(params (string key, object value)[] prefs) => GameRun.OnMap(new (string, object)[] { ("buildAccess", Built),
+			("resourseAAccess", "1000:1000:1000:1000:1000:1000:1000:1000"), ("resoursePAccess", "1000:1000:1000:1000:1000:1000:1000:1000:1000"),
+			("levelCastle", "10:0") }.Concat(prefs).ToArray());
 
 		/// <summary>A tap on the building, then on its mini menu's info item, which opens the building's own panel.</summary>
 		static string[] Open(string building) => new[] { $"tap SystemBuild/{building}/ObjCollider", "tap BuildMiniMenu/plane2itemInfo" };
@@ -47,8 +33,13 @@ namespace GameTests
 			Assert.True(ItemCoreKirka.startUpgrading);
 			game.Type("tap KuznicaProduction/itemKirka/butSpeed", "wait 1");
 			Assert.Equal("2:1:1:1", PlayerPrefs.GetString("itemAccess"));
-			// Without the resources the coin price is offered; without the coins, the coin shop.
-			DATA.resLog = DATA.resStone = DATA.resClay = DATA.resMetalOre = DATA.resLumber = DATA.resBlock = DATA.resCoins = 0;
+		}
+
+		[Fact]
+		public void ForgeWithoutResourcesOffersTheCoinPriceAndWithoutCoinsTheShop()
+		{
+			using var game = OnMap(("resourseAAccess", "0:0:0:0:0:0:0:0"), ("resoursePAccess", "0:0:0:0:0:0:0:0:0"));
+			game.Type(Open("kuznica"));
 			game.Type("tap KuznicaProduction/itemAxe/butUpgrade", "tap KuznicaProduction/butUpgradeUpgrade", "show KuznicaProduction/upgradeLogNoRes",
 				"tap KuznicaProduction/butUpgradeUpgradeNR");
 			Assert.Contains("KuznicaProduction/upgradeLogNoRes: active=True", game.Output);
@@ -72,11 +63,11 @@ namespace GameTests
 		[Fact]
 		public void MarketTradesLogsForStoneAndRefusesWhatIsNotThere()
 		{
-			using var game = OnMap();
+			using var game = OnMap(("resourseAAccess", "17:1000:1000:1000:1000:1000:1000:1000"));
 			game.Type("tap DwPanelOptions/butMarket");
 			game.Type(SellTwelveLogsForTwoStone);
-			Assert.Equal("988:1002:1000:1000:1000:1000:1000:1000", PlayerPrefs.GetString("resourseAAccess"));
-			DATA.resLog = 5;
+			Assert.Equal("5:1002:1000:1000:1000:1000:1000:1000", PlayerPrefs.GetString("resourseAAccess"));
+			// Five logs left: twelve more are refused.
 			game.Type("tap Market/butPlus", "tap Market/butExchange");
 			Assert.Equal(5, DATA.resLog);
 		}
@@ -100,19 +91,20 @@ namespace GameTests
 		[Fact]
 		public void CasinoGameCreditsItsWinThenWaitsUntilCoinsOrAnAdReopenIt()
 		{
-			using var game = OnMap();
-			string[] play = { "tap Kazino/butGamePlayM", "wait 8", "tap GameSunduchki/sundukObject0", "wait 8", "tap GameSunduchki/butStartGameSunduchki", "wait 1" };
+			// Coins for one paid game (175) and no more.
+			using var game = OnMap(("resoursePAccess", "1000:1000:1000:1000:1000:1000:1000:1000:275"));
+			string[] play = { "tap Kazino/butGamePlayM", "wait 8", "tap GameSunduchki/sundukCRotation0/sundukObject0", "wait 8", "tap GameSunduchki/butStartGameSunduchki", "wait 1" };
 			game.Type(Open("kazino"));
 			game.Type(play);
 			Assert.Equal("10:30", PlayerPrefs.GetString("levelCastle"));
 			game.Type(Open("kazino"));
-			game.Type("wait 1", "show Kazino/time", "tap Kazino/butCoinsPlay");
-			Assert.Contains("Kazino/time: active=True text=\"2:59:5", game.Output);
-			Assert.Equal(825, DATA.resCoins);
+			game.Type("wait 1");
+			Assert.StartsWith("2:59:5", Scene<Kazino>().time.text);
+			game.Type("tap Kazino/butCoinsPlay");
+			Assert.Equal(100, DATA.resCoins);
 			Assert.False(Build_kazino.accessNoGame);
 			game.Type(play);
 			game.Type(Open("kazino"));
-			DATA.resCoins = 100;
 			game.Type("tap Kazino/butCoinsPlay");
 			Assert.Equal(Control.Window.CoinAddMode, Control.PanelNow);
 			game.Type("tap UpPanelOptions/butExit");
@@ -142,7 +134,7 @@ namespace GameTests
 			Assert.InRange(DATA.secondDailyPrize, 43190, 43200);
 			game.Type("tap SundukPanel/buttonSundukDaily", "wait 1", "tap SundukPanel/butMovieActive", "wait 2");
 			Assert.InRange(DATA.secondDailyPrize, 43200 - 14400 - 10, 43200 - 14400);
-			Assert.DoesNotContain(Engine.Errors, e => e is not System.Text.Json.JsonException);
+			Assert.Empty(Engine.Errors);
 		}
 
 		[Fact]
@@ -160,6 +152,20 @@ namespace GameTests
 			game.Start();
 			game.Type("tap ControlMenu/buttonPlay", "wait 3");
 			Assert.Equal(1, DATA.adsAccess);
+		}
+
+		[Fact]
+		public void FreeCoinsArePaidForAWatchedAdAndSaved()
+		{
+			using var game = OnMap();
+			game.Type("tap DwPanelOptions/butCoinFree", "tap AddCoinPanel/butYesFC", "wait 1");
+			Assert.Contains("CustomAds завершился! Id: 7", game.Output);
+			Assert.True(Scene<AddCoinPanel>().windowGetCoin.activeSelf);
+			game.Type("tap AddCoinPanel/butGet");
+			Assert.Equal(1100, DATA.resCoins);
+			Assert.Equal("1100", PlayerPrefs.GetString("resoursePAccess").Split(':')[8]);
+			Assert.Equal(Control.Window.GameMode, Control.PanelNow);
+			Assert.Empty(Engine.Errors);
 		}
 
 		[Fact]

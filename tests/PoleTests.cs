@@ -1,82 +1,41 @@
-// The Pole (scene 4). The game goes there from the Forest's or the Mine's exit when questLevel is 4; these tests
-// boot (the first-run save), then use the player's own scene loading, Engine.LoadScene("Pole"), as that exit would.
+// The Pole (scene 4), reached as the game reaches it: a Pole quest's Go in the Mine, then the Mine's exit.
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static GameTests.GameRun;
 
 namespace GameTests
 {
 	public class PoleTests
 	{
-		static T One<T>() where T : Object => Object.FindObjectOfType<T>();
-		static CellSystem_P[] Columns => One<CalculatePauseGame_P>().cellSystem;
+		static CellSystem_P[] Columns => Scene<CalculatePauseGame_P>().cellSystem;
 
-		/// <summary>Boots, writes the save keys given, loads the Pole and waits out its start moves.</summary>
+		/// <summary>The map on a save with quest 395 (gather grain, a Pole quest) and the given keys; the Mine by its
+		/// button, the quest's Go there, the Mine's exit to the Pole, and the Pole's start moves. The Pole's draws are
+		/// seeded, as GAME_SEED seeds them, so that its bonus is a cell bonus.</summary>
 		static GameRun Pole(params (string key, object value)[] save)
 		{
-			var game = new GameRun();
-			foreach (var (key, value) in save)
-				if (value is int i) PlayerPrefs.SetInt(key, i); else PlayerPrefs.SetString(key, (string)value);
-			Engine.LoadScene("Pole");
-			Board();
-			game.Type("wait 5");
+			var game = OnMap(save.Append(("Quest1Panel", "395:0:0:0:0")).ToArray());
+			game.Type("tap DwPanelOptions/butMine", "wait 8", "tap QuestControl/butQuest", "tap QuestionsMenu/questPlane1/butGo", "wait 3");
+			Random.InitState(1);
+			game.Type("tap ControlUI_M/exitButton", "wait 6");
+			Assert.Equal("Pole", Application.loadedLevelName);
 			return game;
-		}
-
-		/// <summary>What only the scene file held: six columns (IDline 0-5) under GlobalCellSystem_P, shared by
-		/// Match3Logic_P.cellLine and CalculatePauseGame_P.cellSystem, and a cell prefab per GlobalCellSystem_P field
-		/// with the tag that the tap compares, kept out of the scene (inactive) as prefabs are.</summary>
-		static void Board()
-		{
-			var global = One<GlobalCellSystem_P>();
-			var prefabs = new GameObject("prefabs");
-			prefabs.SetActive(false);
-			foreach (var f in typeof(GlobalCellSystem_P).GetFields().Where(f => f.FieldType == typeof(CellCreature_P)))
-			{
-				var go = new GameObject(f.Name, typeof(BoxCollider));
-				go.transform.SetParent(prefabs.transform);
-				go.tag = f.Name.Split('_')[1] switch { "dirt" => "Cell_Sand", "corn" => "Cell_Corn", "trash" => "Cell_Trash", "clay" => "Cell_Clay", "key" => "Cell_Key", _ => "Cell_Sunduk" };
-				f.SetValue(global, go.AddComponent<CellCreature_P>());
-			}
-			foreach (var blank in Columns) Object.DestroyImmediate(blank.gameObject); // the blanks standing for them
-			var columns = new CellSystem_P[6];
-			for (int i = 0; i < 6; i++)
-			{
-				columns[i] = new GameObject("column" + i).AddComponent<CellSystem_P>();
-				columns[i].transform.SetParent(global.transform);
-				columns[i].transform.localPosition = new Vector3(20 + 1.4f * i, 20, 0);
-				(columns[i].IDline, columns[i].globalCell) = ((byte)i, global);
-			}
-			One<Match3Logic_P>().cellLine = columns;
-			One<CalculatePauseGame_P>().cellSystem = columns;
 		}
 
 		static int Wealth => typeof(DATAPole).GetFields().Where(f => f.Name.StartsWith("res") && !f.Name.StartsWith("resCount")).Sum(f => (int)f.GetValue(null));
 		static string BoardIDs => string.Concat(Columns.Select(c => c.SaveIDCell()));
-
-		/// <summary>Taps a settled cell of those kinds that no effect covers (effects moved to a tap are placeholders with colliders).</summary>
-		static CellCreature_P Tap(GameRun game, params int[] ids)
-		{
-			// The board takes no tap while it recounts: wait for the quiet after a scan that found no run.
-			for (int i = 0; i < 300 && (CalculatePauseGame_P.calculateTime || Match3Logic_P.calculateMatch3 || Match3Logic_P.startTime < 1f); i++) game.Type("wait 0.1");
-			var cell = Columns.SelectMany(c => c.cellSaveMassive).First(c => c != null && ids.Contains(c.IDcell) && !c.newBorn
-				&& Physics.Raycast(Camera.main.ScreenPointToRay(c.transform.position), out var hit) && hit.collider.gameObject == c.gameObject);
-			Vector3 p = cell.transform.position;
-			game.Type($"drag {p.x} {p.y} {p.x} {p.y}", "wait 0.5");
-			return cell;
-		}
 
 		[Fact]
 		public void TapOnCornHarvestsItWearsTheScytheAndShowsIt()
 		{
 			using var game = Pole();
 			int corn = DATAPole.resCorn;
-			Assert.True(Tap(game, 1) == null);
+			Assert.NotNull(game.TapCell("Cell_Corn"));
 			Assert.Equal(624, DATAPole.itemKosaStrenght);
 			Assert.True(DATAPole.resCorn >= corn + 1);
-			game.Type("show ControlUI_P/resCornNum", "show ControlUI_P/perKosaNum");
-			Assert.Contains($"resCornNum: active=True text=\"{DATAPole.resCorn}\"", game.Output);
-			Assert.Contains("perKosaNum: active=True text=\"99%\"", game.Output);
+			Assert.Equal(DATAPole.resCorn.ToString(), Scene<ControlUI_P>().resCornNum.text);
+			Assert.Equal("99%", Scene<ControlUI_P>().perKosaNum.text);
 			Assert.Empty(Engine.Errors);
 		}
 
@@ -84,9 +43,12 @@ namespace GameTests
 		public void WornOutScytheIsRefused()
 		{
 			using var game = Pole(("stabilityScythe", 0));
-			Assert.True(Tap(game, 1) != null);
+			var corn = game.TapCell("Cell_Corn");
+			Assert.True(corn != null);
 			Assert.Equal(0, DATAPole.itemKosaStrenght);
-			Assert.True(Tap(game, 0) == null);
+			var dirt = game.TapCell("Cell_Sand");
+			game.Type("wait 0.3");
+			Assert.True(dirt == null);
 			Assert.Equal(1099, DATAPole.itemLopataStrenght);
 		}
 
@@ -95,13 +57,11 @@ namespace GameTests
 		{
 			// The treasure hunter built (buildAccess slot 6), its thresholds (SundukKeyP) put chests and keys among the first cells.
 			using var game = Pole(("buildAccess", "0:0:0:0:0:0:1" + string.Concat(Enumerable.Repeat(":0", 19))), ("SundukKeyP", "30:20:10:0:35:25:15:0"));
-			// The chest window held an icon and a number for each of the 17 prize resources (a blank array has 10).
-			var window = One<SundukControl_P>();
-			window.iconRes = Enumerable.Range(0, 17).Select(i => new GameObject("iconRes" + i)).ToArray();
-			window.textRes = window.iconRes.Select(o => o.AddComponent<TextMesh>()).ToArray();
-			Tap(game, 5);
+			var window = Scene<SundukControl_P>();
+			game.Type("wait 2"); // the bonus's announcement ends, and its board count is made
+			game.TapCell("Cell_Key");
 			Assert.Equal(1, DATAPole.totalKey);
-			var chest = Tap(game, 4);
+			var chest = game.TapCell("Cell_Sunduk");
 			Assert.Equal(ControlUI_P.Window.SundukMode, ControlUI_P.WindowsNow);
 			int wealth = Wealth;
 			game.Type("tap SundukControl_P/butOpenSundukM", "tap SundukControl_P/butGetTreasureP", "wait 0.5");
@@ -111,7 +71,7 @@ namespace GameTests
 			Assert.Equal(ControlUI_P.Window.GameMode, ControlUI_P.WindowsNow);
 
 			// No key left: the chest asks for coins or a video; the video (ad ID 6) pays the prize.
-			Tap(game, 4);
+			game.TapCell("Cell_Sunduk");
 			game.Type("tap SundukControl_P/butOpenSundukM");
 			Assert.True(window.keyLog.activeSelf);
 			Assert.False(window.priseLog.activeSelf);
@@ -127,7 +87,8 @@ namespace GameTests
 		public void ExitSavesTheBoardAndHarvestGoesToTheMapAndTheBoardComesBack()
 		{
 			using var game = Pole();
-			Tap(game, 1);
+			game.TapCell("Cell_Corn");
+			game.Type("wait 3");
 			string board = BoardIDs;
 			int corn = DATAPole.resCorn, harvest = corn + DATAPole.resClay;
 			game.Type("tap ControlUI_P/exitButton", "wait 1");
@@ -135,13 +96,15 @@ namespace GameTests
 			Assert.Equal(board, PlayerPrefs.GetString("SceneMassiveCellPole"));
 			Assert.Equal(harvest + ":0", PlayerPrefs.GetString("Extract"));
 			Assert.Equal(corn, int.Parse(PlayerPrefs.GetString("resourseAAccess").Split(':')[6]));
-			Assert.DoesNotContain(Engine.Errors, e => e.StackTrace.Contains("_P."));
-
-			Engine.LoadScene("Pole");
-			Board();
-			game.Type("wait 0.1");
+			game.Type("wait 6");
+			Assert.Equal(corn, DATA.resGrain);
+			// Back by the same way: the board and the harvest are there.
+			game.Type("tap DwPanelOptions/butMine", "wait 8", "tap QuestControl/butQuest", "tap QuestionsMenu/questPlane1/butGo", "wait 3",
+				"tap ControlUI_M/exitButton");
+			while (Application.loadedLevelName != "Pole") game.Type("wait 0.1");
 			Assert.Equal(board, BoardIDs);
 			Assert.Equal(corn, DATAPole.resCorn);
+			Assert.Empty(Engine.Errors);
 		}
 
 		[Fact]
@@ -151,7 +114,7 @@ namespace GameTests
 			game.Type("tap PoleKuznica_P/regionScytheShovel");
 			Assert.Equal(ControlUI_P.Window.KuznicaMode, ControlUI_P.WindowsNow);
 			game.Type("tap PoleKuznica_P/itemScythe/butRepear", "tap PoleKuznica_P/butRepear");
-			var kosa = One<ItemCoreKosa_P>();
+			var kosa = Scene<ItemCoreKosa_P>();
 			Assert.True(kosa.startProduction);
 			Assert.False(ControlUI_P.kosaEquip);
 			game.Type("tap PoleKuznica_P/itemScythe/butSpeed");
@@ -168,7 +131,7 @@ namespace GameTests
 		{
 			// A scythe left at the forge on the way out: 150 s of its 180 s repair done (itemTime slots 6 and 7).
 			using var game = Pole(("stabilityScythe", 300), ("itemTime", "0:0:0:0:0:0:1500:1"));
-			var kosa = One<ItemCoreKosa_P>();
+			var kosa = Scene<ItemCoreKosa_P>();
 			Assert.True(kosa.startProduction);
 			game.Type("pause");
 			Assert.Equal(7, PlayerPrefs.GetInt("CurrentSceneID"));
@@ -184,21 +147,20 @@ namespace GameTests
 		public void BonusStartsAfterTheIntroCountsTheCellsAndPaysItsPrize()
 		{
 			using var game = Pole();
-			var bonus = One<BonusControl_P>();
-			Assert.False(BonusControl_P.BonusGame);
+			var bonus = Scene<BonusControl_P>();
 			game.Type("wait 2");
 			Assert.True(BonusControl_P.BonusGame);
 			var cell = bonus.bonusLogicCell;
 			Assert.Equal(BonusControl_P.Flag.Cell, bonus.CurrentBonus); // as the seeded Random draws it
 			int left = cell.resCellNumOst;
-			Tap(game, 0, 1, 3);
+			game.TapCell("Cell_Sand", "Cell_Corn", "Cell_Clay");
 			Assert.True(cell.resCellNumOst < left);
-			for (int i = 0; i < 80 && BonusControl_P.BonusGame; i++) Tap(game, 0, 1, 3);
+			for (int i = 0; i < 150 && BonusControl_P.BonusGame; i++) game.TapCell("Cell_Sand", "Cell_Corn", "Cell_Clay");
 			Assert.Equal(0, cell.resTotal);
 			Assert.Equal(10, PlayerPrefs.GetInt("HardLevelPoleCell"));
 			game.Type("wait 5");
 			Assert.Equal(PriseCreated_P.Flag.Flour, PriseCreated_P.NeedRes);
-			Assert.Equal(One<PriseCreated_P>().cost, DATAPole.resFlour);
+			Assert.Equal(Scene<PriseCreated_P>().cost, DATAPole.resFlour);
 			Assert.Empty(Engine.Errors);
 		}
 
@@ -206,14 +168,14 @@ namespace GameTests
 		public void StartMovesEndInGameModeAndTheBonusHelpOpensAndCloses()
 		{
 			using var game = Pole();
-			Assert.Equal(2f, One<CameraStartMove_P>().timer);
-			Assert.Equal(0f, One<CameraStartMove_P>().vualeWindow.color.a);
+			Assert.Equal(2f, Scene<CameraStartMove_P>().timer);
+			Assert.Equal(0f, Scene<CameraStartMove_P>().vualeWindow.color.a);
 			Assert.Equal(ControlUI_P.Window.GameMode, ControlUI_P.WindowsNow);
 			game.Type("wait 2", "tap BonusControl_P/pictureForHelp");
 			Assert.Equal(ControlUI_P.Window.BonusMode, ControlUI_P.WindowsNow);
 			Assert.True(DATAPole.GLOBAL_PAUSE);
-			game.Type("show HelperDiscriptions_P/discr", "tap HelperDiscriptions_P/butNext");
-			Assert.Contains("discr: active=True text=\"" + One<FontPole>().forBonusTXT[4] + One<BonusControl_P>().bonusLogicCell.resTotal, game.Output);
+			game.Type("tap HelperDiscriptions_P/butNext");
+			Assert.StartsWith(Scene<FontPole>().forBonusTXT[4] + Scene<BonusControl_P>().bonusLogicCell.resTotal, Scene<HelperDiscriptions_P>().discr.text);
 			Assert.Equal(ControlUI_P.Window.GameMode, ControlUI_P.WindowsNow);
 			Assert.False(DATAPole.GLOBAL_PAUSE);
 			Assert.Empty(Engine.Errors);

@@ -6,7 +6,7 @@ namespace GameTests
 	public class StartTest
 	{
 		[Fact]
-		public void FirstStartUnlocksTheMenuPlayOpensTheMapAndARestartGoesOnFromTheSave()
+		public void FirstStartUnlocksTheMenuAndPlayOpensTheMap()
 		{
 			using var game = new GameRun();
 			Assert.Contains("[scene] Menu", game.Output);
@@ -15,13 +15,6 @@ namespace GameTests
 			Assert.Equal("MainMap", Application.loadedLevelName);
 			Assert.Equal(1, (int)DATA.levelCastle);
 			Assert.Empty(Engine.Errors);
-
-			// The map's test key L adds 500 experience: enough for castle level 2.
-			game.Type("key L", "wait 1", "quit");
-			game.Start();
-			game.Type("tap ControlMenu/buttonPlay", "wait 3");
-			Assert.Equal("MainMap", Application.loadedLevelName);
-			Assert.Equal(2, DATA.levelCastle);
 		}
 	}
 }

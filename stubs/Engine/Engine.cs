@@ -1,4 +1,4 @@
-// Stand-in for the Unity player's runtime (not a Unity API): the frame loop and its messages, Invoke timers,
+// Stand-in for the Unity player's runtime (not a Unity API): the frame loop and its messages, timers,
 // coroutines, Instantiate and Destroy, and scene loading. Unity would fill each script's serialized fields from
 // the scene file; there are no scene files, so a loaded scene gets one GameObject per script of its table and
 // every serialized field still null gets a blank placeholder (see ../../../shared/DESIGN.md).
@@ -23,13 +23,15 @@ namespace UnityEngine
 		public static readonly List<Exception> Errors = new List<Exception>();
 		public const float FrameTime = 1f / 30f;
 		public const int ArrayLength = 10;
-		static readonly bool Trace = Environment.GetEnvironmentVariable("GAME_TRACE") == "1";
+		/// <summary>The length that the scene gave an array field ("Type.field"), where a job needs more than ArrayLength.</summary>
+		public static Dictionary<string, int> ArraySizes = new Dictionary<string, int>();
+		/// <summary>Sets what the loaded scene (by name) held beyond the blanks, before its scripts wake.</summary>
+		public static Action<string> SceneLoaded;
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		static readonly Dictionary<Type, MonoBehaviour> sceneScripts = new Dictionary<Type, MonoBehaviour>();
 		static readonly Dictionary<(Type, string), MonoBehaviour> blankScripts = new Dictionary<(Type, string), MonoBehaviour>();
-		static readonly List<(MonoBehaviour mb, string method, float at, float repeat)> invokes = new List<(MonoBehaviour, string, float, float)>();
 		static readonly List<(Action action, float at, int frame)> later = new List<(Action, float, int)>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<(Object obj, float at)> toDestroy = new List<(Object, float)>();
@@ -60,7 +62,6 @@ namespace UnityEngine
 		{
 			var m = Method(mb.GetType(), name);
 			if (m == null) return null;
-			if (Trace) Console.Error.WriteLine($"{Time.frameCount} {mb.GetType().Name}.{name}");
 			try
 			{
 				object r = m.Invoke(mb, m.GetParameters().Length == 0 ? null : args.Length > 0 ? args : new object[] { null });
@@ -76,11 +77,6 @@ namespace UnityEngine
 			Errors.Add(ex);
 			string key = where + ex.GetType() + ex.Message + ex.StackTrace?.Split('\n')[0];
 			if (printed.Add(key)) Log($"Exception in {where}: {ex.GetType().Name}: {ex.Message}\n{ex.StackTrace}");
-		}
-
-		internal static void Send(GameObject go, string method)
-		{
-			foreach (var mb in go.components.OfType<MonoBehaviour>().ToList()) Call(mb, method);
 		}
 
 		static bool Live(MonoBehaviour mb) => !mb.destroyed && !mb.dormant && mb.enabled && mb.gameObject.activeInHierarchy;
@@ -123,10 +119,6 @@ namespace UnityEngine
 		/// <summary>Runs the action on a later frame, once the delay (in real time) has passed.</summary>
 		public static void Later(Action action, float delaySeconds = 0f) => later.Add((action, Time.realtimeSinceStartup + delaySeconds, Time.frameCount));
 
-		internal static void AddInvoke(MonoBehaviour mb, string method, float time, float repeat) => invokes.Add((mb, method, Time.time + time, repeat));
-		internal static void CancelInvoke(MonoBehaviour mb, string method) => invokes.RemoveAll(i => i.mb == mb && (method == null || i.method == method));
-		internal static bool IsInvoking(MonoBehaviour mb, string method) => invokes.Any(i => i.mb == mb && i.method == method);
-
 		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
 		{
 			var c = new Coroutine(mb, routine);
@@ -137,8 +129,7 @@ namespace UnityEngine
 		internal static void StopCoroutine(MonoBehaviour mb, object which)
 		{
 			foreach (var c in coroutines.Where(c => c.owner == mb))
-				if (which == null || which == (object)c || c.stack.Contains(which as IEnumerator)
-					|| which is string s && c.stack.Last().GetType().Name.Contains("<" + s + ">"))
+				if (which == null || which == (object)c)
 					c.done = true;
 		}
 
@@ -156,7 +147,6 @@ namespace UnityEngine
 				if (y is IEnumerator nested) { c.stack.Push(nested); continue; }
 				if (y is Coroutine other) { c.waiting = other; return; }
 				c.waiting = y;
-				c.resumeAt = y is WaitForSeconds w ? Time.time + w.seconds : 0f;
 				return;
 			}
 		}
@@ -168,7 +158,6 @@ namespace UnityEngine
 				if (c.done || c.owner.destroyed || !c.owner.gameObject.activeInHierarchy) { c.done = true; continue; }
 				bool eof = c.waiting is WaitForEndOfFrame;
 				if (eof != endOfFrame) continue;
-				if (c.waiting is WaitForSeconds && Time.time < c.resumeAt) continue;
 				if (c.waiting is Coroutine other && !other.done) continue;
 				if (c.waiting is WWW www && !www.isDone) continue;
 				Advance(c);
@@ -186,14 +175,6 @@ namespace UnityEngine
 				if (!mb.started && mb.awoken && Live(mb)) { mb.started = true; Call(mb, "Start"); }
 			foreach (var mb in behaviours.ToList())
 				if (mb.started && Live(mb)) Call(mb, "Update");
-			foreach (var i in invokes.ToList())
-			{
-				if (i.at > Time.time || !invokes.Contains(i)) continue;
-				invokes.Remove(i);
-				if (i.mb.destroyed) continue;
-				if (i.repeat >= 0) invokes.Add((i.mb, i.method, i.at + Math.Max(i.repeat, FrameTime), i.repeat));
-				if (Live(i.mb)) Call(i.mb, i.method);
-			}
 			foreach (var l in later.ToList())
 				if (l.at <= Time.realtimeSinceStartup && l.frame < Time.frameCount)
 				{
@@ -248,7 +229,6 @@ namespace UnityEngine
 				if (mb.awoken && mb.enabled && mb.gameObject.activeInHierarchy) Call(mb, "OnDisable");
 				if (mb.awoken) Call(mb, "OnDestroy");
 				behaviours.Remove(mb);
-				invokes.RemoveAll(i => i.mb == mb);
 			}
 			c.destroyed = true;
 		}
@@ -349,7 +329,6 @@ namespace UnityEngine
 			int index = scene is int i ? i : Scenes.FindIndex(s => s.name == (string)scene);
 			if (index < 0 || index >= Scenes.Count) { Log($"Scene '{scene}' couldn't be loaded: it is not in the scene table"); return; }
 			foreach (var go in objects.Where(o => o.transform.parent == null && !o.keepOnLoad).ToList()) DestroyNow(go);
-			invokes.RemoveAll(x => x.mb.destroyed);
 			coroutines.RemoveAll(c => c.owner.destroyed);
 			toDestroy.Clear();
 			sceneScripts.Clear();
@@ -368,6 +347,7 @@ namespace UnityEngine
 				created.Add(mb);
 			}
 			foreach (var mb in created) Fill(mb, mb.gameObject, new List<object> { mb });
+			SceneLoaded?.Invoke(Scenes[index].name);
 			loading = false;
 			foreach (var mb in behaviours.ToList()) if (!mb.awoken && mb.gameObject.activeInHierarchy) Wake(mb);
 		}
@@ -410,18 +390,18 @@ namespace UnityEngine
 					continue;
 				}
 				if (v != null && !(v is Object o && !o)) continue;
-				object made = Blank(f.FieldType, f.Name, host, chain);
+				object made = Blank(f.FieldType, f.Name, host, chain, true, ArraySizes.GetValueOrDefault(owner.GetType().Name + "." + f.Name, ArrayLength));
 				if (made != null) f.SetValue(owner, made);
 			}
 		}
 
-		static object Blank(Type t, string name, GameObject host, List<object> chain, bool shared = true)
+		static object Blank(Type t, string name, GameObject host, List<object> chain, bool shared = true, int length = ArrayLength)
 		{
 			if (t == typeof(string)) return "";
 			if (t.IsArray)
 			{
 				Type e = t.GetElementType();
-				var a = Array.CreateInstance(e, ArrayLength);
+				var a = Array.CreateInstance(e, length);
 				if (!e.IsValueType)
 					for (int i = 0; i < a.Length; i++) a.SetValue(Blank(e, name + i, host, chain, false), i);
 				return a;
@@ -478,7 +458,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (var go in objects.Where(o => o.transform.parent == null).ToList()) DestroyNow(go);
-			objects.Clear(); behaviours.Clear(); sceneScripts.Clear(); blankScripts.Clear(); invokes.Clear(); later.Clear();
+			objects.Clear(); behaviours.Clear(); sceneScripts.Clear(); blankScripts.Clear(); later.Clear();
 			coroutines.Clear(); toDestroy.Clear(); printed.Clear(); Errors.Clear();
 			pendingScene = null; LoadedLevel = -1;
 			Time.Reset(); Input.EndFrame();

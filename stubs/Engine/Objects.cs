@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 52, HideAndDontSave = 61 }
+	public enum HideFlags { HideInInspector = 2 }
 
 	public class Object
 	{
@@ -35,7 +35,6 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Engine.Clone(original, null, null, parent);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Engine.Clone(original, position, rotation, null);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Engine.Clone(original, position, rotation, parent);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, position, rotation, null);
 		public static void Destroy(Object obj, float t = 0f) => Engine.Destroy(obj, t);
 		public static void DestroyImmediate(Object obj) => Engine.DestroyNow(obj);
 		public static void DontDestroyOnLoad(Object obj)
@@ -45,7 +44,6 @@ namespace UnityEngine
 		}
 		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
 		public static Object FindObjectOfType(Type t) => Engine.FindObjects(t).FirstOrDefault();
-		public static T[] FindObjectsOfType<T>() where T : Object => Engine.FindObjects(typeof(T)).Cast<T>().ToArray();
 	}
 
 	public sealed class GameObject : Object
@@ -89,8 +87,6 @@ namespace UnityEngine
 			if (was != activeInHierarchy) Engine.ActiveChanged(this, value);
 		}
 
-		public bool CompareTag(string t) => tag == t;
-
 		public Component AddComponent(Type t)
 		{
 			var c = (Component)Activator.CreateInstance(t, true);
@@ -114,12 +110,6 @@ namespace UnityEngine
 		internal IEnumerable<Component> GetComponentsInChildren(Type t) =>
 			transform.Walk().SelectMany(x => x.gameObject.components).Where(c => !c.destroyed && t.IsInstanceOfType(c));
 		public T[] GetComponents<T>() => components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray();
-
-		public static GameObject Find(string path) => Engine.Find(path, activeOnly: true);
-		public static GameObject FindWithTag(string tag) => Engine.objects.FirstOrDefault(o => !o.destroyed && o.activeInHierarchy && o.tag == tag);
-		public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
-		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.objects.Where(o => !o.destroyed && o.activeInHierarchy && o.tag == tag).ToArray();
-		public void SendMessage(string method) => Engine.Send(this, method);
 	}
 
 	public class Component : Object
@@ -127,13 +117,9 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
 		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
-		public bool CompareTag(string t) => gameObject.tag == t;
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
-		public Component GetComponent(Type t) => gameObject.GetComponent(t);
 		public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
 		public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
-		public T[] GetComponents<T>() => gameObject.GetComponents<T>();
-		public void SendMessage(string method) => Engine.Send(gameObject, method);
 	}
 
 	public class Behaviour : Component
@@ -149,7 +135,6 @@ namespace UnityEngine
 				if (this is MonoBehaviour mb && gameObject != null && gameObject.activeInHierarchy) Engine.EnabledChanged(mb, value);
 			}
 		}
-		public bool isActiveAndEnabled => enabled && gameObject.activeInHierarchy;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -158,17 +143,8 @@ namespace UnityEngine
 
 		public static void print(object message) => Debug.Log(message);
 
-		public void Invoke(string method, float time) => Engine.AddInvoke(this, method, time, -1f);
-		public void InvokeRepeating(string method, float time, float repeatRate) => Engine.AddInvoke(this, method, time, repeatRate);
-		public void CancelInvoke() => Engine.CancelInvoke(this, null);
-		public void CancelInvoke(string method) => Engine.CancelInvoke(this, method);
-		public bool IsInvoking(string method) => Engine.IsInvoking(this, method);
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-		public Coroutine StartCoroutine(string method) => Engine.StartCoroutine(this, (IEnumerator)Engine.Call(this, method));
 		public void StopCoroutine(Coroutine routine) => Engine.StopCoroutine(this, routine);
-		public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutine(this, routine);
-		public void StopCoroutine(string method) => Engine.StopCoroutine(this, method);
-		public void StopAllCoroutines() => Engine.StopCoroutine(this, (object)null);
 	}
 
 	public sealed class Transform : Component, IEnumerable
@@ -194,7 +170,6 @@ namespace UnityEngine
 			if (worldPositionStays) { position = pos; rotation = rot; }
 		}
 		public Transform root => parentT == null ? this : parentT.root;
-		public int childCount => children.Count(c => !c.destroyed);
 		public Transform GetChild(int i) => children.Where(c => !c.destroyed).ElementAt(i);
 		public Transform Find(string path)
 		{
@@ -226,11 +201,6 @@ namespace UnityEngine
 			get => parentT == null ? localPosition : parentT.TransformPoint(localPosition);
 			set => localPosition = parentT == null ? value : parentT.InverseTransformPoint(value);
 		}
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
-		public Vector3 right => rotation * Vector3.right;
-		public Vector3 up => rotation * Vector3.up;
-		public Vector3 forward => rotation * Vector3.forward;
 
 		public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
 		public Vector3 InverseTransformPoint(Vector3 p)
@@ -238,11 +208,6 @@ namespace UnityEngine
 			Vector3 v = Quaternion.Inverse(rotation) * (p - position), s = lossyScale;
 			return new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z);
 		}
-		public void Translate(Vector3 v) => localPosition += localRotation * v;
-		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
-		public void Rotate(Vector3 e) => localRotation = localRotation * Quaternion.Euler(e);
-		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
-		public void LookAt(Transform target) => LookAt(target.position);
 		/// <summary>Turns the forward axis toward the point in the plane of the map (about z), as a 2D game needs.</summary>
 		public void LookAt(Vector3 p) { Vector3 d = p - position; if (d.magnitude > 0) rotation = Quaternion.Euler(0, 0, Mathf.Atan2(d.y, d.x) * Mathf.Rad2Deg); }
 
@@ -255,17 +220,9 @@ namespace UnityEngine
 		internal readonly MonoBehaviour owner;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal object waiting;
-		internal float resumeAt;
 		internal bool done;
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); }
 	}
 
-	public class YieldInstruction { }
-	public sealed class WaitForSeconds : YieldInstruction
-	{
-		internal readonly float seconds;
-		public WaitForSeconds(float seconds) { this.seconds = seconds; }
-	}
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
+	public sealed class WaitForEndOfFrame { }
 }

@@ -9,21 +9,15 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { Android, WindowsEditor, LinuxPlayer }
-	public enum SystemLanguage { English, Russian, Unknown }
+	public enum SystemLanguage { English, Russian }
 
 	public static class Application
 	{
 		public static int loadedLevel => Engine.LoadedLevel;
 		public static string loadedLevelName => Engine.LoadedLevelName;
 		public static void LoadLevel(string name) => Engine.RequestLoad(name);
-		public static void LoadLevel(int index) => Engine.RequestLoad(index);
 		public static void OpenURL(string url) => Debug.Log("[open url] " + url);
-		public static void Quit() => Debug.Log("[quit]");
 		public static SystemLanguage systemLanguage => SystemLanguage.English;
-		public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-		public static bool isEditor => false;
-		public static string persistentDataPath => Directory.GetCurrentDirectory();
 	}
 
 	public static class Time
@@ -31,10 +25,8 @@ namespace UnityEngine
 		static float scaled, unscaled;
 		public static float timeScale { get; set; } = 1f;
 		public static float deltaTime => Engine.FrameTime * timeScale;
-		public static float unscaledDeltaTime => Engine.FrameTime;
 		public static float time => scaled;
 		public static float realtimeSinceStartup => unscaled;
-		public static float fixedDeltaTime => Engine.FrameTime;
 		public static int frameCount { get; private set; }
 		internal static void Advance(float dt) { scaled += dt * timeScale; unscaled += dt; frameCount++; }
 		internal static void Reset() { scaled = unscaled = 0; frameCount = 0; timeScale = 1f; }
@@ -45,13 +37,10 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
 		public TouchPhase phase { get; set; }
-		public int fingerId { get; set; }
-		public int tapCount => 1;
 	}
 
-	public enum KeyCode { None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Escape, Space, Return, LeftControl, Mouse0 }
+	public enum KeyCode { I, L, O, LeftControl }
 
 	/// <summary>Set by the player each frame; one finger is the mouse, as Unity mirrors touches on a device.</summary>
 	public static class Input
@@ -64,17 +53,12 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int b) => b == 0 && down;
 		public static bool GetMouseButtonUp(int b) => b == 0 && up;
 		public static bool GetMouseButton(int b) => b == 0 && (held || down);
-		public static bool GetKeyDown(KeyCode k) => keysDown.Contains(k);
 		public static bool GetKeyUp(KeyCode k) => keysUp.Contains(k);
 		public static bool GetKey(KeyCode k) => keysDown.Contains(k);
-		public static bool GetKeyDown(string k) => false;
-		public static bool GetKeyUp(string k) => false;
-		public static bool GetKey(string k) => false;
 		public static int touchCount => held || down || up ? 1 : 0;
 		public static Touch GetTouch(int i) => new Touch
 		{
 			position = mouse,
-			deltaPosition = mouse - lastMouse,
 			phase = down ? TouchPhase.Began : up ? TouchPhase.Ended : mouse != lastMouse ? TouchPhase.Moved : TouchPhase.Stationary
 		};
 		public static Touch[] touches => touchCount == 0 ? new Touch[0] : new[] { GetTouch(0) };
@@ -109,16 +93,12 @@ namespace UnityEngine
 		static void Set(string key, object v) { Store[key] = JsonSerializer.SerializeToElement(v); dirty = true; }
 
 		public static void SetInt(string key, int v) => Set(key, v);
-		public static void SetFloat(string key, float v) => Set(key, new[] { v });
 		public static void SetString(string key, string v) => Set(key, v ?? "");
 		public static int GetInt(string key, int def = 0) =>
 			Store.TryGetValue(key, out var e) ? e.ValueKind == JsonValueKind.Number ? e.GetInt32() : 0 : def;
-		public static float GetFloat(string key, float def = 0f) =>
-			Store.TryGetValue(key, out var e) ? e.ValueKind == JsonValueKind.Array ? e[0].GetSingle() : 0f : def;
 		public static string GetString(string key, string def = "") =>
 			Store.TryGetValue(key, out var e) ? e.ValueKind == JsonValueKind.String ? e.GetString() : "" : def;
 		public static bool HasKey(string key) => Store.ContainsKey(key);
-		public static void DeleteKey(string key) { dirty |= Store.Remove(key); }
 		public static void DeleteAll() { Store.Clear(); dirty = true; Save(); }
 		public static void Save()
 		{
@@ -139,11 +119,7 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) => Engine.Log(message);
-		public static void LogWarning(object message) => Engine.Log(message);
 		public static void LogError(object message) => Engine.Log(message);
-		public static void LogException(Exception e) => Engine.Log(e);
-		public static void DrawRay(Vector3 a, Vector3 b, Color c) { }
-		public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
 	}
 
 	public static class Screen
@@ -172,12 +148,10 @@ namespace UnityEngine
 				float d = b.min.z - ray.origin.z;
 				if (d < 0 || d > best) continue;
 				best = d;
-				hit = new RaycastHit { collider = c, point = new Vector3(ray.origin.x, ray.origin.y, b.min.z), distance = d };
+				hit = new RaycastHit { collider = c, point = new Vector3(ray.origin.x, ray.origin.y, b.min.z) };
 			}
 			return hit.collider != null;
 		}
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) =>
-			Raycast(new Ray(origin, direction), out hit, maxDistance);
 	}
 
 	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
@@ -186,43 +160,31 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
 
 	/// <summary>WWW on a local file (file:// or a path) reads it; any other address can't be reached here and ends in an error.</summary>
-	public sealed class WWW : IDisposable
+	public sealed class WWW
 	{
-		public string url { get; }
 		/// <summary>As in Unity, a request is never done in the frame that made it: it is done from the next frame on.</summary>
 		public bool isDone => Time.frameCount > frame;
 		readonly int frame = Time.frameCount;
 		public string error { get; }
-		public byte[] bytes { get; } = new byte[0];
-		public string text => System.Text.Encoding.UTF8.GetString(bytes);
 		public Texture2D texture => error == null ? new Texture2D(2, 2) : null;
 		public WWW(string url)
 		{
-			this.url = url;
 			string path = url.StartsWith("file://") ? url.Substring(7) : url;
 			try
 			{
 				if (path.Contains("://")) throw new IOException("no network here: " + url);
-				bytes = File.ReadAllBytes(path);
+				File.ReadAllBytes(path);
 			}
 			catch (Exception e) { error = e.Message; }
 		}
-		public void Dispose() { }
 	}
 }
 
 namespace UnityEngine.SceneManagement
 {
-	public struct Scene
-	{
-		public string name => Engine.LoadedLevelName;
-		public int buildIndex => Engine.LoadedLevel;
-	}
 	public static class SceneManager
 	{
 		public static void LoadScene(string name) => Application.LoadLevel(name);
-		public static void LoadScene(int index) => Application.LoadLevel(index);
-		public static Scene GetActiveScene() => new Scene();
 	}
 }
 

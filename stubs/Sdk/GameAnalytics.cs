@@ -1,16 +1,12 @@
 // Stand-in for the GameAnalytics SDK (GameAnalyticsSDK), as src/Project/Script/Analytics/AnalyticsManager.cs
-// calls it. Each event is recorded in RecordedEvents and printed; nothing is sent anywhere.
+// calls it. Each event is printed; nothing is sent anywhere.
 // The SDK's enums (GAProgressionStatus...) are in src/GameAnalyticsSDK/Gameanalitycs.cs.
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace GameAnalyticsSDK
 {
 	public static class GameAnalytics
 	{
-		/// <summary>Every event sent, oldest first, e.g. "design Build:Koster:1". Tests may read and clear it.</summary>
-		public static readonly List<string> RecordedEvents = new List<string>();
-
 		public static void NewDesignEvent(string eventName)
 		{
 			Record("design " + eventName);
@@ -24,7 +20,6 @@ namespace GameAnalyticsSDK
 
 		static void Record(string line)
 		{
-			RecordedEvents.Add(line);
 			Debug.Log("GameAnalytics: " + line);
 		}
 	}

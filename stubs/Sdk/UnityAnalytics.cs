@@ -1,5 +1,5 @@
 // Stand-in for Unity Analytics (UnityEngine.Analytics), as src/SendAnalytics.cs calls it.
-// Each custom event is recorded in RecordedEvents and printed; nothing is sent anywhere.
+// Each custom event is printed; nothing is sent anywhere.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -9,15 +9,11 @@ namespace UnityEngine.Analytics
 
 	public static class Analytics
 	{
-		/// <summary>Every custom event sent, oldest first, e.g. "StartTutorial tutorialStart=1". Tests may read and clear it.</summary>
-		public static readonly List<string> RecordedEvents = new List<string>();
-
 		public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData)
 		{
 			string line = customEventName;
 			if (eventData != null && eventData.Count > 0)
 				line += " " + string.Join(" ", eventData.Select(p => p.Key + "=" + p.Value));
-			RecordedEvents.Add(line);
 			Debug.Log("Unity Analytics: " + line);
 			return AnalyticsResult.Ok;
 		}

@@ -250,8 +250,8 @@ namespace Project.Script.Ads.Excemple
         private void OnCustomAdsFinished(object[] args)
         {
             Debug.Log("CustomAds завершился! Id: " + IDvideo);
-            // Ids 1 to 6 each grant a different reward; 7 and unknown ids grant nothing but are
-            // still reset below.
+            // Ids 1 to 7 each grant a different reward; unknown ids grant nothing but are still
+            // reset below.
             switch (IDvideo)
             {
                 case 1:
@@ -289,6 +289,8 @@ namespace Project.Script.Ads.Excemple
                     ControlUI_P.WindowsNow = ControlUI_P.Window.SundukMode;
                     break;
                 case 7:
+                    AddCoinPanel.getPrise = true;
+                    Control.PanelNow = Control.Window.CoinAddMode;
                     break;
             }
 
