@@ -52,7 +52,8 @@ namespace GameTests
 		/// <summary>Starts the game again on the same save, as after a quit.</summary>
 		public void Start()
 		{
-			// A new process starts with the buildings' static flags cleared; the tests share one process.
+			// A new process starts with the statics cleared (the buildings' flags, the ad-free state); the tests share one.
+			DATA.adsAccess = 0;
 			Build_lesopilka.Reset();
 			Build_ribak.Reset();
 			Build_kuznica.Reset();

@@ -1,4 +1,4 @@
-// Issue 7: the main map's forge, market, quests, casino, treasure hunter, daily chest, ads, coin shop, level, messages.
+// The main map's forge, market, quests, casino, treasure hunter, daily chest, ads, free and bought coins, level, messages.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -148,7 +148,6 @@ namespace GameTests
 			finally { StandInStoreController.StandInAnswersPaid = false; }
 			Assert.Equal(29500, DATA.resCoins);
 			game.Type("quit");
-			DATA.adsAccess = 0; // a new start of the app has fresh statics
 			game.Start();
 			game.Type("tap ControlMenu/buttonPlay", "wait 3");
 			Assert.Equal(1, DATA.adsAccess);
