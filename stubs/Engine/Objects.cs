@@ -31,8 +31,6 @@ namespace UnityEngine
 
 		internal Object ShallowCopy() => (Object)MemberwiseClone();
 
-		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, null, null);
-		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Engine.Clone(original, null, null, parent);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Engine.Clone(original, position, rotation, null);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Engine.Clone(original, position, rotation, parent);
 		public static void Destroy(Object obj, float t = 0f) => Engine.Destroy(obj, t);
@@ -106,7 +104,6 @@ namespace UnityEngine
 		}
 		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 		public T GetComponentInChildren<T>() => (T)(object)GetComponentsInChildren(typeof(T)).FirstOrDefault();
-		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren(typeof(T)).Cast<T>().ToArray();
 		internal IEnumerable<Component> GetComponentsInChildren(Type t) =>
 			transform.Walk().SelectMany(x => x.gameObject.components).Where(c => !c.destroyed && t.IsInstanceOfType(c));
 		public T[] GetComponents<T>() => components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray();
@@ -119,7 +116,6 @@ namespace UnityEngine
 		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 		public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
-		public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
 	}
 
 	public class Behaviour : Component
