@@ -16,11 +16,18 @@ namespace GameTests
 		static GameRun Pole(params (string key, object value)[] save)
 		{
 			var game = OnMap(save.Append(("Quest1Panel", "395:0:0:0:0")).ToArray());
-			game.Type("tap DwPanelOptions/butMine", "wait 8", "tap QuestControl/butQuest", "tap QuestionsMenu/questPlane1/butGo", "wait 3");
-			Random.InitState(1);
-			game.Type("tap ControlUI_M/exitButton", "wait 6");
+			ToPole(game);
+			game.Type("wait 6");
 			Assert.Equal("Pole", Application.loadedLevelName);
 			return game;
+		}
+
+		/// <summary>From the map: the Mine by its button, quest 395's Go there, and the Mine's exit, typed.</summary>
+		static void ToPole(GameRun game)
+		{
+			game.Type("tap DwPanelOptions/butMine", "wait 8", "tap QuestControl/butQuest", "tap QuestionsMenu/questPlane1/butGo", "wait 3");
+			Random.InitState(1);
+			game.Type("tap ControlUI_M/exitButton");
 		}
 
 		static int Wealth => typeof(DATAPole).GetFields().Where(f => f.Name.StartsWith("res") && !f.Name.StartsWith("resCount")).Sum(f => (int)f.GetValue(null));
@@ -99,8 +106,7 @@ namespace GameTests
 			game.Type("wait 6");
 			Assert.Equal(corn, DATA.resGrain);
 			// Back by the same way: the board and the harvest are there.
-			game.Type("tap DwPanelOptions/butMine", "wait 8", "tap QuestControl/butQuest", "tap QuestionsMenu/questPlane1/butGo", "wait 3",
-				"tap ControlUI_M/exitButton");
+			ToPole(game);
 			while (Application.loadedLevelName != "Pole") game.Type("wait 0.1");
 			Assert.Equal(board, BoardIDs);
 			Assert.Equal(corn, DATAPole.resCorn);

@@ -390,7 +390,8 @@ namespace UnityEngine
 					continue;
 				}
 				if (v != null && !(v is Object o && !o)) continue;
-				object made = Blank(f.FieldType, f.Name, host, chain, true, ArraySizes.GetValueOrDefault(owner.GetType().Name + "." + f.Name, ArrayLength));
+				int length = f.FieldType.IsArray ? ArraySizes.GetValueOrDefault(owner.GetType().Name + "." + f.Name, ArrayLength) : ArrayLength;
+				object made = Blank(f.FieldType, f.Name, host, chain, true, length);
 				if (made != null) f.SetValue(owner, made);
 			}
 		}
