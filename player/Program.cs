@@ -73,7 +73,15 @@ namespace GamePlayer
 			// Each quest's prize button was hidden until QuestionCore.ShowButPrize shows it.
 			foreach (var plane in new[] { quests?.questPlane1, quests?.questPlane2, quests?.questPlane3 }.Where(p => p != null))
 				plane.butGetPrise.gameObject.SetActive(false);
-			if (scene == "MainMap")
+			if (scene == "Menu")
+			{
+				// The friends list stood on the VK window's friends page, hidden until OpenFriend shows it, so that its
+				// Start (the one friends request) ran the first time the page opened, after a login.
+				var vk = UnityEngine.Object.FindObjectOfType<VKpanelControl>();
+				UnityEngine.Object.FindObjectOfType<Assets.Project.Script.MainMap.Vk.InviteFriendsView>().transform.SetParent(vk.panelFriends.transform);
+				vk.panelFriends.SetActive(false);
+			}
+			else if (scene == "MainMap")
 			{
 				// The tutorial's mine entrance, found by its name (ChooseBuild, page 10).
 				new GameObject("Mine", typeof(BoxCollider)).transform.position = new Vector3(-20, -20, 0);
@@ -90,6 +98,10 @@ namespace GamePlayer
 			else if (scene is "Forest" or "Mine" or "Pole")
 			{
 				quests.LocationNow = Enum.Parse<QuestionsMenu.Location>(scene);
+				// The combo's x1 picture alone showed until ComboLogic.SetPicture first runs.
+				var combo = UnityEngine.Object.FindObjectOfType<ComboLogic>();
+				combo.x2picture.SetActive(false);
+				combo.x3picture.SetActive(false);
 				Board(scene[0].ToString());
 			}
 		}
