@@ -287,9 +287,9 @@ public class BonusControl_P : MonoBehaviour {
 				SoundSystem_Pole.mainChoiceSource.Play();
 			}
 		}
-		// Release acts on the button remembered at press time. Case 1 also clears showPanelHelp so
-		// the countdown resumes; case 2 unpauses without touching it; case 3 only hides the window
-		// and leaves the pause and window state alone.
+		// Release acts on the button remembered at press time. Cases 1 and 2 also clear
+		// showPanelHelp so the countdown resumes; case 3 only hides the window and leaves the pause
+		// and window state alone.
 		if(Input.GetMouseButtonUp(0)) {
 			switch(butSelected) {
 			case 1:
@@ -304,6 +304,7 @@ public class BonusControl_P : MonoBehaviour {
 				this.discriptionBonus.butNext.sprite = this.discriptionBonus.butNoClick;
 				this.discriptionBonus.butName.GetComponent<MeshRenderer>().materials[0].color = new Color(1f, 0.898f, 0.58f, 1f);
 				DATAPole.GLOBAL_PAUSE = false;
+				showPanelHelp = false;
 				this.discriptionBonus.HideWindow();
 				ControlUI_P.WindowsNow = ControlUI_P.Window.GameMode;
 				break;
