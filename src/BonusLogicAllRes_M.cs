@@ -97,7 +97,7 @@ public class BonusLogicAllRes_M : MonoBehaviour {
     {
         //set start spawn res
         hardLevel = PlayerPrefs.GetInt("HardLevelMineAllRes"); //его нужно вызвать перед ShortInit - рассчет
-        // Seven chances in the order sand, stone, clay, then the values used for metal ore, coal,
+        // Seven chances in the order sand, stone, clay, then the values used for coal, metal ore,
         // gold ore and diamond thresholds. Their sum should be 100 so every roll from 1..100 can
         // land.
         byte[] resChanceMassive;
@@ -141,6 +141,7 @@ public class BonusLogicAllRes_M : MonoBehaviour {
                 break;
         }
         ShortInitStep1(resChanceMassive);
+        resSandNum = resClayNum = resStoneNum = resCoalNum = resMetalOreNum = resGoldOreNum = resDiamondNum = 0;
         // ShortInitStep3 copies the counts made here into the remaining-count fields, so the count
         // must come first.
         CalculateResArea(); //этот метод должен идти после ShortInitStep1(resChanceMassive);
@@ -440,8 +441,8 @@ public class BonusLogicAllRes_M : MonoBehaviour {
         resSand = resChance[0];
         resStone = (byte)(resChance[1] + resSand);
         resClay = (byte)(resChance[2] + resStone);
-        resMetalOre = (byte)(resChance[3] + resClay);
-        resCoal = (byte)(resChance[4] + resMetalOre);
+        resMetalOre = (byte)(resChance[4] + resClay);
+        resCoal = (byte)(resChance[3] + resMetalOre);
         resGoldOre = (byte)(resChance[5] + resCoal);
         resDiamond = (byte)(resChance[6] + resGoldOre);
 
