@@ -850,8 +850,8 @@ public class BonusLogicAllRes_P : MonoBehaviour {
 			}
 		}
 
-		if (exitAnim) animationRes = false;
-		if (toMove) hideResource = true;
+		if (toMove) animationRes = false;
+		if (exitAnim) hideResource = true;
 	}
 	
 	//------------------------------------------------------------
