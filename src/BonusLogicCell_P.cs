@@ -389,7 +389,7 @@ public class BonusLogicCell_P : MonoBehaviour {
 			{
 				resTime += Time.deltaTime * 3f;
 				if (resTime >= 1f) {
-					toMove = true;
+					exitAnim = true;
 				}
 				break;
 			}
