@@ -225,16 +225,16 @@ public class BonusLogicRes_M : MonoBehaviour {
 		{
 			phase = 1;
 		}
-		// The chance table becomes cumulative thresholds in the order sand, stone, clay, metal
-		// ore, coal, gold ore, diamond. Index 1 feeds stone and index 2 feeds clay, which is not
+		// The chance table becomes cumulative thresholds in the order sand, stone, clay, coal,
+		// metal ore, gold ore, diamond. Index 1 feeds stone and index 2 feeds clay, which is not
 		// the enum order. For example, {45, 30, 25, ...} gives 45, 75, 100, so a roll of 1..45
 		// picks sand, 46..75 stone and 76..100 clay.
 		resSand = resChance[0];
 		resStone = (byte)(resChance[1]+resSand);
 		resClay = (byte)(resChance[2]+resStone);
-		resMetalOre = (byte)(resChance[3]+resClay);
-		resCoal = (byte)(resChance[4]+resMetalOre);
-		resGoldOre = (byte)(resChance[5]+resCoal);
+		resCoal = (byte)(resChance[3]+resClay);
+		resMetalOre = (byte)(resChance[4]+resCoal);
+		resGoldOre = (byte)(resChance[5]+resMetalOre);
 		resDiamond = (byte)(resChance[6]+resGoldOre);
 		//Выбор имён, ресурсов
 		for (int i = 0; i < phase; i++)
@@ -244,27 +244,27 @@ public class BonusLogicRes_M : MonoBehaviour {
 			{
 				resSandGate = true;
 			}
-			else if (Chance <= resStone && !resStoneGate)
+			else if (Chance > resSand && Chance <= resStone && !resStoneGate)
 			{
 				resStoneGate = true;
 			}
-			else if (Chance <= resClay && !resClayGate)
+			else if (Chance > resStone && Chance <= resClay && !resClayGate)
 			{
 				resClayGate = true;
 			}
-			else if (Chance <= resMetalOre && !resMetalOreGate)
+			else if (Chance > resCoal && Chance <= resMetalOre && !resMetalOreGate)
 			{
 				resMetalOreGate = true;
 			}
-			else if (Chance <= resCoal && !resCoalGate)
+			else if (Chance > resClay && Chance <= resCoal && !resCoalGate)
 			{
 				resCoalGate = true;
 			}
-			else if (Chance <= resGoldOre && !resGoldOreGate)
+			else if (Chance > resMetalOre && Chance <= resGoldOre && !resGoldOreGate)
 			{
 				resGoldOreGate = true;
 			}
-			else if (Chance <= resDiamond && !resDiamondGate)
+			else if (Chance > resGoldOre && Chance <= resDiamond && !resDiamondGate)
 			{
 				resDiamondGate = true;
 			}
