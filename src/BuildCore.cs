@@ -1118,6 +1118,10 @@ public class BuildCore : MonoBehaviour
                 discrB.text = fontMainMap.forMenuBuildingCoreTXT[27] + resGet + fontMainMap.forMenuBuildingCoreTXT[58] + resNeed1 + fontMainMap.forMenuBuildingCoreTXT[59] + timeWork + fontMainMap.forMenuBuildingCoreTXT[69];
                 break;
 
+            case (19):
+                discrB.text = string.Empty;
+                break;
+
             case (20):
                 discrB.text = fontMainMap.forMenuBuildingCoreTXT[27] + resGet + fontMainMap.forMenuBuildingCoreTXT[60] + resNeed1 + fontMainMap.forMenuBuildingCoreTXT[61] + timeWork + fontMainMap.forMenuBuildingCoreTXT[69];
                 break;
