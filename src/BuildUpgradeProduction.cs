@@ -819,8 +819,12 @@ public class BuildUpgradeProduction : MonoBehaviour {
 
 				if (!prodCompl) {
 
-					ribakGroupProd.resComp.SetActive (true);
+					ribakGroupProd.resYes.SetActive (yesNo);
+					ribakGroupProd.resNo.SetActive (!yesNo);
+					ribakGroupProd.resComp.SetActive (false);
 				} else {
+					ribakGroupProd.resYes.SetActive (false);
+					ribakGroupProd.resNo.SetActive (false);
 
 
 					ribakGroupProd.resComp.SetActive (true);
