@@ -83,7 +83,7 @@ public class Build_kazino : MonoBehaviour
     }
     public int[] GetResourseForRepear()
     {
-        // Defaults to twelve zeros, so a level with no case here (3 and above) asks for nothing
+        // Defaults to twelve zeros, so a level with no case here (above 3) asks for nothing
         // and every resource check passes.
         int[] ReSourse = new int[12];
 
@@ -97,6 +97,7 @@ public class Build_kazino : MonoBehaviour
                 break;
 
             case 2:
+            case 3:
                 ReSourse = new int[12] { 225, 60, 280, 75, 195, 0, 0, 0, 0, 0, 0, 0 };
                 break;           
         }
