@@ -499,11 +499,12 @@ public class CellSystem_F : MonoBehaviour
 
             // Shifts the array down past the gap. Example: slot 2 empty gives slots 3,4,5 moving
             // to 2,3,4, and slot 5 is then refilled.
-            for (int i = trash; i < 5; i++)
+            for (int i = trash, k = trash; i < 6; i++)
             {
-                if ((i + existDelete) < 6)
+                if (cellSaveMassive[i] != null)
                 {
-                    cellSaveMassive[i] = cellSaveMassive[i + existDelete];
+                    cellSaveMassive[k] = cellSaveMassive[i];
+                    k = k + 1;
                 }
             }
             // Slots from 6 - existDelete up to 5 get fresh tiles that spawn at 8.4 and drop in.
