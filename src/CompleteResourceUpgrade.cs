@@ -62,6 +62,7 @@ public class CompleteResourceUpgrade : MonoBehaviour {
 
 
 	bool collectedResKoster = false;
+	Transform anchorKoster;
 	float timerKoster;
 	byte stepTimerKoster;
 	byte IDMaterial1, IDMaterial2, IDMaterial3;
@@ -84,16 +85,16 @@ public class CompleteResourceUpgrade : MonoBehaviour {
 			if (timerKoster <= 0f) {
 				switch (stepTimerKoster) {
 				case 0:
-					CreateCollectionRes(anchor, IDMaterial1, cost1);
+					CreateCollectionRes(anchorKoster, IDMaterial1, cost1);
 					break;
 				case 1:
-					CreateCollectionRes(anchor, IDMaterial2, cost2);
+					CreateCollectionRes(anchorKoster, IDMaterial2, cost2);
 					break;
 				case 2:
-					CreateCollectionRes(anchor, IDMaterial3, cost3);
+					CreateCollectionRes(anchorKoster, IDMaterial3, cost3);
 					break;
 				case 3:
-					CreateCollectionExp(anchor, cost4);
+					CreateCollectionExp(anchorKoster, cost4);
 					break;
 				}
 			}
@@ -424,6 +425,7 @@ public class CompleteResourceUpgrade : MonoBehaviour {
 		cost2 = _cost2;
 		cost3 = _cost3;
 		cost4 = _cost4;
+		anchorKoster = buildPos;
 		stepTimerKoster = 0;
 		collectedResKoster = true;
 	}
