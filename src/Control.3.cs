@@ -81,11 +81,10 @@ public partial class Control : MonoBehaviour{
     private byte ChoosePanelNeedBuild(bool startUpgrading, bool complUpgrading, bool startProduction, bool complProduction)
     {
         byte id = 0;
-        // Only the two upgrade flags decide the result: when both are false it returns 0 even if
-        // startProduction or complProduction is set, so ids 3 and 4 are reached only when an
-        // upgrade flag is true, and then the earlier upgrade branches always win first. As written
-        // the method never returns 3 or 4.
-        if (!startUpgrading && !complUpgrading){ id = 0; } else if (startUpgrading){ id = 1; } else if (complUpgrading){ id = 2; } else if (startProduction){ id = 3;} else if (complProduction){ id = 4; }
+        // It returns 0 only when all four flags are false; otherwise the first true flag in the
+        // order startUpgrading, complUpgrading, startProduction, complProduction picks ids 1 to 4,
+        // so the upgrade branches win over the production ones.
+        if (!startUpgrading && !complUpgrading && !startProduction && !complProduction){ id = 0; } else if (startUpgrading){ id = 1; } else if (complUpgrading){ id = 2; } else if (startProduction){ id = 3;} else if (complProduction){ id = 4; }
         return id;
     }
     // Вспомогательная функция для передачи состояния предметов во время начала работы окна
