@@ -345,9 +345,8 @@ public class DATAForest : MonoBehaviour
         saveString += "" + IDalreadyleft_topor + ":";
         saveString += "" + IDalreadyleft_kosa + ":";
 
-        // The result is a float written as text. A fractional tenth, or a large value that prints
-        // in scientific notation, cannot be read back by Convert.ToInt32.
-        saveString += "" + ((highTimer + addSeconds) * 10) + ":";
+        // The result is written as a whole number of tenths so Convert.ToInt32 can read it back.
+        saveString += "" + (Convert.ToInt32(resParse[16]) + addSeconds * 10) + ":";
         saveString += "" + CompletedTimer + ":";
         saveString += "" + respawnSignal_kirka + ":";
         saveString += "" + respawnSignal_lopata + ":";
