@@ -264,7 +264,7 @@ public class DATAMine : MonoBehaviour {
 		buildTime += sunduk8 + ":";
 		// Field 16 is kept in tenths of a second: it is read as int/10 and written back times ten,
 		// so 125 stored plus 3 added seconds gives (12.5+3)*10 = 155.
-		buildTime += (idle2+addSeconds)*10 + ":";
+		buildTime += Mathf.RoundToInt((idle2+addSeconds)*10) + ":";
 		buildTime += kladoiskatel1 + ":";
 		buildTime += pole + ":";
 		buildTime += geolog1 + ":";
