@@ -326,7 +326,7 @@ public class DragonSystem : MonoBehaviour
 		}
 		
 		if (Input.GetKeyUp(KeyCode.I))
-        if (fireBuildAccess)
+        if (fireBuildAccess && AnyBurnAccess())
 		{
 			AttackTimeAgo();
 		}
@@ -412,7 +412,7 @@ public class DragonSystem : MonoBehaviour
                 // counter keeps growing and the attack triggers as soon as the player returns to
                 // that panel.
                 if (timeForAttack >= barabaneAttack[IDbarabane]) // пришел дракон
-                if (Control.PanelNow == Control.Window.GameMode)
+                if (Control.PanelNow == Control.Window.GameMode && !flyDragon)
 				{
 					// This can never be true at this point, because the enclosing check already
 					// requires GameMode.
@@ -1044,6 +1044,14 @@ public class DragonSystem : MonoBehaviour
 			ResetDragonParameter(true);
 		}
 						
+	}
+	
+	private bool AnyBurnAccess()
+	{
+		return access_burn_ribak || access_burn_lodka || access_burn_kazino || access_burn_observatory
+			|| access_burn_geolog || access_burn_kladoiskatel || access_burn_remeslennaya || access_burn_liteiniy
+			|| access_burn_rinok || access_burn_pekarnya || access_burn_melnica || access_burn_ferma
+			|| access_burn_uvelirnaya || access_burn_monetniyDvor;
 	}
 	
 	// Визуализация огня на зданиях
