@@ -213,9 +213,8 @@ public class GameControl_F : MonoBehaviour
 						{
 							this.controlUI.questionsMenu.AddProgressQuest(66, 1);
 							BonusControl_F.Flag currentBonus = this.bonusControl.CurrentBonus;
-							// Trash credits the cell bonus only when no bonus flag is active, the
-							// reverse of the other cell types.
-							if (currentBonus == BonusControl_F.Flag.None)
+							// Trash credits only the cell bonus, when that bonus is active.
+							if (currentBonus == BonusControl_F.Flag.Cell)
 							{
 								this.BonusFunctionCell(this.bonusControl.bonusLogicCell.resCellNumOst, this.comboLogic.levelCombo);
 							}
@@ -462,7 +461,7 @@ public class GameControl_F : MonoBehaviour
 				if (raycastHit.collider.gameObject.GetComponent<CellCreature_F>().health <= 0)
 				{
 					BonusControl_F.Flag currentBonus = this.bonusControl.CurrentBonus;
-					if (currentBonus == BonusControl_F.Flag.None)
+					if (currentBonus == BonusControl_F.Flag.Cell)
 					{
 						this.BonusFunctionCell(this.bonusControl.bonusLogicCell.resCellNumOst, this.comboLogic.levelCombo);
 					}
