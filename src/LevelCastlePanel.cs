@@ -53,9 +53,9 @@ public class LevelCastlePanel : MonoBehaviour
     {
         int exp = DATA.exp;
         
-        // For levels with no table entry the threshold is 0, so this check always passes and each
-        // close promotes again.
-        if (DATA.exp >= GetNextLevelEXP(DATA.levelCastle))
+        // For levels with no table entry the threshold is 0, which means there is no further level
+        // to promote to.
+        if (GetNextLevelEXP(DATA.levelCastle) > 0 && DATA.exp >= GetNextLevelEXP(DATA.levelCastle))
         {
             DATA.exp = exp - GetNextLevelEXP(DATA.levelCastle);
 
