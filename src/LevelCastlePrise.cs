@@ -134,9 +134,14 @@ public class LevelCastlePrise : MonoBehaviour
 		switch (levelCastle)
 		{
 			case 2:	
-			// Level 2, and any value with no case of its own (0, 1, negative or above 10), shows
-			// the level-2 reward and credits its resources.
+			// Level 2, and any value with no case of its own (0, 1 or negative), shows the
+			// level-2 reward and credits its resources; levels above 10 show and credit nothing.
 			default:
+				if(levelCastle > 10)
+				{
+					npc = new Transform[0];
+					break;
+				}
 				npc = new Transform[8]{SAB(ribak,1,fontMainMap.forMenuBuildingTXT[3]),
 											   SAB(lesopilka,2,fontMainMap.forMenuBuildingTXT[0]),
 											   SAB(kamenolomnya,2,fontMainMap.forMenuBuildingTXT[1]),
