@@ -378,7 +378,7 @@ public class PoleKuznica_P : MonoBehaviour
                         }
                         else print("go to shop");
                     }
-                    else
+                    else if (itemCoreLopata.startUpgrading)
                     {
                         if (itemCoreLopata.coinSpeedFactor <= DATAPole.resCoins)
                         {
