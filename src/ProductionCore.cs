@@ -445,8 +445,8 @@ public class ProductionCore : MonoBehaviour {
 		case 9:
 			int _resLiteiniyY1 = 0;
 			int _resLiteiniyY2 = 0;
-			// Per-unit coin price for the missing ore. It is only replaced when the ore is in
-			// stock; otherwise it stays at 9.
+			// Per-unit coin price for the missing ore. It is replaced by the price of the
+			// selected ore.
 			float _fact2 = 9;
 			if(systemBuild.build_liteiniy.resDouble1 == true){
 				// When coal is sufficient, its slot receives the stock left after paying the need;
@@ -456,16 +456,16 @@ public class ProductionCore : MonoBehaviour {
 				_resLiteiniyY1 = 0;
 			}
 			if(Build_liteiniy.firstRes == true){
+				_fact2 = 6.3f;
 				if(systemBuild.build_liteiniy.resDouble2 == true){
 					_resLiteiniyY2 = DATA.resMetalOre - systemBuild.build_liteiniy.resurseNeedOre[DATA.build_liteiniy - 1];
-					_fact2 = 6.3f;
 				}else{
 					_resLiteiniyY2 = 0;
 				}
 			}else{
+				_fact2 = 17.5f;
 				if(systemBuild.build_liteiniy.resDouble2 == true){
 					_resLiteiniyY2 = DATA.resGoldOre - systemBuild.build_liteiniy.resurseNeedOre[DATA.build_liteiniy - 1];
-					_fact2 = 17.5f;
 				}else{
 					_resLiteiniyY2 = 0;
 				}
@@ -517,14 +517,14 @@ public class ProductionCore : MonoBehaviour {
 		case 22:
 			int _resUvelirnaya1 = 0;
 			int _resUvelirnaya2 = 0;
-			if(systemBuild.build_uvelirnaya.resDouble1 == true){
+			if(systemBuild.build_liteiniy.resDouble1 == true){
 				_resUvelirnaya1 = DATA.resGold - systemBuild.build_uvelirnaya.resurseNeedGold[DATA.build_uvelirnaya - 1];
 			}else{
 				// This branch, and the matching one for diamonds, assigns the foundry locals
 				// rather than the jewellery ones. Those stay 0 from their declarations either way.
 				_resLiteiniyY1 = 0;
 			}
-			if(systemBuild.build_uvelirnaya.resDouble2 == true){
+			if(systemBuild.build_liteiniy.resDouble2 == true){
 				_resUvelirnaya2 = DATA.resDiamond - systemBuild.build_uvelirnaya.resurseNeedDiam[DATA.build_uvelirnaya - 1];
 			}else{
 				_resLiteiniyY2 = 0;
