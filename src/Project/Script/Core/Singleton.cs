@@ -53,7 +53,7 @@ namespace Project.Script.Core
         {
             // The first Awake wins and survives scene loads; later copies destroy their whole
             // GameObject.
-            if (_instance == null)
+            if (_instance == null || _instance == this)
             {
                 _instance = (T)this;
                 DontDestroyOnLoad(gameObject);
