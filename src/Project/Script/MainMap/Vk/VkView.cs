@@ -267,6 +267,10 @@ namespace Project.Script.MainMap.Vk
         private void CheckMemberGroupResponse(VKRequest request) {
             
             print(request.url);
+            if(request.error != null) {
+                FindObjectOfType<GlobalErrorHandler>().Notification.Notify(request);
+                return;
+            }
             // The group id lies between "group_id=" and "&user_id=", so the url built in
             // CheckMemberGroupRequest must keep that parameter order.
             var groupIdStartIndex = request.url.IndexOf("group_id=") + "group_id".Length + 1;
