@@ -26,17 +26,17 @@ public class QuestControl : MonoBehaviour
 
 			// The quest button opens the menu only while the current location's UI is in GameMode;
 			// Forest and Mine also require their quest flag to be off.
-			if(butQuest.GetComponent<Collider2D>().OverlapPoint(rayPos) && ControlUI_F.WindowsNow == ControlUI_F.Window.GameMode && !DiscriptionForest.quest)
+			if(butQuest.GetComponent<Collider2D>().OverlapPoint(rayPos) && questionMenu.LocationNow == QuestionsMenu.Location.Forest && ControlUI_F.WindowsNow == ControlUI_F.Window.GameMode && !DiscriptionForest.quest)
 			{
 				butQuest.color = new Color(1, 1, 1, 0.5f);
 				idClick = 1;
 			}
-			else if(butQuest.GetComponent<Collider2D>().OverlapPoint(rayPos) && ControlUI_P.WindowsNow == ControlUI_P.Window.GameMode)
+			else if(butQuest.GetComponent<Collider2D>().OverlapPoint(rayPos) && questionMenu.LocationNow == QuestionsMenu.Location.Pole && ControlUI_P.WindowsNow == ControlUI_P.Window.GameMode)
 			{
 				butQuest.color = new Color(1, 1, 1, 0.5f);
 				idClick = 1;
 			}
-			else if(butQuest.GetComponent<Collider2D>().OverlapPoint(rayPos) && ControlUI_M.WindowsNow == ControlUI_M.Window.GameMode && !DiscriptionMine.quest)
+			else if(butQuest.GetComponent<Collider2D>().OverlapPoint(rayPos) && questionMenu.LocationNow == QuestionsMenu.Location.Mine && ControlUI_M.WindowsNow == ControlUI_M.Window.GameMode && !DiscriptionMine.quest)
 			{
 				butQuest.color = new Color(1, 1, 1, 0.5f);
 				idClick = 1;
