@@ -255,7 +255,13 @@ public class SavedGamesGPG : MonoBehaviour
             {
                 jsonCloud = result.Snapshot.stringData;
                 CheckCloudSave();
+                return;
             }
+        }
+        ControlMenu.PanelNow = ControlMenu.Window.MenuMode;
+        if (MainMenu)
+        {
+            tabGoogle.CloseLoadIcon();
         }
     }
 
