@@ -406,6 +406,7 @@ public class SoundSystem_Map : MonoBehaviour
             mainCoinsSource.volume = coinsVolume;
             mainChoiceSource.volume = choiceVolume;
             mainCloseWindows.volume = closeVolume;
+            mainCollectRes.volume = collectResVolume;
 
             mainBuildSawmill.volume = sawmillVolume;
             mainBuildQuarry.volume = quarryVolume;
@@ -438,6 +439,7 @@ public class SoundSystem_Map : MonoBehaviour
             mainCoinsSource.volume = 0;
             mainChoiceSource.volume = 0;
             mainCloseWindows.volume = 0;
+            mainCollectRes.volume = 0;
 
             mainBuildSawmill.volume = 0;
             mainBuildQuarry.volume = 0;
@@ -554,8 +556,8 @@ public class SoundSystem_Map : MonoBehaviour
 
             // While musicFade is set, the main theme is ducked by the dragon level and the nature
             // track is left unchanged. At a dragon level of 0.3, the theme plays at 70% of its
-            // saved level.
-            mainThemeSource.volume = (1 - timerDragonVolume) * saveVolume1;
+            // current music level.
+            mainThemeSource.volume = (1 - timerDragonVolume) * (timer > 0 ? mainThemeVolume : 0);
             mainDragonTheme.volume = timerDragonVolume * saveVolume3;
         }
     }
