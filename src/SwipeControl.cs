@@ -104,7 +104,8 @@ public class SwipeControl : MonoBehaviour {
 				camControlPivot.transform.localPosition = new Vector3(pitchInZoom, 4.75f, yawInZoom);
 				camControl.transform.localPosition = new Vector3(0f, 0f, zzzInZoom);
 			}
-			if (Input.GetTouch(1).phase == TouchPhase.Canceled || Input.GetTouch(0).phase == TouchPhase.Canceled) {
+			if (Input.GetTouch(1).phase == TouchPhase.Canceled || Input.GetTouch(0).phase == TouchPhase.Canceled
+				|| Input.GetTouch(1).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Ended) {
 				swipeScreen = saveSwipe;
 				saveSwipe = false;
 				startTouchZoom = false;
