@@ -375,6 +375,10 @@ public class VKpanelControl : MonoBehaviour {
 
 		inviteFriendsView.SetStranica(stranica);
 
+		if (setNameFriend == true) {
+			SetInviteName();
+		}
+
 	}
 
 	/// <summary>
