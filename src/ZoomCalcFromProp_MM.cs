@@ -72,6 +72,7 @@ public class ZoomCalcFromProp_MM : MonoBehaviour {
 	void Awake () 
 	{
 		ScannedScreen();
+		SaveDevice = Device;
 
      
     }
