@@ -47,6 +47,7 @@ public class ZoomCalcFromProp_Menu : MonoBehaviour {
 	public Transform pivotDn;
 
 	void Awake () {
+		SaveDevice = Device;
 		ScannedScreen();
 	}
 
