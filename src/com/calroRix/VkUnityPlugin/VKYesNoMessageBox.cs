@@ -16,6 +16,7 @@ namespace com.calroRix.VkUnityPlugin
         protected override void StartProcessing()
         {
             gameObject.SetActive(true);
+            if (Message == null) Message = GetComponentInChildren<Text>();
             Message.text = _current.Element.Message;
         }
 
