@@ -295,9 +295,7 @@ public class DATAPole : MonoBehaviour {
 		stringRes = stringRes + "" + b_fabrmeb + ":";
 		stringRes = stringRes + "" + b_skład + ":";
 		stringRes = stringRes + "" + b_sunduk + ":";
-		// A float product turned to text; any fraction after the times ten would be written as a
-		// decimal and fail ToInt32 on the next load.
-		stringRes = stringRes + "" + ((b_altar + addSeconds) * 10f) + ":";
+		stringRes = stringRes + "" + Mathf.RoundToInt((b_altar + addSeconds) * 10f) + ":";
 		stringRes = stringRes + "" + b_storepart + ":";
 		stringRes = stringRes + "" + b_banket + ":";
 		stringRes = stringRes + "" + b_temple + ":";
