@@ -240,7 +240,7 @@ public class UpPanelOptions : MonoBehaviour {
 						showAddProgress = true;
 
                         //Если процесс добренный!
-                        if (endEXP >= levelPanel.GetNextLevelEXP(DATA.levelCastle))
+                        if (levelPanel.GetNextLevelEXP(DATA.levelCastle) > 0 && endEXP >= levelPanel.GetNextLevelEXP(DATA.levelCastle))
 						{
 								//для изменения прогресса на новый уровень!
 								DATA.exp = (int)(endEXP - levelPanel.GetNextLevelEXP (DATA.levelCastle));
