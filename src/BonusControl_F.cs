@@ -371,6 +371,7 @@ public class BonusControl_F : MonoBehaviour {
 				discriptionBonus.butNext.sprite = discriptionBonus.butNoClick;
 				discriptionBonus.butName.GetComponent<MeshRenderer>().materials[0].color=new Color(1,0.898f,0.580f,1);
 				DATAForest.GLOBAL_PAUSE=false;
+				showPanelHelp=false;
 				discriptionBonus.HideWindow();
 				ControlUI_F.WindowsNow=ControlUI_F.Window.GameMode;
 				break;
