@@ -297,7 +297,7 @@ public class BonusControl_M : MonoBehaviour {
 			case(1):
 				discriptionBonus.butNext.sprite = discriptionBonus.butNoClick;
 				discriptionBonus.butName.GetComponent<MeshRenderer>().materials[0].color = new Color(1f,0.898f,0.58f,1f);
-				// Only case 1 clears showPanelHelp, which is what lets the bonus countdown resume.
+				// Cases 1 and 2 clear showPanelHelp, which is what lets the bonus countdown resume.
 				DATAMine.GLOBAL_PAUSE = false;
 				showPanelHelp = false;
 				discriptionBonus.HideWindow();
@@ -307,6 +307,7 @@ public class BonusControl_M : MonoBehaviour {
 				discriptionBonus.butNext.sprite = discriptionBonus.butNoClick;
 				discriptionBonus.butName.GetComponent<MeshRenderer>().materials[0].color = new Color(1f,0.898f,0.58f,1f);
 				DATAMine.GLOBAL_PAUSE = false;
+				showPanelHelp = false;
 				discriptionBonus.HideWindow();
 				ControlUI_M.WindowsNow = ControlUI_M.Window.GameMode;
 				break;
