@@ -1070,32 +1070,32 @@ public class BuildUpgradeProduction : MonoBehaviour {
 					
 					uvelirnayaGroupProd.productionRing ();
 					
-					if (buildCore.systemBuild.build_uvelirnaya.resOne && !yesNo) {
+					if (buildCore.systemBuild.build_liteiniy.resOne && !yesNo) {
 						
 						uvelirnayaGroupProd.resNo1.SetActive (true);
 						uvelirnayaGroupProd.resNo2.SetActive (false);
 						
-						if (!buildCore.systemBuild.build_uvelirnaya.resDouble1) {
+						if (!buildCore.systemBuild.build_liteiniy.resDouble1) {
 							
 							uvelirnayaGroupProd.prodSubstractGold ();
 							
-						} else if (!buildCore.systemBuild.build_uvelirnaya.resDouble2) {
+						} else if (!buildCore.systemBuild.build_liteiniy.resDouble2) {
 							
 							uvelirnayaGroupProd.prodSubstractDiamond ();
 							
 						}
 						
 						
-					} else if(!buildCore.systemBuild.build_uvelirnaya.resOne && !yesNo){
+					} else if(!buildCore.systemBuild.build_liteiniy.resOne && !yesNo){
 						
 						uvelirnayaGroupProd.resNo1.SetActive (false);
 						uvelirnayaGroupProd.resNo2.SetActive (true);
 
-						if (!buildCore.systemBuild.build_uvelirnaya.resDouble1) {
+						if (!buildCore.systemBuild.build_liteiniy.resDouble1) {
 
 							uvelirnayaGroupProd.prodSubstractGold ();
 							
-						} if (!buildCore.systemBuild.build_uvelirnaya.resDouble2) {
+						} if (!buildCore.systemBuild.build_liteiniy.resDouble2) {
 							
 							uvelirnayaGroupProd.prodSubstractDiamond ();
 							
