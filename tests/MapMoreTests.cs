@@ -177,6 +177,10 @@ namespace GameTests
 			Assert.Equal(1600, DATA.resLog); // the level-2 prize
 			game.Type("tap LevelCastlePanel/butExitNL");
 			Assert.Equal(Control.Window.GameMode, Control.PanelNow);
+			// Past the table's last level, neither closing the window nor experience promotes.
+			using var last = OnMap(("levelCastle", "32:0"));
+			last.Type("tap UpPanelOptions/levelButton", "tap LevelCastlePanel/butExit", "key L", "wait 2");
+			Assert.Equal(32, DATA.levelCastle);
 		}
 
 		[Fact]
