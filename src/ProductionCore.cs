@@ -520,14 +520,12 @@ public class ProductionCore : MonoBehaviour {
 			if(systemBuild.build_liteiniy.resDouble1 == true){
 				_resUvelirnaya1 = DATA.resGold - systemBuild.build_uvelirnaya.resurseNeedGold[DATA.build_uvelirnaya - 1];
 			}else{
-				// This branch, and the matching one for diamonds, assigns the foundry locals
-				// rather than the jewellery ones. Those stay 0 from their declarations either way.
-				_resLiteiniyY1 = 0;
+				_resUvelirnaya1 = 0;
 			}
 			if(systemBuild.build_liteiniy.resDouble2 == true){
 				_resUvelirnaya2 = DATA.resDiamond - systemBuild.build_uvelirnaya.resurseNeedDiam[DATA.build_uvelirnaya - 1];
 			}else{
-				_resLiteiniyY2 = 0;
+				_resUvelirnaya2 = 0;
 			}
 			ShortUIPNR(fontMainMap.forMenuBuildingTXT[21] + " " + + DATA.build_uvelirnaya + fontMainMap.forMenuBuildingTXT[26], 
 			           systemBuild.build_uvelirnaya.resurseNeedGold[DATA.build_uvelirnaya - 1], 
