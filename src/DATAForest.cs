@@ -302,7 +302,7 @@ public class DATAForest : MonoBehaviour
         int IDalreadyleft_kosa = Convert.ToInt32(resParse[15]);
 
         // The timer is stored ×10. Example: a stored 140 gives 14.0 s; adding 5 s writes back 190.
-        float highTimer = Convert.ToInt32(resParse[16]) / 10.0f;
+        int highTimer = Convert.ToInt32(resParse[16]);
         int CompletedTimer = Convert.ToInt32(resParse[17]);
         int respawnSignal_kirka = Convert.ToInt32(resParse[18]);
         int respawnSignal_lopata = Convert.ToInt32(resParse[19]);
@@ -346,7 +346,7 @@ public class DATAForest : MonoBehaviour
         saveString += "" + IDalreadyleft_kosa + ":";
 
         // The result is written as a whole number of tenths so Convert.ToInt32 can read it back.
-        saveString += "" + (Convert.ToInt32(resParse[16]) + addSeconds * 10) + ":";
+        saveString += "" + (highTimer + addSeconds * 10) + ":";
         saveString += "" + CompletedTimer + ":";
         saveString += "" + respawnSignal_kirka + ":";
         saveString += "" + respawnSignal_lopata + ":";
