@@ -36,8 +36,8 @@ namespace Assets.Project.Script.AvatarsCache
             out LoadTextureTask awaitTask
         )
         {
-            // For a known URL the callback runs at once if loaded, otherwise it queues; awaitTask
-            // is null, so only the first caller gets a task to cancel.
+            // For a known URL the callback runs at once if loaded, otherwise it queues and the
+            // caller gets the task to cancel, as the first caller does.
             if (Tasks.ContainsKey(url))
             {
                 var task = Tasks[url];
@@ -45,8 +45,8 @@ namespace Assets.Project.Script.AvatarsCache
                     onLoadAvatars?.Invoke(task.Sprite);
                 else
                     task.AddListener(onLoadAvatars);
-                // Callers must handle a null awaitTask on cached or in-flight URLs.
-                awaitTask = null;
+                // Callers must handle a null awaitTask on a loaded URL: there is nothing to cancel.
+                awaitTask = task.IsTextureLoaded ? null : task;
             }
             else
             {
